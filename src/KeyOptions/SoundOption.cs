@@ -1,0 +1,14 @@
+namespace GALRARIX.OptionsModular
+{
+    class SoundOption : FileOption
+    {
+        public SoundOption()
+        {
+        }
+
+        public SoundOption(string DefaultValue) : base(DefaultValue)
+        {
+        }
+
+    }
+}

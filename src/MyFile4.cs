@@ -1,0 +1,37 @@
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.ComponentModel.Design;
+using System.Configuration;
+using System.Diagnostics;
+using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
+
+namespace GALRARIX.PenaltyComponents.My
+{
+	[GeneratedCode("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "12.0.0.0"), EditorBrowsable(EditorBrowsableState.Advanced)]
+	internal sealed class MySettings : ApplicationSettingsBase
+	{
+		private static MySettings defaultInstance = ((MySettings)SettingsBase.Synchronized(new MySettings()));
+
+		public static MySettings Default
+		{
+			get
+			{
+				return defaultInstance;
+			}
+		}
+	}
+
+	[StandardModule, HideModuleName, DebuggerNonUserCode]
+	internal sealed class MySettingsProperty
+	{
+		[HelpKeyword("My.Settings")]
+		internal static MySettings Settings
+		{
+			get
+			{
+				return MySettings.Default;
+			}
+		}
+	}
+}

@@ -1,0 +1,43 @@
+using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
+namespace GALRARIX.NetworkConnection.My.Resources
+{
+	[Microsoft.VisualBasic.CompilerServices.StandardModule()]
+	[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
+	[Microsoft.VisualBasic.HideModuleNameAttribute()]
+	[System.Diagnostics.DebuggerNonUserCodeAttribute()]
+	internal sealed class Resources
+	{
+		
+		private static global::System.Resources.ResourceManager resourceMan;
+		
+		private static global::System.Globalization.CultureInfo resourceCulture;
+		
+		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+		internal static global::System.Resources.ResourceManager ResourceManager
+		{
+			get
+			{
+				if ((object.ReferenceEquals(resourceMan, null)))
+				{
+					global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("GALRARIX.NetworkConnection.Resources", typeof(Resources).Assembly);
+					resourceMan = temp;
+				}
+				return resourceMan;
+			}
+		}
+		
+		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+		internal static global::System.Globalization.CultureInfo Culture
+		{
+			get
+			{
+				return resourceCulture;
+			}
+			set
+			{
+				resourceCulture = value;
+			}
+		}
+	}
+}

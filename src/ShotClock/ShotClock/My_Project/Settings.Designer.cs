@@ -1,0 +1,40 @@
+using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
+namespace GALRARIX.NetworkConnection.My
+{
+	
+	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "12.0.0.0")]
+	[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+	internal sealed class MySettings : global::System.Configuration.ApplicationSettingsBase
+	{
+		
+		private static MySettings defaultInstance = ((MySettings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new MySettings())));
+		
+		public MySettings()
+		{
+		}
+		
+		public static MySettings Default
+		{
+			get
+			{
+				return defaultInstance;
+			}
+		}
+	}
+	
+	[Microsoft.VisualBasic.CompilerServices.StandardModule()]
+	[Microsoft.VisualBasic.HideModuleNameAttribute()]
+	[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+	internal sealed class MySettingsProperty
+	{
+		[global::System.ComponentModel.Design.HelpKeywordAttribute("My.Settings")]
+		internal static MySettings Settings
+		{
+			get
+			{
+				return MySettings.Default;
+			}
+		}
+	}
+}

@@ -1,0 +1,30 @@
+using System.Configuration;
+
+namespace GALRARIX.ScoreboardIntro
+{
+    namespace My
+    {
+
+        [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "12.0.0.0")]
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        sealed internal partial class MySettings:
+            global::System.Configuration.ApplicationSettingsBase
+        {
+            private static MySettings defaultInstance = ((MySettings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new MySettings())));
+            public MySettings()
+            {
+
+            }
+            public static MySettings Default
+            {
+                get
+                {
+                    return defaultInstance;
+                }
+            }
+
+
+        }
+    }
+}
