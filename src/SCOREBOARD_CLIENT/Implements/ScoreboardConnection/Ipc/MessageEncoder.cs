@@ -98,6 +98,12 @@ namespace GALRARIX.ScoreboardConnection
                 }
             }
 
+            public override void BindToName(Type serializedType, out string assemblyName, out string typeName)
+            {
+                assemblyName = serializedType.Assembly.GetName().Name;
+                typeName = serializedType.FullName;
+            }
+
             public override Type BindToType(string assemblyName, string typeName)
             {
                 Type _Type;
