@@ -4,6 +4,14 @@ namespace GALRARIX.Registration
 	internal class FeatureListDisable : System.Windows.Forms.UserControl
 	{
 		
+		public FeatureListDisable()
+		{
+			this.Load += FeatureListDisable_Load;
+			m_oFeatureInfos = new System.Collections.Generic.Dictionary<FeatureWithDisable, FeatureInfo>();
+			m_oScaleFactor = new System.Drawing.SizeF(1f, 1f);
+			InitializeComponent();
+		}
+		
 		//UserControl overrides dispose to clean up the component list.
 		[System.Diagnostics.DebuggerNonUserCode()]
 		protected override void Dispose(bool disposing)

@@ -31,7 +31,10 @@ namespace GALRARIX.Registration
 			RegisteredUnlimited = 0x1,
 			RegisteredLimited = 0x2,
 			RegistrationExpired = 0x3,
-			Unregistered = 0x4
+			Unregistered = 0x4,
+			Expired = RegistrationExpired,
+			RegisteredExpired = RegistrationExpired,
+			NotRegistered = Unregistered
 		}
 
 		public enum VerifyRegReturn
@@ -60,13 +63,36 @@ namespace GALRARIX.Registration
 			TrialDurationUnknown = 0x0,
 			TrialDurationUnlimited = 0x1,
 			TrialDurationDays = 0x2,
-			TrialDurationNone = 0x3
+			TrialDurationNone = 0x3,
+			Days = TrialDurationDays,
+			Unlimited = TrialDurationUnlimited,
+			DaysAfterInstalled = TrialDurationNone,
+			NoTrialOnlyLicensed = TrialDurationUnlimited,
+			TrialAndLicenseTrialDays = TrialDurationDays,
+			LicenseTrialDays = TrialDurationNone
 		}
 
 		public delegate void VerifyRegDuringRunVisibleChangedEventHandler(bool Visible);
 		public event VerifyRegDuringRunVisibleChangedEventHandler VerifyRegDuringRunVisibleChanged;
 
 		internal const long REGISTRATION_VERSION = 2L;
+
+		public RegMain(string ProgramName, long ProgramCode, Version ProgramVersion, string WebsiteURL)
+		{
+			this.m_sProgramName = ProgramName;
+			this.m_lProgramCode = ProgramCode;
+			this.m_oProgramVersion = ProgramVersion;
+			this.m_sWebsiteURL = WebsiteURL;
+			this.m_oProgramCodes = new Collection();
+			this.m_oProgramCodes.Add(ProgramCode, Conversions.ToString(ProgramCode), null, null);
+			this.m_oSiteLicenseInfos = new Collection();
+			this.m_oPreviousVersionProgramCodes = new List<PreviousVersionProgramCodes>();
+			this.m_sPreviousVersionDownloadUrl = "";
+			this.m_sRegisterNowURL = "";
+			this.m_oUnlicensedNoticeContainers = new List<ContainerControl>();
+			this.m_oDongleCacheStopwatch = new Stopwatch();
+			this.m_oRemoteRegistrationRecentChecks = new Dictionary<long, DateTime>();
+		}
 
 		[DllImport("kernel32", CharSet = CharSet.Ansi, ExactSpelling = true, SetLastError = true)]
 		private static extern void GetSystemInfo(ref RegMain.SYSTEM_INFO lpSystemInfo);
@@ -502,8 +528,17 @@ namespace GALRARIX.Registration
 			{
 				RegMain.SYSTEM_INFO system_INFO = default(RegMain.SYSTEM_INFO);
 				string text = "";
+				try
+				{
 				RegMain.GetSystemInfo(ref system_INFO);
+				}
+				catch (Exception)
+				{
+					//no kernel32 (as on Mono): no processor revision
+				}
 				long num = (long)(system_INFO.wProcessorRevision);
+				try
+				{
 				ManagementClass managementClass = new ManagementClass("Win32_BIOS");
 				ManagementObjectCollection instances = managementClass.GetInstances();
 				using (ManagementObjectCollection.ManagementObjectEnumerator enumerator = instances.GetEnumerator())
@@ -515,6 +550,12 @@ namespace GALRARIX.Registration
 						text = Conversions.ToString(managementObject.Properties["SerialNumber"].Value);
 						break;
 					}
+				}
+				}
+				catch (Exception)
+				{
+					//no WMI (as on Mono): the computer's name stands for the BIOS serial
+					text = Environment.MachineName;
 				}
 				text = Strings.Right(Strings.Trim(text), 100);
 				long num2 = 1L;
