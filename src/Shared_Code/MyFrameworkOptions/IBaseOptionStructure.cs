@@ -1,0 +1,7 @@
+namespace GALRARIX.OptionsModular
+{
+    public interface IBaseOptionStructure : IBaseOptionItem
+    {
+        IBaseOptionItem[] GetOptionsValues();
+    }
+}
