@@ -76,6 +76,50 @@ namespace GALRARIX.Common
                 Result.Add(ctl.Name, ctl.Name);
             return Result;
         }
+
+        private static void SetPropertyInternal(ref Control Container, ref Type ControlType, ref string PropertyName, ref object PropertyValue, ref Microsoft.VisualBasic.Collection SkipControls)
+        {
+            foreach (Control chd in Container.Controls)
+            {
+                if (SkipControls != null && SkipControls.Contains(chd.Name))
+                    continue;
+                if (ControlType.IsInstanceOfType(chd))
+                    SetPropertyPath(chd, PropertyName, PropertyValue);
+
+                if (chd.HasChildren && !(chd is GALRARIX.CommonInterfaces.ISkipChildControls))
+                {
+                    Control chdContainer = chd;
+                    SetPropertyInternal(ref chdContainer, ref ControlType, ref PropertyName, ref PropertyValue, ref SkipControls);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sets Target.a.b(1).c = Value: each step but the last is read (an index picks an item of a list), the last is set
+        /// </summary>
+        private static void SetPropertyPath(object Target, string PropertyPath, object Value)
+        {
+            string[] sSteps = PropertyPath.Split('.');
+            for (int i = 0; i < sSteps.Length; i++)
+            {
+                Match oStep = Regex.Match(sSteps[i].Trim(), @"^(\w+)(?:\((\d+)\))?$");
+                string sName = oStep.Groups[1].Value;
+                bool bLast = i == sSteps.Length - 1;
+                if (!oStep.Groups[2].Success && bLast)
+                    NewLateBinding.LateSet(Target, null, sName, new object[] { Value }, null, null);
+                else if (!oStep.Groups[2].Success)
+                    Target = NewLateBinding.LateGet(Target, null, sName, new object[0], null, null, null);
+                else
+                {
+                    var oList = (System.Collections.IList)NewLateBinding.LateGet(Target, null, sName, new object[0], null, null, null);
+                    int iIndex = int.Parse(oStep.Groups[2].Value);
+                    if (bLast)
+                        oList[iIndex] = Value;
+                    else
+                        Target = oList[iIndex];
+                }
+            }
+        }
         #endregion
 
         #region Scale Shapes
@@ -488,6 +532,11 @@ namespace GALRARIX.Common
         /// <param name="TheContainer">The container in which to find all controls with the specified types recursively</param>
         /// <param name="ControlTypes">An array of types (recommended: Control) to add the handler to (specifying this could add it to the container if the types match)</param>
         /// <param name="SkipControls">The controls to skip</param>.
+        public static void AddPreviewKeyDownHandlerToContainerAndChildren(PreviewKeyDownEventHandler TheHandler, Control TheContainer, Type[] ControlTypes)
+        {
+            AddPreviewKeyDownHandlerToContainerAndChildren(TheHandler, TheContainer, ControlTypes, null);
+        }
+
         public static void AddPreviewKeyDownHandlerToContainerAndChildren(PreviewKeyDownEventHandler TheHandler, Control TheContainer, Type[] ControlTypes, object[] SkipControls)
         {
             var TheControls = new List<object>();
