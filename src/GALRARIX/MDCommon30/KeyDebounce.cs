@@ -93,8 +93,8 @@ namespace GALRARIX.Common
                 }
             }
         }
-        private Dictionary<Keys, bool> m_oNeedKeyUp;
-        private Dictionary<Keys, Stopwatch> m_oDuplicateKeyDelays;
+        private Dictionary<Keys, bool> m_oNeedKeyUp = new Dictionary<Keys, bool>();
+        private Dictionary<Keys, Stopwatch> m_oDuplicateKeyDelays = new Dictionary<Keys, Stopwatch>();
 
 
         public GALRARIX.OptionsModular.KeyDebounceOption Options
