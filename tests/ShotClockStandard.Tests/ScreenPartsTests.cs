@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using GALRARIX.Common;
 using GALRARIX.LED;
 using Xunit;
 
@@ -105,6 +108,112 @@ namespace ShotClockStandard.Tests
 			Assert.Equal("   7", Digits(ledClock));
 			ledClock.Text = "1:2:03";
 			Assert.Equal(" 203", Digits(ledClock));
+		}
+
+		[Fact]
+		public void KeyDebouncePassesAHeldKeyOnceAndDropsRepeatsWithinTheDelay()
+		{
+			var oDebounce = new KeyDebounce { Enabled = true, DuplicateKeyDelay = TimeSpan.FromSeconds(30) };
+			var lstKeys = new List<Keys>();
+			oDebounce.DebouncedKeyDown += (sender, TheKey) => lstKeys.Add(TheKey);
+
+			oDebounce.KeyDown(Keys.A);
+			oDebounce.KeyDown(Keys.A);	// held: the keyboard repeats it
+			oDebounce.KeyUp(Keys.A);
+			oDebounce.KeyDown(Keys.A);	// pressed again within the delay
+			oDebounce.KeyDown(Keys.B);
+			Assert.Equal(new[] { Keys.A, Keys.B }, lstKeys.ToArray());
+
+			// after the delay a new press passes; disabled, every key down passes
+			oDebounce.DuplicateKeyDelay = TimeSpan.Zero;
+			oDebounce.ClearKeyUpRequirements();
+			oDebounce.KeyDown(Keys.A);
+			oDebounce.Enabled = false;
+			oDebounce.KeyDown(Keys.A);
+			Assert.Equal(new[] { Keys.A, Keys.B, Keys.A, Keys.A }, lstKeys.ToArray());
+		}
+
+		[Fact]
+		public void PlaySoundPlaysAWavOnceAndLoopingAndStops()
+		{
+			// one fixed file: the player may still be reading it in the background when the test ends
+			string sFile = Path.Combine(Path.GetTempPath(), "ShotClockStandard.Tests.PlaySound.wav");
+			using (var oWriter = new BinaryWriter(File.Create(sFile)))
+			{
+				// 0.1 s of 8-bit mono silence at 8 kHz
+				oWriter.Write("RIFF".ToCharArray()); oWriter.Write(36 + 800); oWriter.Write("WAVEfmt ".ToCharArray());
+				oWriter.Write(16); oWriter.Write((short)1); oWriter.Write((short)1); oWriter.Write(8000); oWriter.Write(8000);
+				oWriter.Write((short)1); oWriter.Write((short)8); oWriter.Write("data".ToCharArray()); oWriter.Write(800);
+				oWriter.Write(Enumerable.Repeat((byte)128, 800).ToArray());
+			}
+			var oSound = new PlaySound();
+			oSound.PlayLooping();	// no file chosen: silent, but the buzzer still counts as sounding
+			Assert.True(oSound.IsLooping);
+			oSound.SoundLocation = sFile;
+			Assert.False(oSound.IsLooping);
+			oSound.PlayLooping();
+			Assert.True(oSound.IsLooping);
+			oSound.StopPlaying();
+			Assert.False(oSound.IsLooping);
+			oSound.PlayOnce();
+			Assert.False(oSound.IsLooping);
+			oSound.StopPlaying();
+		}
+
+		[Fact]
+		public void HighlightFramesTheFocusedControl()
+		{
+			using (var frm = new Form())
+			{
+				var btn = new Button { Bounds = new Rectangle(50, 40, 100, 30) };
+				var ctlHighlight = new Highlight { Thickness = 3, ThicknessProportion = 2f };
+				frm.Controls.Add(btn);
+				frm.Controls.Add(ctlHighlight);
+				ctlHighlight.SelectedElement(btn);
+				Assert.Equal(new Rectangle(44, 34, 112, 42), ctlHighlight.Bounds);
+				Assert.True(frm.Controls.IndexOf(ctlHighlight) > frm.Controls.IndexOf(btn), "the frame lies behind the control");
+				ctlHighlight.ElementNotSelected(btn);
+				Assert.False(ctlHighlight.Visible);
+			}
+		}
+
+		[Fact]
+		public void FullScreenAndWindowStatePutAFormFullScreenAndRestoreItsSavedBounds()
+		{
+			var oOptions = new WindowStateOption();
+			Form frm = new Form { StartPosition = FormStartPosition.Manual, Bounds = new Rectangle(100, 80, 400, 300) };
+			try
+			{
+				frm.Show();
+				var oFullScreen = new FullScreen(ref frm);
+				oFullScreen.FlipState();
+				Assert.True(oFullScreen.IsFullScreen);
+				Assert.Equal(FormBorderStyle.None, frm.FormBorderStyle);
+				Assert.False(frm.ControlBox);
+				oFullScreen.FlipState();
+				Assert.Equal(FormWindowState.Normal, frm.WindowState);
+				Assert.Equal(FormBorderStyle.Sizable, frm.FormBorderStyle);
+				Assert.True(frm.ControlBox);
+
+				frm.Bounds = new Rectangle(120, 90, 420, 310);
+				Assert.True(new WindowState(oOptions, ref frm).Save());
+				Assert.Equal(420, oOptions.WindowWidth.Value);
+			}
+			finally
+			{
+				frm.Close();
+			}
+			Form frmAgain = new Form { StartPosition = FormStartPosition.Manual };
+			try
+			{
+				frmAgain.Show();
+				Assert.True(new WindowState(oOptions, ref frmAgain).Load());
+				Assert.Equal(new Rectangle(120, 90, 420, 310), frmAgain.Bounds);
+			}
+			finally
+			{
+				frmAgain.Close();
+			}
 		}
 	}
 }
