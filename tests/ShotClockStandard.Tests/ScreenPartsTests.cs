@@ -215,5 +215,61 @@ namespace ShotClockStandard.Tests
 				frmAgain.Close();
 			}
 		}
+
+		// Plays a queue of three (stand-in, one second) videos on a MediaPlayer; returns the files in the order played
+		private static List<string> PlayQueue(GALRARIX.OptionsModular.VideoPlayerOptionVideoQueue.NumberOfVideosToPlayEnum HowMany, GALRARIX.OptionsModular.VideoPlayerOptionVideoQueue.PlayOrderEnum Order, out int Started, out int Ended)
+		{
+			var oQueue = new GALRARIX.OptionsModular.VideoPlayerOptionVideoQueue();
+			oQueue.NumberOfVideosToPlay.Value = HowMany;
+			oQueue.PlayOrder.Value = Order;
+			for (int i = 1; i <= 3; i++)
+			{
+				string sFile = Path.Combine(Path.GetTempPath(), "ShotClockStandard.Tests.Video" + i + ".wmv");
+				File.WriteAllText(sFile, "");
+				var oVideo = new GALRARIX.OptionsModular.VideoPlayerOptionVideo();
+				oVideo.VideoFile.Value = sFile;
+				oQueue.Videos.Add(oVideo);
+			}
+			var oOptions = new GALRARIX.OptionsModular.VideoPlayerOption();
+			oOptions.VideoQueues.Add(oQueue);
+			int iStarted = 0, iEnded = 0;
+			var lstPlayed = new List<string>();
+			using (var frm = new Form())
+			{
+				var mpVideo = new MediaPlayer { Dock = DockStyle.Fill };
+				frm.Controls.Add(mpVideo);
+				frm.Show();
+				var oPlayer = new VideoPlayer { Options = oOptions, MediaPlayer = mpVideo };
+				oPlayer.PlaybackStarted += sender => iStarted++;
+				oPlayer.PlaybackEnded += sender => iEnded++;
+				oPlayer.TriggerQueue(oQueue);
+				var oWatch = System.Diagnostics.Stopwatch.StartNew();
+				while (iEnded == 0 && oWatch.Elapsed.TotalSeconds < 10)
+				{
+					if (mpVideo.URL != "" && (lstPlayed.Count == 0 || lstPlayed[lstPlayed.Count - 1] != mpVideo.URL))
+						lstPlayed.Add(mpVideo.URL);
+					Application.DoEvents();
+					System.Threading.Thread.Sleep(10);
+				}
+			}
+			Started = iStarted;
+			Ended = iEnded;
+			return lstPlayed.ConvertAll(sFile => Path.GetFileNameWithoutExtension(sFile).Substring("ShotClockStandard.Tests.".Length));
+		}
+
+		[Fact]
+		public void VideoPlayerPlaysAQueueInOrderOrAtRandomAsManyAsTheQueueSays()
+		{
+			var lstInOrder = PlayQueue(GALRARIX.OptionsModular.VideoPlayerOptionVideoQueue.NumberOfVideosToPlayEnum.AllVideosInQueueOnce, GALRARIX.OptionsModular.VideoPlayerOptionVideoQueue.PlayOrderEnum.InOrder, out int iStarted, out int iEnded);
+			Assert.Equal(new[] { "Video1", "Video2", "Video3" }, lstInOrder.ToArray());
+			Assert.Equal(1, iStarted);
+			Assert.Equal(1, iEnded);
+
+			var lstSingle = PlayQueue(GALRARIX.OptionsModular.VideoPlayerOptionVideoQueue.NumberOfVideosToPlayEnum.SingleVideo, GALRARIX.OptionsModular.VideoPlayerOptionVideoQueue.PlayOrderEnum.InOrder, out iStarted, out iEnded);
+			Assert.Equal(new[] { "Video1" }, lstSingle.ToArray());
+
+			var lstRandom = PlayQueue(GALRARIX.OptionsModular.VideoPlayerOptionVideoQueue.NumberOfVideosToPlayEnum.AllVideosInQueueOnce, GALRARIX.OptionsModular.VideoPlayerOptionVideoQueue.PlayOrderEnum.Random, out iStarted, out iEnded);
+			Assert.Equal(new[] { "Video1", "Video2", "Video3" }, lstRandom.OrderBy(sName => sName).ToArray());
+		}
 	}
 }
