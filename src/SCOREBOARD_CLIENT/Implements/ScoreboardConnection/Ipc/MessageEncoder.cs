@@ -19,6 +19,16 @@ namespace GALRARIX.ScoreboardConnection
             m_oMessageType = TheMessageType;
         }
 
+        public string MessageToString(object TheMessage)
+        {
+            return MessageToString(TheMessage, null);
+        }
+
+        public object StringToMessage(string TheMessage)
+        {
+            return StringToMessage(TheMessage, null);
+        }
+
         public string MessageToString(object TheMessage,
                                       List<Assembly> TheSearchAssemblies)
         {
