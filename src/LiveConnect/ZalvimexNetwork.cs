@@ -119,8 +119,17 @@ namespace GALRARIX.Zalvimex
 
         [AccessedThroughProperty("m_oClient")]
         private GALRARIX.NetworkConnection.NetClient _m_oClient;
-        private const string SERVER_ADDRESS = "scorebot.zalvimex.net";
-        private const int SERVER_PORT = 1402;
+        private static string SERVER_ADDRESS { get { return ServerSetting(0, "scorebot.zalvimex.net"); } }
+        private static int SERVER_PORT { get { return int.Parse(ServerSetting(1, "1402")); } }
+
+        /// <summary>
+        /// The setting ZALVIMEX_SERVER=address:port (environment) points the connection at another server, such as a stand-in on this machine.
+        /// </summary>
+        private static string ServerSetting(int Index, string Default)
+        {
+            string[] Setting = (Environment.GetEnvironmentVariable("ZALVIMEX_SERVER") ?? "").Split(':');
+            return Setting.Length == 2 ? Setting[Index] : Default;
+        }
         private ClientStateEnum m_oClientState;
         private string m_sUsername;
         private string m_sPassword;
