@@ -3,7 +3,10 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using GALRARIX.NetworkConnection;
+using GALRARIX.NetworkScoreboardComponents;
+using GALRARIX.Scoreboard;
 using GALRARIX.ScoreboardConnection;
+using GALRARIX.TimeComponents;
 using Xunit;
 
 namespace ShotClockStandard.Tests
@@ -53,6 +56,28 @@ namespace ShotClockStandard.Tests
 			var oBack = Assert.IsType<SampleMessage>(oEncoder.StringToMessage(sText, oAssemblies));
 			Assert.Equal("ShotClock", oBack.Field);
 			Assert.Equal(new List<int> { 24, 14 }, oBack.Values);
+		}
+		[Fact]
+		public void ClockStateSentAsJsonSetsTheSameClockOnTheOtherScoreboard()
+		{
+			var oOperatorItems = new ScoreboardItemContainer();
+			var oOperatorClock = new Clock(System.TimeSpan.Zero, System.TimeSpan.FromSeconds(24), true, oOperatorItems, "ShotClockTime");
+			var oOperator = new ScoreboardNetworkConnection(oOperatorItems);
+			var oDisplayItems = new ScoreboardItemContainer();
+			var oDisplayClock = new Clock(System.TimeSpan.Zero, System.TimeSpan.FromSeconds(24), true, oDisplayItems, "ShotClockTime");
+			var oDisplay = new ScoreboardNetworkConnection(oDisplayItems);
+			var oEncoder = new MessageEncoder<ScoreboardMessageList>();
+			string sSent = null;
+			oOperator.MessagesToSend += (sender, Messages) => sSent = oEncoder.MessageToString(Messages, null);
+			oDisplay.MessagesToSend += (sender, Messages) => Assert.Fail("a received state was sent back");
+
+			oOperatorClock.CurrentTime = System.TimeSpan.FromSeconds(14);
+			oDisplay.ReceiveMessages(oEncoder.StringToMessage(sSent, null));
+			Assert.Equal(System.TimeSpan.FromSeconds(14), oDisplayClock.CurrentTime);
+
+			oOperatorClock.IsEmpty = true;
+			oDisplay.ReceiveMessages(Newtonsoft.Json.JsonConvert.DeserializeObject<ScoreboardMessageList>(sSent));
+			Assert.True(oDisplayClock.IsEmpty);
 		}
 	}
 }
