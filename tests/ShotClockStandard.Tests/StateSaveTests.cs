@@ -28,7 +28,7 @@ namespace ShotClockStandard.Tests
 
 		private static Scoreboard SaveAndRestore(Scoreboard TheSaved)
 		{
-			string sKeyPath = @"Software\VB and VBA Program Settings\ShotClockStandardTests\State-" + Guid.NewGuid().ToString("N");
+			string sKeyPath = @"Software\ShotClockStandardTests-State-" + Guid.NewGuid().ToString("N");
 			var oStorage = new OptionStorageRegistry.ParentKeyKeyPath(Registry.CurrentUser, sKeyPath);
 			try
 			{
