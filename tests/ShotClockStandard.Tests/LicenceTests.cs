@@ -26,7 +26,10 @@ namespace ShotClockStandard.Tests
 
 		public void Dispose()
 		{
-			try { Interaction.DeleteSetting(REG_APP, m_lCode.ToString()); } catch (Exception) { }
+			foreach (long lCode in new[] { m_lCode, m_lCode + 1 })
+			{
+				try { Interaction.DeleteSetting(REG_APP, lCode.ToString()); } catch (Exception) { }
+			}
 		}
 
 		private static T Find<T>() where T : Form
@@ -224,6 +227,7 @@ namespace ShotClockStandard.Tests
 			string sMessage = null;
 			Answer<FeatureNotPurchased>(f => { sMessage = f.lblMessage.Text; f.btnCancel.PerformClick(); });
 			oDialog.ShowDialog();
+			oDialog.Dispose();
 
 			Assert.Equal("You have enabled the Videos feature, but this feature is not included in your purchased license.", sMessage);
 			Assert.Equal(RegMain.FeatureStateReturn.Disable, oDialog.UserAction);
