@@ -499,6 +499,29 @@ namespace GALRARIX.Options
         }
 
 
+        //----------------------------------------------------------------------------------------------------
+        /// <summary>
+        /// Computes the time from the hours, minutes and seconds shown (the reverse of UpdateTime)
+        /// </summary>
+        private void RecalcTime()
+        {
+            long lTimeNumTicks = 0;
+            if (m_lMaxHours > 0)
+            {
+                lTimeNumTicks += (long)nudHours.Value * 3600L * 10000000;
+            }
+            if (m_lMaxMinutes > 0)
+            {
+                lTimeNumTicks += (long)nudMinutes.Value * 60L * 10000000;
+            }
+            if (m_dMaxSeconds > 0)
+            {
+                lTimeNumTicks += (long)(nudSeconds.Value * 10000000);
+            }
+            m_oTime = new TimeSpan(lTimeNumTicks);
+        }
+
+
         //7+++++++++++++++++++++++++++++++++++++++++++++++++++
         private void TimeSelect_SizeChanged(object sender, EventArgs e)
         {

@@ -85,6 +85,14 @@ namespace GALRARIX.Options
             }
         }
 
+        private void UpdateSize()
+        {
+            cboSetting.Bounds = new Rectangle((int)m_lLabelWidth, 0, (int)m_lBoxWidth, cboSetting.Height);
+            lblName.Top = (cboSetting.Height - lblName.Height) / 2;
+            m_oControlSize = new Size((int)(m_lLabelWidth + m_lBoxWidth), cboSetting.Height);
+            UpdateControlSize();
+        }
+
         private void UpdateControlSize()
         {
             m_ChangingSize = true;

@@ -36,6 +36,28 @@ namespace GALRARIX.Options
             }
         }
 
+        public PictureSelect()
+        {
+            SizeChanged += PictureSelect_SizeChanged;
+            m_oScaleFactor = new SizeF(1, 1);
+            InitializeComponent();
+            m_PictureSize = picPicture.Size;
+            m_sPictureLabel = lblName.Text;
+            m_sChangeButtonText = cmdChange.Text;
+            m_sClearButtonText = cmdClear.Text;
+            m_sSelectedPicture = "";
+            UpdateSize();
+        }
+
+        public void UpdateSize()
+        {
+            picPicture.Bounds = new Rectangle(picPicture.Left, lblName.Bottom + 3, m_PictureSize.Width, m_PictureSize.Height);
+            cmdChange.Location = new Point(picPicture.Right + 6, picPicture.Top);
+            cmdClear.Location = new Point(cmdChange.Left, cmdChange.Bottom + 6);
+            m_oCurrentSize = new Size(Math.Max(lblName.Right, Math.Max(cmdChange.Right, cmdClear.Right)), Math.Max(picPicture.Bottom, cmdClear.Bottom));
+            UpdateControlSize();
+        }
+
         public string Picture
         {
             get

@@ -90,6 +90,26 @@ namespace GALRARIX.Options
 			}
 		}
 
+		public DigitTypeSelect()
+		{
+			this.FontChanged += DigitTypeSelect_FontChanged;
+			this.SizeChanged += DigitTypeSelect_SizeChanged;
+			m_sDigitTypeLabel = "Digit style:";
+			m_lBoxWidth = 125;
+			InitializeComponent();
+			m_lDigitSize = this.ledPreview.FontSize;
+			RebuildDropdownOptions();
+			UpdateSize();
+		}
+
+		private void UpdateSize()
+		{
+			this.cboSetting.Bounds = new Rectangle(this.cboSetting.Left, this.lblName.Bottom + 3, (int)m_lBoxWidth, this.cboSetting.Height);
+			this.ledPreview.Left = this.cboSetting.Right + 6;
+			m_oControlSize = new Size(this.ledPreview.Right, System.Math.Max(this.ledPreview.Bottom, this.cboSetting.Bottom));
+			UpdateControlSize();
+		}
+
 		private void UpdateControlSize()
 		{
 			m_ChangingSize = true;

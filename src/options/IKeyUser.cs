@@ -1,0 +1,6 @@
+namespace GALRARIX.Options
+{
+    internal interface IKeyUser
+    {
+    }
+}
