@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using GALRARIX.Common;
 
 namespace GALRARIX.OptionsModularUI {
-    [System.ComponentModel.Designer(typeof(General.NonResizeableDesigner))]
+    [System.ComponentModel.Designer(typeof(GALRARIX.Options.General.NonResizeableDesigner))]
     [Microsoft.VisualBasic.CompilerServices.DesignerGenerated()]
     internal partial class VideoPlayerSelect : System.Windows.Forms.UserControl
     {
