@@ -39,7 +39,7 @@ namespace ShotClockStandard.Tests
 			tmr.Tick += (s, e) =>
 			{
 				T frm = Application.OpenForms.OfType<T>().FirstOrDefault();
-				if (frm != null) { tmr.Stop(); TheButton(frm).PerformClick(); }
+				if (frm != null && frm.Visible) { tmr.Stop(); TheButton(frm).PerformClick(); }
 				else if (++iTicks > 100) { tmr.Stop(); }
 			};
 			tmr.Start();
@@ -116,6 +116,191 @@ namespace ShotClockStandard.Tests
 
 			ClickInDialogWhenShown<frmOptionsUpgradePrompt>(f => f.btnCancel);
 			Assert.Null(oPrompt.PromptToUpgrade(OptionsUpgradePrompt.UpgradeModeEnum.UserChoseToUpgrade, null));
+		}
+
+		private static object Call(object Target, string Method, params object[] Args)
+		{
+			return Target.GetType().GetMethod(Method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(Target, Args);
+		}
+
+		[Fact]
+		public void KeyBindingRefusesADisallowedOrUsedKeyAndTakesAFreeOne()
+		{
+			var oGroup = new KeyGroup(new DisallowedKeys(new[] { Keys.Escape }));
+			var oStart = new KeyOption(Keys.S, "Start", oGroup);
+			var oQueueKey = new KeyOption(Keys.None, "Queue", oGroup);
+			var ks = new KeySelect();
+			using (Form frm = Host(ks))
+			using (var oBinding = new KeyBinding { KeySelect = ks, KeyOption = oQueueKey })
+			{
+				foreach (Keys TheKey in new[] { Keys.Escape, Keys.S })
+				{
+					Call(ks, "RequestKey");
+					Call(ks, "KeyPressed", TheKey);
+					Assert.Equal("Choose Another", ks.lblKey.Text);
+					Assert.Equal(Keys.None, oQueueKey.Value);
+				}
+				Call(ks, "KeyPressed", Keys.Q);
+				Assert.Equal(Keys.Q, oQueueKey.Value);
+				oQueueKey.Value = Keys.W;
+				Assert.Equal(Keys.W, ks.KeyCode);
+			}
+		}
+
+		[Fact]
+		public void TimeSelectTurnsHoursMinutesAndSecondsIntoATimeSpan()
+		{
+			var ts = new TimeSelect { MaxHours = 9 };
+			TimeSpan oChanged = TimeSpan.Zero;
+			ts.TimeChanged += (ref TimeSelect sender, TimeSpan NewTime) => oChanged = NewTime;
+			using (Form frm = Host(ts))
+			{
+				ts.nudHours.Value = 1;
+				ts.nudMinutes.Value = 2;
+				ts.nudSeconds.Value = 35;
+				Assert.Equal(new TimeSpan(1, 2, 35), ts.Time);
+				Assert.Equal(ts.Time, oChanged);
+				ts.Time = new TimeSpan(0, 24, 5);
+				Assert.Equal(24, ts.nudMinutes.Value);
+				Assert.Equal(5, ts.nudSeconds.Value);
+			}
+		}
+
+		[Fact]
+		public void NumberSelectAndTimeSelect2BindingsKeepControlAndOptionInStep()
+		{
+			var ns = new NumberSelect { Minimum = 0, Maximum = 255 };
+			var t2 = new TimeSelect2();
+			var oCode = new IntegerOption(13);
+			var oLength = new TimeSpanOption(TimeSpan.FromMinutes(2));
+			using (Form frm = Host(ns))
+			using (Form frm2 = Host(t2))
+			using (var oNsBinding = new NumberSelectIntegerBinding(ns) { Option = oCode })
+			using (var oT2Binding = new TimeSelect2TimespanBinding { TimeSelect2 = t2, Option = oLength })
+			{
+				Assert.Equal(13, ns.Value);
+				ns.Value = 10;
+				Assert.Equal(10, oCode.Value);
+				Assert.Equal(TimeSpan.FromMinutes(2), t2.Time);
+				t2.Time = TimeSpan.FromSeconds(90);
+				Assert.Equal(TimeSpan.FromSeconds(90), oLength.Value);
+				oLength.Value = TimeSpan.FromMinutes(5);
+				Assert.Equal(TimeSpan.FromMinutes(5), t2.Time);
+			}
+		}
+
+		[Fact]
+		public void DigitTypeNumLockPictureAndMediaSelectsEditTheirValues()
+		{
+			var dts = new DigitTypeSelect { AllowedDigitTypes = new[] { GALRARIX.LED.LEDTypeEnum.Segments, GALRARIX.LED.LEDTypeEnum.Dots } };
+			var oDigitType = new DigitTypeOption(GALRARIX.LED.LEDTypeEnum.Segments);
+			var nls = new NumLockSelect();
+			var ps = new PictureSelect { Picture = "/tmp/logo.png" };
+			var ms = new MediaSelect { Media = "/tmp/a.mp4", DefaultMedia = "/tmp/intro.mp4" };
+			using (Form frm = Host(dts))
+			using (var oBinding = new DigitTypeBinding(oDigitType, dts))
+			{
+				Assert.Equal(new[] { "Segments", "Dots" }, dts.cboSetting.Items.Cast<object>().Select(o => dts.cboSetting.GetItemText(o)).ToArray());
+				dts.cboSetting.SelectedIndex = 1;
+				Assert.Equal(GALRARIX.LED.LEDTypeEnum.Dots, oDigitType.Value);
+				Assert.Equal(GALRARIX.LED.LEDTypeEnum.Dots, dts.ledPreview.DigitType);
+				Host(nls).Dispose();
+				nls.cboSetting.SelectedIndex = 2;
+				Assert.Equal(NumLockSelect.NumLockSettingEnum.KeepOff, nls.NumLockSetting);
+				Host(ps).Dispose();
+				ps.cmdClear.PerformClick();
+				Assert.Equal("", ps.Picture);
+				Host(ms).Dispose();
+				ms.cmdDefault.PerformClick();
+				Assert.Equal("/tmp/intro.mp4", ms.Media);
+				ms.cmdClear.PerformClick();
+				Assert.Equal("", ms.Media);
+			}
+		}
+
+		[Fact]
+		public void VideoQueuePageEditsAQueueAndCancelRestoresItAndNamesMustBeUnique()
+		{
+			var oOptions = new VideoPlayerOption();
+			foreach (string sName in new[] { "Warmup", "Timeout" })
+			{
+				var oQueue = new VideoPlayerOptionVideoQueue();
+				oQueue.Name.Value = sName;
+				oOptions.VideoQueues.Add(oQueue);
+			}
+			// Not shown: Mono fails painting DataGridViewImageButtonCell (the queue grid's buttons)
+			using (var vps = new VideoPlayerSelect { Options = oOptions, ProgramName = "Shot Clock Standard" })
+			{
+				VideoPlayerOptionVideoQueue oWarmup = oOptions.VideoQueues[0];
+				Assert.True((bool)oOptions.VideoQueueNameInUse("Timeout", oWarmup));
+				Assert.False((bool)oOptions.VideoQueueNameInUse("Warmup", oWarmup));
+
+				ClickInDialogWhenShown<frmVideoQueueEdit>(f =>
+				{
+					f.rbPlayOrderRandom.Checked = true;
+					f.txtName.Text = "Halftime";
+					return f.btnCancel;
+				});
+				Call(vps, "VideoQueueEdit", oWarmup);
+				Assert.Equal("Warmup", oWarmup.Name.Value);
+				Assert.Equal(VideoPlayerOptionVideoQueue.PlayOrderEnum.InOrder, oWarmup.PlayOrder.Value);
+
+				ClickInDialogWhenShown<frmVideoQueueEdit>(f => { f.rbPlayOrderRandom.Checked = true; f.txtName.Text = "Halftime"; return f.btnOk; });
+				Call(vps, "VideoQueueEdit", oWarmup);
+				Assert.Equal("Halftime", oWarmup.Name.Value);
+				Assert.Equal(VideoPlayerOptionVideoQueue.PlayOrderEnum.Random, oWarmup.PlayOrder.Value);
+			}
+		}
+
+		[Fact]
+		public void DelimiterEditorEditsACopyThatOkCopiesBack()
+		{
+			var oDelimiter = new DataOutputOptionDelimiter(true, new DataOutputOptionDelimiterCommon[0]);
+			var frm = new frmDelimiterEditSelect { Title = "Field delimiter", Options = oDelimiter };
+			frm.Show();
+			frm.desDelimiter.rbDelimiterTypeCodes.Checked = true;
+			frm.desDelimiter.lblCodesAdd.Links[0].Enabled = true;
+			Call(frm.desDelimiter, "lblCodesAdd_LinkClicked", null, null);
+			Assert.Equal(DataOutputOptionDelimiter.DelimiterTypeEnum.Common, oDelimiter.DelimiterType.Value);
+			frm.btnOK.PerformClick();
+			Assert.Equal(DataOutputOptionDelimiter.DelimiterTypeEnum.Codes, oDelimiter.DelimiterType.Value);
+			Assert.Equal(2, oDelimiter.Codes.Count);
+		}
+
+		[Fact]
+		public void OptionStoreReadsAVersion2RegistryTree()
+		{
+			string sProgram = "ShotClockStandardTests-" + Guid.NewGuid().ToString("N");
+			try
+			{
+				Microsoft.VisualBasic.Interaction.SaveSetting(sProgram, "Keys", "StartStopClock", ((int)Keys.G).ToString());
+				Microsoft.VisualBasic.Interaction.SaveSetting(sProgram, "Keys", "Buzzer", ((int)Keys.Escape).ToString());
+				Microsoft.VisualBasic.Interaction.SaveSetting(sProgram, "Colors", "PeriodTime", Color.Lime.ToArgb().ToString());
+				Microsoft.VisualBasic.Interaction.SaveSetting(sProgram, "Times", "ShotClockLength", "30");
+				Microsoft.VisualBasic.Interaction.SaveSetting(sProgram, "Texts", "ShowControlScreen", "0");
+				Microsoft.VisualBasic.Interaction.SaveSetting(sProgram, "DigitTypes", "DigitType", ((int)GALRARIX.LED.LEDTypeEnum.Dots).ToString());
+				var oStore = new OptionStore();
+				oStore.KeyDisallow(Keys.Escape);
+				oStore.KeyAdd("StartStopClock", Keys.S, "");
+				oStore.KeyAdd("Buzzer", Keys.B, "");
+				oStore.KeyAdd("ResetShotClock", Keys.R, "");
+				oStore.ColorAdd("PeriodTime", Color.Red, "");
+				oStore.TimeAdd("ShotClockLength", TimeSpan.FromSeconds(35), "");
+				oStore.TextAdd("ShowControlScreen", "1", "");
+				oStore.DigitTypeAdd("DigitType", GALRARIX.LED.LEDTypeEnum.Segments, "");
+				oStore.LoadFromRegistry(sProgram);
+				Assert.Equal(Keys.G, oStore["StartStopClock"]);
+				Assert.Equal(Keys.B, oStore["Buzzer"]);
+				Assert.Equal(Keys.R, oStore["ResetShotClock"]);
+				Assert.Equal(Color.Lime.ToArgb(), oStore.get_Color("PeriodTime").ToArgb());
+				Assert.Equal(TimeSpan.FromSeconds(30), oStore.get_Time("ShotClockLength"));
+				Assert.Equal("0", oStore.get_Text("ShowControlScreen"));
+				Assert.Equal(GALRARIX.LED.LEDTypeEnum.Dots, oStore.get_DigitType("DigitType"));
+			}
+			finally
+			{
+				Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(@"Software\VB and VBA Program Settings\" + sProgram, false);
+			}
 		}
 	}
 }
