@@ -7,9 +7,7 @@ using System.Runtime.CompilerServices;
 using GALRARIX.Common;
 
 
-using GALRARIX.JSON;
 using GALRARIX.OptionsModular;
-using GALRARIX.CommonMisc;
 
 namespace GALRARIX.ScoreBanner
 {

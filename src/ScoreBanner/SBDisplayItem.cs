@@ -1,15 +1,15 @@
 namespace GALRARIX.ScoreBanner
 {
-	class SFItem
+	class SBDisplayItem
 	{
 		private string m_sDisplayText;
-		private ScoreBannerOption.OtherItemsEnum m_lOtherItem;
-		private bool m_Visible;
+		private ScoreBannerOption.MainItemsEnum m_lMainItem;
+		private int m_iSortOrder;
 
-		public SFItem(string DisplayText, ScoreBannerOption.OtherItemsEnum OtherItem)
+		public SBDisplayItem(string DisplayText, ScoreBannerOption.MainItemsEnum MainItem)
 		{
 			m_sDisplayText = DisplayText;
-			m_lOtherItem = OtherItem;
+			m_lMainItem = MainItem;
 		}
 
 		public string DisplayText
@@ -20,29 +20,29 @@ namespace GALRARIX.ScoreBanner
 			}
 		}
 
-		public ScoreBannerOption.OtherItemsEnum OtherItem
+		public ScoreBannerOption.MainItemsEnum MainItem
 		{
 			get
 			{
-				return m_lOtherItem;
+				return m_lMainItem;
+			}
+		}
+
+		public int SortOrder
+		{
+			get
+			{
+				return m_iSortOrder;
+			}
+			set
+			{
+				m_iSortOrder = value;
 			}
 		}
 
 		public override string ToString()
 		{
 			return m_sDisplayText;
-		}
-
-		public bool Visible
-		{
-			get
-			{
-				return m_Visible;
-			}
-			set
-			{
-				m_Visible = value;
-			}
 		}
 	}
 }
