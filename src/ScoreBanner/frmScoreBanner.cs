@@ -161,7 +161,7 @@ namespace GALRARIX.ScoreBanner
 				iLeft += m_oTeamWidths[lItem] + SEPARATOR;
 			}
 			Control oName = TheControls[ScoreBannerOption.TeamItemsEnum.TeamName];
-			TheTimeouts.Visible = m_ShowTimeouts && oName.Visible;
+			TheTimeouts.Visible = m_ShowTimeouts && TheItems.Contains(ScoreBannerOption.TeamItemsEnum.TeamName);
 			oName.Padding = new Padding(0, 0, 0, TheTimeouts.Visible ? Sc(TIMEOUTS_HEIGHT) : 0);
 			TheTimeouts.ShapeSize = new Size(Math.Max(Sc(16), 1), Math.Max(Sc(TIMEOUTS_HEIGHT - 6), 1));
 			TheTimeouts.Location = new Point(oName.Left + (oName.Width - TheTimeouts.Width) / 2, oName.Bottom - Sc(TIMEOUTS_HEIGHT - 2));
