@@ -1,4 +1,5 @@
 using System.Media;
+using System.Threading;
 
 namespace GALRARIX.Common
 {
@@ -8,7 +9,7 @@ namespace GALRARIX.Common
     internal class PlaySound
     {
         private SoundPlayer m_oPlayer = new SoundPlayer();
-        private bool m_IsLooping;
+        private volatile bool m_IsLooping;
 
         public string SoundLocation
         {
@@ -37,9 +38,15 @@ namespace GALRARIX.Common
 
         public void PlayLooping()
         {
+            if (m_IsLooping)
+                return;
             m_IsLooping = true;
-            if (m_oPlayer.SoundLocation != "")
-                m_oPlayer.PlayLooping();
+            if (m_oPlayer.SoundLocation == "")
+                return;
+            // Mono's SoundPlayer.PlayLooping misses a Stop that comes before its loop starts and then plays forever,
+            // so the loop is kept here and ends with the flag
+            m_oPlayer.Load();
+            new Thread(() => { while (m_IsLooping) m_oPlayer.PlaySync(); }) { IsBackground = true }.Start();
         }
 
         public void StopPlaying()
