@@ -110,6 +110,43 @@ namespace ShotClockStandard.Tests
 			Assert.Equal(" 203", Digits(ledClock));
 		}
 
+		private static void Type(Control TheControl, params Keys[] TheKeys)
+		{
+			var oOnKeyDown = typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+			foreach (Keys TheKey in TheKeys)
+				oOnKeyDown.Invoke(TheControl, new object[] { new KeyEventArgs(TheKey) });
+		}
+
+		[Fact]
+		public void TimeHandlerSetsAClockFromTypedDigitsAndClearsItWithTheClearKey()
+		{
+			var oClock = new GALRARIX.TimeComponents.Clock(TimeSpan.Zero, TimeSpan.FromSeconds(24), true);
+			var oHandler = new GALRARIX.TimeComponents.TimeHandler(GALRARIX.TimeComponents.TimeHandler.TimeModeEnum.SecondsDecimals, GALRARIX.TimeComponents.TimeHandler.TimeChangeUnitEnum.Seconds, GALRARIX.TimeComponents.TimeHandler.TimeChangeEntryModeEnum.MultiDigit);
+			var led = Led(29, 6, 3, 4, new long[] { 9, 9 }, 5, "", LEDTime.TextModeEnum.Raw);
+			oHandler.Source = new GALRARIX.TimeComponents.TimeFormatter(new GALRARIX.TimeComponents.TimeFormatterSeconds(1, TimeSpan.FromSeconds(5), 1), oClock);
+			oHandler.Controller = oClock.GetExternalController();
+			oHandler.ClearKey = Keys.Delete;
+			oHandler.AddLEDTime(ref led);
+
+			Type(led, Keys.D2, Keys.NumPad0, Keys.Return);
+			Assert.Equal(TimeSpan.FromSeconds(20), oClock.CurrentTime);
+			Assert.Equal("20", Digits(led));
+			Type(led, Keys.D4, Keys.Decimal, Keys.D5, Keys.Return, Keys.Down);
+			Assert.Equal(TimeSpan.FromSeconds(3.5), oClock.CurrentTime);
+			Type(led, Keys.D9, Keys.Delete);
+			Assert.True(oClock.IsEmpty);
+			Type(led, Keys.Return);
+			Assert.True(oClock.IsEmpty, "Enter with nothing typed sets nothing");
+
+			// minutes and seconds, as the penalty times take them: the last two digits are seconds
+			TimeSpan oEntered = TimeSpan.Zero;
+			oHandler.TimeMode = GALRARIX.TimeComponents.TimeHandler.TimeModeEnum.MinutesSeconds;
+			oHandler.Controller = null;
+			oHandler.TimeEntered += (sender, NewTime) => oEntered = NewTime;
+			Type(led, Keys.D2, Keys.D0, Keys.D0, Keys.Return);
+			Assert.Equal(TimeSpan.FromMinutes(2), oEntered);
+		}
+
 		[Fact]
 		public void KeyDebouncePassesAHeldKeyOnceAndDropsRepeatsWithinTheDelay()
 		{
