@@ -228,9 +228,14 @@ namespace ShotClockStandard.Tests
 				oQueue.Name.Value = sName;
 				oOptions.VideoQueues.Add(oQueue);
 			}
-			// Not shown: Mono fails painting DataGridViewImageButtonCell (the queue grid's buttons)
 			using (var vps = new VideoPlayerSelect { Options = oOptions, ProgramName = "Shot Clock Standard" })
 			{
+				// an image-button cell of the queue grid paints (Mono's own cell painting is left out)
+				DataGridViewCell oCell = vps.dgvVideoQueues.Rows[0].Cells[vps.colVideoQueueEdit.Index];
+				var rct = new Rectangle(0, 0, 30, 22);
+				using (var bmp = new Bitmap(30, 22))
+				using (var g = Graphics.FromImage(bmp))
+					Call(oCell, "Paint", g, rct, rct, 0, DataGridViewElementStates.Visible, null, null, "", oCell.InheritedStyle, new DataGridViewAdvancedBorderStyle(), DataGridViewPaintParts.All);
 				VideoPlayerOptionVideoQueue oWarmup = oOptions.VideoQueues[0];
 				Assert.True((bool)oOptions.VideoQueueNameInUse("Timeout", oWarmup));
 				Assert.False((bool)oOptions.VideoQueueNameInUse("Warmup", oWarmup));

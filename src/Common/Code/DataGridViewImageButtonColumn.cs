@@ -318,7 +318,7 @@ namespace GALRARIX.Common
             Rectangle oRectangle;
             PushButtonState lButtonState;
 
-            base.Paint(graphics, clipBounds, cellBounds, rowIndex, cellState, value, formattedValue, errorText, cellStyle, advancedBorderStyle, paintParts);
+            base.Paint(graphics, clipBounds, cellBounds, rowIndex, cellState, value, formattedValue, errorText, cellStyle, advancedBorderStyle, paintParts & ~DataGridViewPaintParts.ContentForeground);
             oRectangle = GetButtonBounds(cellBounds, advancedBorderStyle);
             lButtonState = ButtonState;
 
