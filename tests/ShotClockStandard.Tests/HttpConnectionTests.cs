@@ -1,4 +1,7 @@
+using System.IO;
+using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using System.Text;
 using GALRARIX.HttpConnection;
 using GALRARIX.HttpRemote2;
@@ -8,6 +11,48 @@ namespace ShotClockStandard.Tests
 {
 	public class HttpConnectionTests
 	{
+		// Sends one raw request to 127.0.0.1 and reads the reply until the server closes the connection
+		internal static string Send(int Port, string Request)
+		{
+			using (var oClient = new TcpClient("127.0.0.1", Port))
+			{
+				var oStream = oClient.GetStream();
+				byte[] oBytes = Encoding.ASCII.GetBytes(Request);
+				oStream.Write(oBytes, 0, oBytes.Length);
+				oStream.ReadTimeout = 5000;
+				return new StreamReader(oStream, Encoding.ASCII).ReadToEnd();
+			}
+		}
+
+		internal static string Post(int Port, string Path, string Body, string Auth = null)
+		{
+			return Send(Port, "POST " + Path + " HTTP/1.1\r\nHost: 127.0.0.1\r\n" + (Auth == null ? "" : "Authorization: Basic " + System.Convert.ToBase64String(Encoding.ASCII.GetBytes(Auth)) + "\r\n") + "Content-Length: " + Body.Length + "\r\n\r\n" + Body);
+		}
+
+		[Fact]
+		public void HttpServerAnswersEachRequestInARow()
+		{
+			SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
+			var oServer = new HttpServer();
+			oServer.ClientRequest += (ref HttpServerContext Context) =>
+			{
+				Context.Response.StatusCode = HttpStatusCode.OK;
+				Context.Response.Body = Context.Request.Method + " " + Context.Request.Url.AbsolutePath + " " + Context.Request.Body;
+				Context.Response.Send();
+			};
+			var oEndPoint = new IPEndPoint(IPAddress.Loopback, 0);
+			int iPort = oServer.Start(ref oEndPoint).Port;
+
+			for (int i = 0; i < 3; i++)
+			{
+				string sReply = Post(iPort, "/echo/", "n=" + i);
+				Assert.StartsWith("HTTP/1.1 200 OK\r\n", sReply);
+				Assert.Contains("Connection: close\r\n", sReply);
+				Assert.EndsWith("\r\n\r\nPOST /echo/ n=" + i, sReply);
+			}
+			oServer.StopServer();
+		}
+
 		[Fact]
 		public void MultipartFormParserSplitsTheBodyIntoFields()
 		{

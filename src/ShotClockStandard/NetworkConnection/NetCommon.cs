@@ -47,7 +47,7 @@ namespace GALRARIX.NetworkConnection
             // Send it away!
             try
             {
-                stream.BeginWrite(Bytes, 0, Bytes.Length, ClientSendDataCallback, new ClientSendDataInfo(ref Client, ref DisconnectedDelegate));
+                stream.Write(Bytes, 0, Bytes.Length);
             }
             catch (IOException ex)
             {

@@ -117,7 +117,7 @@ namespace GALRARIX.HttpConnection
 
         public HttpServer()
         {
-            m_oServer = new NetServer();
+            m_oServer = new NetServer(null);
 
             m_sRealm = "";
 
