@@ -1,13 +1,18 @@
+using System;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Windows.Forms;
 using GALRARIX.Common;
 using GALRARIX.HttpRemote2;
 using GALRARIX.OptionsModular;
+using GALRARIX.TimeComponents;
 using Xunit;
 
 namespace ShotClockStandard.Tests
 {
+	[Collection("WinForms")]
 	public class HttpRemoteTests
 	{
 		// A web remote started the way the program starts it: options through its manager, on an automatic port
@@ -35,6 +40,19 @@ namespace ShotClockStandard.Tests
 			return HttpConnectionTests.Post(Server.LocalEndPoint.Port, "/message/", "{\"Commands\":[{\"Field\":\"" + Field + "\",\"Command\":" + Command + "}]}");
 		}
 
+		private static VideoPlayerOption NewVideoOptions()
+		{
+			var oOptions = new VideoPlayerOption();
+			foreach (string sName in new[] { "Intro", "Timeout" })
+			{
+				var oQueue = new VideoPlayerOptionVideoQueue();
+				oQueue.Name.Value = sName;
+				oQueue.ID.Value = sName.ToLower();
+				oOptions.VideoQueues.Add(oQueue);
+			}
+			return oOptions;
+		}
+
 		[Fact]
 		public void ContentTokenHandlerReplacesEachKindOfToken()
 		{
@@ -59,6 +77,8 @@ namespace ShotClockStandard.Tests
 			HttpRemoteServer oServer = StartServer();
 			oServer.ContentTokenHandler = new ContentTokenHandler();
 			oServer.ContentTokenHandler.TokenContentRequested += (string Token, ref string Content) => { if (Token == "shot-clock-reset-2-time") Content = "0:14"; };
+			var oQueues = new TokenContentVideoPlayer { VideoPlayerOptions = NewVideoOptions() };
+			oServer.ContentTokenHandler["configured-video-queue-list-json"] = oQueues.ContentConfiguredVideoQueueListJson;
 			string sPage = Shot_Clock_Standard.My.Resources.Resources.index;
 			string sExtension = ".html";
 			oServer.set_PageBinding("/", new PageBindingContent(ref sPage, ref sExtension));
@@ -68,6 +88,7 @@ namespace ShotClockStandard.Tests
 			Assert.Contains("Content-Type: text/html\r\n", sReply);
 			Assert.Contains("function sendCommand(", sReply);
 			Assert.Contains("'shot-clock-time-reset-2', { Event: 'execute' })\">Reset 0:14</button>", sReply);
+			Assert.Contains("var oVideoQueues = [{\"Name\":\"Intro\",\"Id\":\"intro\"},{\"Name\":\"Timeout\",\"Id\":\"timeout\"}];", sReply);
 			Assert.StartsWith("HTTP/1.1 404 NotFound\r\n", Get(oServer, "/scores"));
 			Assert.StartsWith("HTTP/1.1 404 NotFound\r\n", Get(oServer, "/static/remote.css"));
 		}
@@ -89,18 +110,27 @@ namespace ShotClockStandard.Tests
 		}
 
 		[Fact]
+		public void TimeCommandsSetStartStopAndClearTheClock()
+		{
+			HttpRemoteServer oServer = StartServer();
+			var oClock = new Clock(TimeSpan.Zero, TimeSpan.FromSeconds(24), true, null, "ShotClockTime");
+			new CommandReceiverTime("shot-clock-time", oServer, oClock.GetExternalController());
+
+			Command(oServer, "shot-clock-time", "{\"Action\":\"set\",\"TimeTicks\":140000000}");
+			Assert.Equal(TimeSpan.FromSeconds(14), oClock.CurrentTime);
+			Command(oServer, "shot-clock-time", "{\"Action\":\"start-running\"}");
+			Assert.True(oClock.Running);
+			Command(oServer, "shot-clock-time", "{\"Action\":\"stop-running\"}");
+			Assert.False(oClock.Running);
+			Command(oServer, "shot-clock-time", "{\"Action\":\"clear\"}");
+			Assert.True(oClock.IsEmpty);
+		}
+
+		[Fact]
 		public void VideoCommandTriggersTheQueueWithThatId()
 		{
 			HttpRemoteServer oServer = StartServer();
-			var oOptions = new VideoPlayerOption();
-			foreach (string sName in new[] { "Intro", "Timeout" })
-			{
-				var oQueue = new VideoPlayerOptionVideoQueue();
-				oQueue.Name.Value = sName;
-				oQueue.ID.Value = sName.ToLower();
-				oOptions.VideoQueues.Add(oQueue);
-			}
-			var oPlayer = new VideoPlayer { Options = oOptions };
+			var oPlayer = new VideoPlayer { Options = NewVideoOptions() };
 			string sTriggered = null;
 			oPlayer.ExternalTriggerQueue += (VideoPlayer sender, VideoPlayerOptionVideoQueue TheQueue, ref bool Cancel) => { sTriggered = TheQueue.Name.Value; Cancel = true; };
 			new CommandReceiverVideoPlayer("video-player", oServer, oPlayer.GetExternalController());
@@ -156,6 +186,49 @@ namespace ShotClockStandard.Tests
 			Assert.Throws<SocketException>(() => new TcpClient("127.0.0.1", iPort));
 			Assert.Equal(3, iSaved);
 			oTaken.Stop();
+		}
+
+		[Fact]
+		public void WebRemotePanelStartsTheServerShowsItsUrlsAndItsDialogChangesPortAndLogin()
+		{
+			SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
+			var oServer = new HttpRemoteServer();
+			var oOptions = new HttpRemoteServerOption();
+			oOptions.PortAutoPreferred.Value = 0;
+			var oSelect = new HttpRemoteServerSelect();
+			new HttpRemoteServerSelectManager(oSelect, new HttpRemoteServerManager(oServer, oOptions, "Shot Clock Standard")).LoadOptionsToSelect();
+			Assert.Equal("Stopped", oSelect.lblStatusValue.Text);
+
+			oSelect.btnStart.PerformClick();
+			Assert.Equal("Running", oSelect.lblStatusValue.Text);
+			Assert.Contains(oSelect.tlpConnectUrls.Controls.Cast<Control>(), c => c.Text.StartsWith("http://" + Environment.MachineName + ":" + oServer.LocalEndPoint.Port + "   Open   Copy"));
+
+			// The configure dialog, answered as a user would once it is open
+			var oFree = new TcpListener(IPAddress.Any, 0);
+			oFree.Start();
+			int iPort = ((IPEndPoint)oFree.LocalEndpoint).Port;
+			oFree.Stop();
+			var oTimer = new System.Windows.Forms.Timer { Interval = 50 };
+			oTimer.Tick += (sender, e) =>
+			{
+				var oDialog = Application.OpenForms.OfType<frmHttpRemoteServerConfig>().FirstOrDefault();
+				if (oDialog == null) return;
+				oTimer.Stop();
+				oDialog.chkPortAuto.Checked = false;
+				oDialog.nsPort.Value = iPort;
+				oDialog.txtUsername.Text = "coach";
+				oDialog.txtPassword.Text = "secret";
+				oDialog.btnSave.PerformClick();
+			};
+			oTimer.Start();
+			oSelect.btnConfigure.PerformClick();
+
+			Assert.Equal(iPort, oServer.LocalEndPoint.Port);
+			Assert.StartsWith("coach   Copy", oSelect.lblUsernameValue.Text);
+			Assert.StartsWith("HTTP/1.1 401 Unauthorized\r\n", Get(oServer, "/"));
+			oSelect.btnStop.PerformClick();
+			Assert.Equal("Stopped", oSelect.lblStatusValue.Text);
+			Assert.Null(oServer.LocalEndPoint);
 		}
 
 		[Fact]
