@@ -18,8 +18,6 @@ using GALRARIX.TimeComponents;
 using GALRARIX.ScoreboardComponentsGeneric;
 using GALRARIX.ScoreBanner;
 using GALRARIX.NetworkScoreboardComponents;
-using GALRARIX.PicturePanel;
-using GALRARIX.Radar;
 using GALRARIX.Registration;
 using GALRARIX.Zalvimex;
 using GALRARIX.StringComponents;

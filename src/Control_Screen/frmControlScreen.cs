@@ -227,6 +227,64 @@ namespace Shot_Clock_Standard
 			}
 		}
 
+		// Constructor
+		public frmControlScreen(ShotClockStandard TheScoreboard) : base(TheScoreboard)
+		{
+			Disposed += frmControlScreen_Disposed;
+			FormClosing += frmControlScreen_FormClosing;
+			KeyDown += frmControlScreen_KeyDown;
+			KeyUp += frmControlScreen_KeyUp;
+			SizeChanged += frmControlScreen_SizeChanged;
+			CodeResizingChanged += frmControlScreen_CodeResizingChanged;
+			Activated += frmControlScreen_Activated;
+			Deactivate += frmControlScreen_Deactivate;
+			Shown += frmControlScreen_Shown;
+			FormClosed += frmControlScreen_FormClosed;
+
+			m_oShotClockTimeHandler = new TimeHandler(TimeHandler.TimeModeEnum.SecondsDecimals, TimeHandler.TimeChangeUnitEnum.Seconds, TimeHandler.TimeChangeEntryModeEnum.MultiDigit);
+			m_oCreatedByWatcher = new SourceGenericWatcher<string>();
+			m_oCanStartShotClockWatcher = new SourceGenericWatcher<bool>();
+			m_oCanStopShotClockWatcher = new SourceGenericWatcher<bool>();
+			m_oCanResetShotClockWatcher = new SourceGenericWatcher<bool>();
+			m_oCanShowScoreboardWatcher = new SourceGenericWatcher<bool>();
+			m_oFileOptionAppliers = new GALRARIX.OptionsModularUI.FileOptionApplierList();
+			m_oKeyDebounce = new KeyDebounce();
+
+			InitializeComponent();
+
+			m_oScoreboard = TheScoreboard;
+			Text = m_oScoreboard.ProgramName + " - " + SCREEN_NAME;
+
+			// Stretching
+			Control oContainer = this;
+			Microsoft.VisualBasic.Collection oExcluded = null;
+			m_oStretch = new GALRARIX.Stretch.Stretch(ref oContainer, ref oExcluded);
+			m_oStretch.RecordProps();
+			oContainer = this;
+			m_oCover = new RedrawCover(ref oContainer);
+			m_oAutoSizeLabels = new TextAutoSize(new Label[] { lblShotClock, lblShotClockRunningState }, false);
+
+			// Shot clock
+			m_oShotClockTimeHandler.Source = m_oScoreboard.ShotClockTimeFormatted;
+			m_oShotClockTimeHandler.Controller = m_oScoreboard.ShotClockTimeController;
+			LEDTime oLed = ledtShotClock;
+			m_oShotClockTimeHandler.AddLEDTime(ref oLed);
+			m_oShotClockTime = m_oScoreboard.ShotClockTime;
+
+			m_oCreatedByWatcher.Source = m_oScoreboard.CreatedBy;
+			m_oCanStartShotClockWatcher.Source = m_oScoreboard.CanStartShotClock;
+			m_oCanStopShotClockWatcher.Source = m_oScoreboard.CanStopShotClock;
+			m_oCanResetShotClockWatcher.Source = m_oScoreboard.CanResetShotClock;
+			m_oCanShowScoreboardWatcher.Source = m_oScoreboard.CanShowScoreboard;
+			vpcVideoPlayerControl.VideoPlayerOptions = m_oScoreboard.Options.VideoPlayer;
+			vpcVideoPlayerControl.VideoPlayerController = m_oScoreboard.VideoPlayerController;
+			m_oFileOptionAppliers.Add(new GALRARIX.OptionsModularUI.FileOptionApplier(m_oScoreboard.Options.PictureScoreboardLogo, picScoreboardLogo, GALRARIX.OptionsModularUI.FileOptionApplier.PictureBoxPropertyEnum.Image));
+
+			ApplyOptions();
+			UpdateShotClockRunningDisplay();
+			m_Constructed = true;
+		}
+
         // Form events
         private void frmControlScreen_Disposed(object sender, EventArgs e)
         {

@@ -22,7 +22,8 @@ public class FormState
 		{
 			Interactive,
 			Display,
-			Desktop
+			Desktop,
+			Specified
 		}
 		#endregion
 		#region FIELDS

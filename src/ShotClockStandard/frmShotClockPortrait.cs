@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using GALRARIX.Common;
-using GALRARIX.Common.VideoPlayer;
+using static GALRARIX.Common.VideoPlayer;
 using GALRARIX.LED;
 using GALRARIX.OptionsModularUI;
 using GALRARIX.Scoreboard;
@@ -228,6 +228,13 @@ namespace Shot_Clock_Standard
                 m_oScoreboard.FormClosing(ref refCancel, m_oScoreboard.Options.ConfirmCloseScoreboard.Value);
                 EArgs.Cancel = refCancel;
             }
+        }
+
+        private void InitializeForm()
+        {
+            Text = m_oScoreboard.ProgramName + " - " + SCREEN_NAME;
+            KeyPreview = true;
+            shpShotClockBorder.Visible = false;
         }
 
         private void m_oScoreboard_OptionsChanged(ShotClockStandard sender)

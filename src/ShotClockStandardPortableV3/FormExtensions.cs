@@ -1,9 +1,4 @@
-using MD.Forms;
-using MD.MessageBoxHelpers;
 using GALRARIX.Registration;
-using MD.Settings;
-using MD.Docs;
-using MD.ProgramUpdate;
 
 namespace Shot_Clock_Standard
 {

@@ -1,5 +1,4 @@
 using GALRARIX.OptionsModular;
-using GALRARIX.Scoreboard.Portable;
 
 namespace Shot_Clock_Standard
 {

@@ -1,6 +1,6 @@
 using GALRARIX.StringComponents;
 using GALRARIX.TimeComponents;
-using GALRARIX.TimeComponents.Clock;
+using static GALRARIX.TimeComponents.Clock;
 
 namespace Shot_Clock_Standard
 {

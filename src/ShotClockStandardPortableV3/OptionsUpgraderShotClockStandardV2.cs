@@ -1,15 +1,11 @@
 using System;
 using System.Windows.Forms;
-using MD.Docs;
 using GALRARIX.Options;
-using GALRARIX.Options.OptionsConverters;
 using GALRARIX.OptionsModular;
-using GALRARIX.Scoreboard.Portable;
 using GALRARIX.LED;
 using GALRARIX.NetworkScoreboard;
 using GALRARIX.Common;
 using GALRARIX.Scoreboard;
-using MD.MessageBoxHelpers;
 using GALRARIX.Registration;
 
 namespace Shot_Clock_Standard

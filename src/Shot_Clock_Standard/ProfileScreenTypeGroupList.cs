@@ -5,7 +5,7 @@ namespace GALRARIX.NetworkScoreboard
     private string m_sName;
     private string m_sDescription;
     private System.Collections.Generic.List<ProfileScreenType> m_oProfileScreenTypes;
-    public ProfileScreenTypeGroup(string TheName, string TheDescription, ProfileScreenType[] TheProfileScreenTypes)
+    public ProfileScreenTypeGroup(string TheName, string TheDescription, params ProfileScreenType[] TheProfileScreenTypes)
     {
       m_oProfileScreenTypes = new System.Collections.Generic.List<ProfileScreenType>();
       m_sName = TheName;

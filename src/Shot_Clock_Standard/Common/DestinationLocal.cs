@@ -1,0 +1,21 @@
+namespace GALRARIX.NetworkScoreboard
+{
+  /// <summary>
+  /// The displays of this computer.
+  /// </summary>
+  internal class DestinationLocal : DestinationBase
+  {
+    public DestinationLocal()
+    {
+      SetDisplays(GALRARIX.Scoreboard.DisplayList.GetLocalDisplays());
+      Launched = true;
+    }
+    public override string DisplayName
+    {
+      get
+      {
+        return "This Computer";
+      }
+    }
+  }
+}
