@@ -1,0 +1,146 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using GALRARIX.Common;
+using GALRARIX.OptionsModular;
+using GALRARIX.OptionsModularUI;
+using GALRARIX.ScoreBanner;
+
+namespace Shot_Clock_Standard
+{
+    /// <summary>
+    /// The options dialog: edits a copy of the options; Apply and OK hand it back.
+    /// </summary>
+    internal partial class frmOptions : Form
+    {
+        internal enum OptionsTabEnum
+        {
+            None,
+            ShotClock,
+            Keys,
+            Colors,
+            Videos
+        }
+
+        private ScoreboardOptions m_oOptions;
+        private GenericBindingList<IDisposable> m_oBindings = new GenericBindingList<IDisposable>();
+        private Action m_oApplyCallback;
+        private Action m_oClosedCallback;
+
+        public NonSavedOptions NonSavedOptions;
+        public ShotClockStandard Scoreboard;
+        public ScoreBannerConfig ScoreBannerConfig;
+
+        public frmOptions()
+        {
+            InitializeComponent();
+            dtsDigitType.AllowedDigitTypes = new System.Collections.Generic.List<GALRARIX.LED.LEDTypeEnum>(UIHelper.AllowedDigitTypes).ToArray();
+        }
+
+        public ScoreboardOptions Options
+        {
+            get { return m_oOptions; }
+            set
+            {
+                m_oBindings.Dispose();
+                m_oOptions = value;
+
+                m_oBindings.Add(new TimeSelect2TimespanBinding { TimeSelect2 = tsLength1, Option = value.TimeShotClockLength1 });
+                m_oBindings.Add(new TimeSelect2TimespanBinding { TimeSelect2 = tsLength2, Option = value.TimeShotClockLength2 });
+                m_oBindings.Add(new StringBinding { TextSelect = txtShotClock, Option = value.TextShotClock });
+                AddCheckbox(value.AutoStartOnResetIfPreviouslyRunning, chkAutoStart);
+                AddCheckbox(value.AutoResetAtExpiration, chkAutoReset);
+                AddCheckbox(value.ShotClockScreenExpirationBorderShotClockExpires, chkExpirationBorder);
+                AddCheckbox(value.ShowTenthsOfSecondOnShotClock, chkTenths);
+                AddCheckbox(value.ConfirmCloseScoreboard, chkConfirmClose);
+                AddCheckbox(value.VideosEnabled, chkVideosEnabled);
+
+                m_oBindings.Add(new KeyBinding { KeySelect = ksReset1, KeyOption = value.KeyResetShotClock1 });
+                m_oBindings.Add(new KeyBinding { KeySelect = ksReset2, KeyOption = value.KeyResetShotClock2 });
+                m_oBindings.Add(new KeyBinding { KeySelect = ksStart, KeyOption = value.KeyStartShotClock });
+                m_oBindings.Add(new KeyBinding { KeySelect = ksStop, KeyOption = value.KeyStopShotClock });
+                m_oBindings.Add(new KeyBinding { KeySelect = ksClear, KeyOption = value.KeyClearValue });
+                m_oBindings.Add(new KeyBinding { KeySelect = ksBuzzer, KeyOption = value.KeyBuzzerSound });
+                m_oBindings.Add(new KeyBinding { KeySelect = ksShowScoreboard, KeyOption = value.KeyShowScoreboard });
+                m_oBindings.Add(new KeyBinding { KeySelect = ksCorrection, KeyOption = value.KeyShowCorrectionScreen });
+
+                m_oBindings.Add(new ColorBinding(value.ColorBackground, csBackground));
+                m_oBindings.Add(new ColorBinding(value.ColorNumberBackground, csNumberBackground));
+                m_oBindings.Add(new ColorBinding(value.ColorShotClock, csShotClock));
+                m_oBindings.Add(new ColorBinding(value.ColorShotClockExpirationBorder, csExpirationBorder));
+                m_oBindings.Add(new DigitTypeBinding(value.DigitType, dtsDigitType));
+
+                vpsVideoPlayer.Options = value.VideoPlayer;
+            }
+        }
+
+        private void AddCheckbox(BooleanOption TheOption, CheckBox TheCheckbox)
+        {
+            m_oBindings.Add(new CheckboxBinding(TheOption, TheCheckbox));
+        }
+
+        public void ShowAndExecute(FormWrapper owner, Action ApplyCallback, Action ClosedCallback)
+        {
+            m_oApplyCallback = ApplyCallback;
+            m_oClosedCallback = ClosedCallback;
+            vpsVideoPlayer.ProgramName = Scoreboard == null ? "" : Scoreboard.ProgramName;
+            Show(owner);
+            CenterInOwner(owner);
+        }
+
+        public void SwitchToTab(OptionsTabEnum TheTab)
+        {
+            if (TheTab != OptionsTabEnum.None)
+            {
+                tabOptions.SelectedIndex = (int)TheTab - 1;
+            }
+        }
+
+        public void DoPostShowActions(ShowOptionsInfo TheShowOptionsInfo)
+        {
+            BringToFront();
+        }
+
+        public void CenterInOwner(FormWrapper owner)
+        {
+            if (owner == null)
+            {
+                return;
+            }
+
+            Rectangle TheBounds = owner.Bounds;
+            Location = new Point(TheBounds.Left + (TheBounds.Width - Width) / 2, TheBounds.Top + (TheBounds.Height - Height) / 2);
+        }
+
+        private void chkVideosEnabled_Click(object sender, EventArgs e)
+        {
+            if (chkVideosEnabled.Checked && Scoreboard != null && Scoreboard.RegistrationFeatureEnable(ShotClockStandard.LicensedFeatureTypeEnum.Videos, this) != GALRARIX.Registration.RegMain.FeatureStateReturn.Enable)
+            {
+                chkVideosEnabled.Checked = false;
+            }
+        }
+
+        private void btnApply_Click(object sender, EventArgs e)
+        {
+            m_oApplyCallback?.Invoke();
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            DialogResult = DialogResult.OK;
+            Close();
+        }
+
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            DialogResult = DialogResult.Cancel;
+            Close();
+        }
+
+        private void frmOptions_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            m_oBindings.Dispose();
+            m_oClosedCallback?.Invoke();
+        }
+    }
+}
