@@ -36,6 +36,11 @@ namespace Shot_Clock_Standard
             GALRARIX.Scoreboard.ScoreboardItemContainer TheContainer = ScoreboardItemContainer;
             Version TheVersion = GetType().Assembly.GetName().Version;
 
+            // The web remote's server keeps the context it is made on: make it the forms' one, before any form exists.
+            if (System.Threading.SynchronizationContext.Current == null)
+            {
+                System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            }
             SetIcon(Resources.Scoreboard_Icon);
             m_oWeakReferences = new List<WeakReference>();
             m_oFileOptionAppliers = new List<FileOptionApplier>();

@@ -14,7 +14,8 @@ namespace Shot_Clock_Standard
     {
         public static IEnumerable<LEDTypeEnum> AllowedDigitTypes
         {
-            get { return (LEDTypeEnum[])Enum.GetValues(typeof(LEDTypeEnum)); }
+            // The types LEDDigit draws; it shows any other as Segments.
+            get { return new LEDTypeEnum[] { LEDTypeEnum.Segments, LEDTypeEnum.SegmentsThicker, LEDTypeEnum.DotMatrix5x9, LEDTypeEnum.Font }; }
         }
 
         public static string FormatTimeAsMinutesAndSeconds(TimeSpan TheTime)

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using GALRARIX.Common;
+using GALRARIX.HttpRemote2;
 using GALRARIX.OptionsModular;
 using GALRARIX.OptionsModularUI;
 using GALRARIX.ScoreBanner;
@@ -19,13 +20,17 @@ namespace Shot_Clock_Standard
             ShotClock,
             Keys,
             Colors,
-            Videos
+            Videos,
+            DataOutput,
+            WebRemote,
+            Relays
         }
 
         private ScoreboardOptions m_oOptions;
         private GenericBindingList<IDisposable> m_oBindings = new GenericBindingList<IDisposable>();
         private Action m_oApplyCallback;
         private Action m_oClosedCallback;
+        private HttpRemoteServerSelectManager m_oWebRemoteSelectManager;
 
         public NonSavedOptions NonSavedOptions;
         public ShotClockStandard Scoreboard;
@@ -71,6 +76,12 @@ namespace Shot_Clock_Standard
                 m_oBindings.Add(new DigitTypeBinding(value.DigitType, dtsDigitType));
 
                 vpsVideoPlayer.Options = value.VideoPlayer;
+
+                AddCheckbox(value.DataOutput.DataOutputEnabled, chkDataOutputEnabled);
+                m_oBindings.Add(new StringBinding { TextSelect = txtDataOutputFile, Option = value.DataOutput.OutputMethodFileLocation });
+                AddCheckbox(value.RelayControlEnabled, chkRelayControlEnabled);
+                m_oBindings.Add(new StringBinding { TextSelect = txtRelay1Address, Option = value.Relay1.IpAddress });
+                m_oBindings.Add(new NumberSelectIntegerBinding(nsRelay1Port) { Option = value.Relay1.Port });
             }
         }
 
@@ -84,6 +95,12 @@ namespace Shot_Clock_Standard
             m_oApplyCallback = ApplyCallback;
             m_oClosedCallback = ClosedCallback;
             vpsVideoPlayer.ProgramName = Scoreboard == null ? "" : Scoreboard.ProgramName;
+            if (Scoreboard != null)
+            {
+                m_oWebRemoteSelectManager = new HttpRemoteServerSelectManager(hrsWebRemote, Scoreboard.WebRemoteServerManager);
+                m_oWebRemoteSelectManager.RunningChanging += m_oWebRemoteSelectManager_RunningChanging;
+                m_oWebRemoteSelectManager.LoadOptionsToSelect();
+            }
             Show(owner);
             CenterInOwner(owner);
         }
@@ -118,6 +135,29 @@ namespace Shot_Clock_Standard
             {
                 chkVideosEnabled.Checked = false;
             }
+        }
+
+        private void chkDataOutputEnabled_Click(object sender, EventArgs e)
+        {
+            FeatureCheckbox_Click(chkDataOutputEnabled, ShotClockStandard.LicensedFeatureTypeEnum.DataOutput);
+        }
+
+        private void chkRelayControlEnabled_Click(object sender, EventArgs e)
+        {
+            FeatureCheckbox_Click(chkRelayControlEnabled, ShotClockStandard.LicensedFeatureTypeEnum.RelayControl);
+        }
+
+        private void FeatureCheckbox_Click(CheckBox TheCheckbox, ShotClockStandard.LicensedFeatureTypeEnum TheFeature)
+        {
+            if (TheCheckbox.Checked && Scoreboard != null && Scoreboard.RegistrationFeatureEnable(TheFeature, this) != GALRARIX.Registration.RegMain.FeatureStateReturn.Enable)
+            {
+                TheCheckbox.Checked = false;
+            }
+        }
+
+        private void m_oWebRemoteSelectManager_RunningChanging(HttpRemoteServerSelectManager sender, bool NewRunning, ref bool Cancel)
+        {
+            Cancel = NewRunning && Scoreboard.RegistrationFeatureEnable(ShotClockStandard.LicensedFeatureTypeEnum.WebRemote, this) != GALRARIX.Registration.RegMain.FeatureStateReturn.Enable;
         }
 
         private void btnApply_Click(object sender, EventArgs e)

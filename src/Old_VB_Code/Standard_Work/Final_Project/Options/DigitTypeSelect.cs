@@ -186,7 +186,10 @@ namespace GALRARIX.Options
 			new DigitTypeOption(GALRARIX.LED.LEDTypeEnum.Stars, MyProject.Application.strStarsName),
 			new DigitTypeOption(GALRARIX.LED.LEDTypeEnum.CirclesCrosshairs, MyProject.Application.strCirclesCrosshairsName),
 			new DigitTypeOption(GALRARIX.LED.LEDTypeEnum.CirclesFourLines, MyProject.Application.strCirclesFourLinesName),
-			new DigitTypeOption(GALRARIX.LED.LEDTypeEnum.CirclesStars, MyProject.Application.strCirclesStarsName)
+			new DigitTypeOption(GALRARIX.LED.LEDTypeEnum.CirclesStars, MyProject.Application.strCirclesStarsName),
+			new DigitTypeOption(GALRARIX.LED.LEDTypeEnum.SegmentsThicker, "Segments (Thicker)"),
+			new DigitTypeOption(GALRARIX.LED.LEDTypeEnum.DotMatrix5x9, "Matrix 5x9"),
+			new DigitTypeOption(GALRARIX.LED.LEDTypeEnum.Font, "Font")
 		};
 
 		private void RebuildDropdownOptions()
