@@ -22,6 +22,7 @@ namespace Shot_Clock_Standard
             Colors,
             Videos,
             DataOutput,
+            ScoreBanner,
             WebRemote,
             Relays
         }
@@ -79,6 +80,7 @@ namespace Shot_Clock_Standard
 
                 AddCheckbox(value.DataOutput.DataOutputEnabled, chkDataOutputEnabled);
                 m_oBindings.Add(new StringBinding { TextSelect = txtDataOutputFile, Option = value.DataOutput.OutputMethodFileLocation });
+                AddCheckbox(value.ShowScoreBanner, chkShowScoreBanner);
                 AddCheckbox(value.RelayControlEnabled, chkRelayControlEnabled);
                 m_oBindings.Add(new StringBinding { TextSelect = txtRelay1Address, Option = value.Relay1.IpAddress });
                 m_oBindings.Add(new NumberSelectIntegerBinding(nsRelay1Port) { Option = value.Relay1.Port });
@@ -95,6 +97,12 @@ namespace Shot_Clock_Standard
             m_oApplyCallback = ApplyCallback;
             m_oClosedCallback = ClosedCallback;
             vpsVideoPlayer.ProgramName = Scoreboard == null ? "" : Scoreboard.ProgramName;
+            dsScoreBanner.ProgramName = vpsVideoPlayer.ProgramName;
+            dsScoreBanner.Config = ScoreBannerConfig;
+            dsScoreBanner.Options = m_oOptions.ScoreBanner;
+            csScoreBanner.ProgramName = vpsVideoPlayer.ProgramName;
+            csScoreBanner.Config = ScoreBannerConfig;
+            csScoreBanner.Options = m_oOptions.ScoreBanner;
             if (Scoreboard != null)
             {
                 m_oWebRemoteSelectManager = new HttpRemoteServerSelectManager(hrsWebRemote, Scoreboard.WebRemoteServerManager);
@@ -140,6 +148,11 @@ namespace Shot_Clock_Standard
         private void chkDataOutputEnabled_Click(object sender, EventArgs e)
         {
             FeatureCheckbox_Click(chkDataOutputEnabled, ShotClockStandard.LicensedFeatureTypeEnum.DataOutput);
+        }
+
+        private void chkShowScoreBanner_Click(object sender, EventArgs e)
+        {
+            FeatureCheckbox_Click(chkShowScoreBanner, ShotClockStandard.LicensedFeatureTypeEnum.ScoreBanner);
         }
 
         private void chkRelayControlEnabled_Click(object sender, EventArgs e)

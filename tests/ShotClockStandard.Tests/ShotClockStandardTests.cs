@@ -1,0 +1,286 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using GALRARIX.Common;
+using GALRARIX.Registration;
+using Microsoft.Win32;
+using Shot_Clock_Standard;
+using Xunit;
+using Scoreboard = Shot_Clock_Standard.ShotClockStandard;
+
+namespace ShotClockStandard.Tests
+{
+	// The scoreboard as Main makes it: constructor, StartupStandalone, Launch behind the trial start-up dialog
+	// (answered Continue Trial by a timer on the dialog's loop), the intro turned off. Its registry tree is the
+	// program's own (HKCU\Software\VB and VBA Program Settings\Shot Clock Standard v3): deleted before and after.
+	[Collection("WinForms")]
+	public class ShotClockStandardTests : IDisposable
+	{
+		private const string KEY = @"Software\VB and VBA Program Settings\Shot Clock Standard v3";
+		private Scoreboard m_oScoreboard;
+
+		public ShotClockStandardTests()
+		{
+			SynchronizationContextReset();
+			Registry.CurrentUser.DeleteSubKeyTree(KEY, false);
+		}
+
+		public void Dispose()
+		{
+			Close(m_oScoreboard);
+			Registry.CurrentUser.DeleteSubKeyTree(KEY, false);
+		}
+
+		private static void SynchronizationContextReset()
+		{
+			System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+			WinFormsLoop.Install();
+		}
+
+		private Scoreboard Start(Action<Scoreboard> BeforeStartup = null)
+		{
+			var oScoreboard = new Scoreboard();
+			oScoreboard.Options.ShowIntroScreenAtStartup.Value = false;
+			oScoreboard.Options.ConfirmCloseScoreboard.Value = false;
+			BeforeStartup?.Invoke(oScoreboard);
+			oScoreboard.StartupStandalone();
+			Timer oAnswer = Answer<StartUp>(f => f.cmdRun.PerformClick());
+			Assert.True(oScoreboard.Launch());
+			oAnswer.Dispose();
+			m_oScoreboard = oScoreboard;
+			return oScoreboard;
+		}
+
+		// Closes the way its screens close it (no confirmation: the option is off)
+		private static void Close(Scoreboard TheScoreboard)
+		{
+			foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+			{
+				f.Close();
+			}
+			if (TheScoreboard != null)
+			{
+				TheScoreboard.InteractiveOptions.WebRemoteOptions.Running.Value = false;
+				TheScoreboard.WebRemoteServerManager.MakeServerUseOptions();
+			}
+		}
+
+		private static T Find<T>() where T : Form
+		{
+			return Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+		}
+
+		// Answers the next dialog of type T from a timer on its own message loop; hides every form after 20 s.
+		private static Timer Answer<T>(Action<T> TheAnswer) where T : Form
+		{
+			DateTime dStart = DateTime.Now;
+			var oTimer = new Timer { Interval = 100 };
+			oTimer.Tick += (s, e) =>
+			{
+				T oForm = Find<T>();
+				if (oForm != null)
+				{
+					oTimer.Stop();
+					TheAnswer(oForm);
+				}
+				else if (DateTime.Now - dStart > TimeSpan.FromSeconds(20))
+				{
+					oTimer.Stop();
+					foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Hide();
+				}
+			};
+			oTimer.Start();
+			return oTimer;
+		}
+
+		private static void Key(Scoreboard TheScoreboard, Keys TheKey)
+		{
+			UIHelper.ExecuteScoreboardActionForKeyDebouncedScoreboardForm(TheKey, TheScoreboard, Find<frmControlScreen>());
+		}
+
+		private static TimeSpan Time(Scoreboard TheScoreboard)
+		{
+			return TheScoreboard.ShotClockTime.LastTickTime;
+		}
+
+		[Fact]
+		public void FirstStartOpensTheDefaultProfileAtTheFirstResetTime()
+		{
+			var oScoreboard = Start();
+
+			Assert.Equal(new[] { "control2", "shot-clock-portrait" }, oScoreboard.CurrentProfile.Screens.Cast<GALRARIX.NetworkScoreboard.ProfileScreen>().Select(s => s.ScreenTypeID.Value).OrderBy(s => s).ToArray());
+			Assert.NotNull(Find<frmControlScreen>());
+			Assert.NotNull(Find<frmShotClockPortraitVideo>());
+			Assert.Equal(TimeSpan.FromSeconds(35), Time(oScoreboard));
+		}
+
+		[Fact]
+		public void ResetsSetTheirTimesAndKeepTheClockRunningOnlyWhenTheOptionSaysSo()
+		{
+			var oScoreboard = Start();
+			oScoreboard.ShotClockTimeReset2();
+			Assert.Equal(TimeSpan.FromSeconds(24), Time(oScoreboard));
+
+			oScoreboard.ShotClockTimeController.StartRunning();
+			oScoreboard.ShotClockTimeReset1();
+			Assert.True(oScoreboard.ShotClockTime.Running);
+			Assert.Equal(TimeSpan.FromSeconds(35), Time(oScoreboard));
+
+			oScoreboard.Options.AutoStartOnResetIfPreviouslyRunning.Value = false;
+			oScoreboard.ShotClockTimeReset2();
+			Assert.False(oScoreboard.ShotClockTime.Running);
+		}
+
+		[Fact]
+		public void AtZeroTheClockStopsShowsTheBorderAndResetsWhenSet()
+		{
+			var oScoreboard = Start();
+			oScoreboard.ShotClockTimeController.SetTime(TimeSpan.FromSeconds(0.5));
+			oScoreboard.ShotClockTimeController.StartRunning();
+			Assert.True(WinFormsLoop.RunUntil(() => !oScoreboard.ShotClockTime.Running));
+			Assert.Equal(TimeSpan.Zero, Time(oScoreboard));
+			Assert.True(oScoreboard.ShotClockExpirationBorderShown.Data);
+
+			oScoreboard.Options.AutoResetAtExpiration.Value = true;
+			oScoreboard.ShotClockTimeReset2();
+			oScoreboard.ShotClockTimeController.SetTime(TimeSpan.FromSeconds(0.5));
+			oScoreboard.ShotClockTimeController.StartRunning();
+			Assert.True(WinFormsLoop.RunUntil(() => Time(oScoreboard) > TimeSpan.FromSeconds(20)));
+			Assert.True(oScoreboard.ShotClockTime.Running);
+		}
+
+		[Fact]
+		public void KeysRunTheClockTheBuzzerAndTheCorrection()
+		{
+			var oScoreboard = Start();
+			Key(oScoreboard, Keys.T);
+			Assert.Equal(TimeSpan.FromSeconds(24), Time(oScoreboard));
+			Key(oScoreboard, Keys.S);
+			Assert.True(oScoreboard.ShotClockTime.Running);
+			Key(oScoreboard, Keys.S);
+			Assert.False(oScoreboard.ShotClockTime.Running);
+
+			var oBuzzer = (PlaySound)typeof(Scoreboard).GetField("m_oSoundBuzzer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oScoreboard);
+			UIHelper.ExecuteScoreboardActionForKeyDownScoreboardForm(new KeyEventArgs(Keys.B), oScoreboard, Find<frmControlScreen>());
+			Assert.True(oBuzzer.IsLooping);
+			UIHelper.ExecuteScoreboardActionForKeyUpScoreboardForm(new KeyEventArgs(Keys.B), oScoreboard, Find<frmControlScreen>());
+			Assert.False(oBuzzer.IsLooping);
+
+			using (Answer<frmShotClockCorrection>(f => { f.Time = TimeSpan.FromSeconds(7); f.DialogResult = DialogResult.OK; }))
+			{
+				UIHelper.ShowCorrectionScreen(null, oScoreboard);
+			}
+			Assert.Equal(TimeSpan.FromSeconds(7), Time(oScoreboard));
+		}
+
+		[Fact]
+		public void OptionsOkAppliesToTheScreensAndIsReloadedCancelChangesNothing()
+		{
+			var oScoreboard = Start();
+			oScoreboard.ShowOptions(null);
+			frmOptions oForm = Find<frmOptions>();
+			oForm.Options.TimeShotClockLength2.Value = TimeSpan.FromSeconds(20);
+			oForm.Options.DigitType.Value = GALRARIX.LED.LEDTypeEnum.Font;
+			oForm.AcceptButton.PerformClick();
+
+			oScoreboard.ShotClockTimeReset2();
+			Assert.Equal(TimeSpan.FromSeconds(20), Time(oScoreboard));
+			Assert.Equal(GALRARIX.LED.LEDTypeEnum.Font, Find<frmShotClockPortraitVideo>().ledtShotClock.DigitType);
+			Assert.Equal(TimeSpan.FromSeconds(20), new Scoreboard().Options.TimeShotClockLength2.Value);
+
+			oScoreboard.ShowOptions(null);
+			oForm = Find<frmOptions>();
+			oForm.Options.TimeShotClockLength2.Value = TimeSpan.FromSeconds(10);
+			((Button)oForm.CancelButton).PerformClick();
+			Assert.Equal(TimeSpan.FromSeconds(20), oScoreboard.Options.TimeShotClockLength2.Value);
+		}
+
+		[Fact]
+		public void TheClockTimeSurvivesARestart()
+		{
+			var oScoreboard = Start();
+			oScoreboard.ShotClockTimeController.SetTime(TimeSpan.FromSeconds(17));
+			Close(oScoreboard);
+			SynchronizationContextReset();
+
+			Assert.Equal(TimeSpan.FromSeconds(17), Time(Start()));
+		}
+
+		[Fact]
+		public void HelpOpensTheHelpWindow()
+		{
+			var oScoreboard = Start();
+			oScoreboard.ShowHelp(new FormWrapper(Find<frmControlScreen>()));
+			Assert.Contains("SHOT CLOCK STANDARD - HELP", AllText(Find<frmHelpForm>()));
+		}
+
+		private static string AllText(Control TheControl)
+		{
+			return TheControl.Text + string.Concat(TheControl.Controls.Cast<Control>().Select(AllText));
+		}
+
+		[Fact]
+		public void DataOutputWritesTheShotClockToTheFileTheOptionsName()
+		{
+			string sFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
+			var oScoreboard = Start(s => { s.Options.DataOutput.DataOutputEnabled.Value = true; s.Options.DataOutput.OutputMethodFileLocation.Value = sFile; });
+			oScoreboard.ShotClockTimeReset2();
+			// The shot clock's formatted time as its LED shows it: "2 4"
+			Assert.True(WinFormsLoop.RunUntil(() => File.Exists(sFile) && File.ReadAllText(sFile).Contains(",2 4")));
+			File.Delete(sFile);
+		}
+
+		[Fact]
+		public void WebRemoteStartedFromItsOptionsRunsTheClock()
+		{
+			var oScoreboard = Start();
+			oScoreboard.InteractiveOptions.WebRemoteOptions.PortAutoPreferred.Value = 0;
+			oScoreboard.InteractiveOptions.WebRemoteOptions.Running.Value = true;
+			oScoreboard.WebRemoteServerManager.MakeServerUseOptions();
+			int iPort = oScoreboard.WebRemoteServerManager.Server.LocalEndPoint.Port;
+
+			Task<string> oPage = Task.Run(() => HttpConnectionTests.Send(iPort, "GET / HTTP/1.1\r\nHost: 127.0.0.1\r\n\r\n"));
+			Assert.True(WinFormsLoop.RunUntil(() => oPage.IsCompleted));
+			Assert.Contains("shot-clock-time-reset-2", oPage.Result);
+
+			Task<string> oReset = Task.Run(() => HttpConnectionTests.Post(iPort, "/message/", "{\"Commands\":[{\"Field\":\"shot-clock-time-reset-2\",\"Command\":{\"Event\":\"execute\"}}]}"));
+			Assert.True(WinFormsLoop.RunUntil(() => oReset.IsCompleted));
+			Assert.Equal(TimeSpan.FromSeconds(24), Time(oScoreboard));
+		}
+
+		[Fact]
+		public void ScoreBannerShowsTheShotClockWhenTheOptionIsOn()
+		{
+			var oScoreboard = Start(s => s.Options.ShowScoreBanner.Value = true);
+			oScoreboard.ShotClockTimeReset2();
+			Form oBanner = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text.StartsWith("Score Banner"));
+			Assert.NotNull(oBanner);
+			Assert.True(WinFormsLoop.RunUntil(() => AllText(oBanner).Contains("24")));
+		}
+
+		[Fact]
+		public void RelayPulsesAtExpiryOnTheRelaySetInTheOptions()
+		{
+			var oListener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+			oListener.Start();
+			int iPort = ((System.Net.IPEndPoint)oListener.LocalEndpoint).Port;
+			oListener.Stop();
+			var oRelay = new WebRelay.WebRelay("", "");
+			oRelay.Start(iPort);
+			try
+			{
+				var oScoreboard = Start(s => { s.Options.RelayControlEnabled.Value = true; s.Options.Relay1.IpAddress.Value = "127.0.0.1"; s.Options.Relay1.Port.Value = iPort; });
+				oScoreboard.ShotClockTimeController.SetTime(TimeSpan.FromSeconds(0.3));
+				oScoreboard.ShotClockTimeController.StartRunning();
+				Assert.True(WinFormsLoop.RunUntil(() => oRelay.Changes.Length > 0));
+			}
+			finally
+			{
+				oRelay.Stop();
+			}
+		}
+	}
+}
