@@ -11,7 +11,6 @@ using Microsoft.VisualBasic.CompilerServices;
 using GALRARIX.CommonInterfaces;
 using GALRARIX.LED;
 using GALRARIX.ScaleStretch;
-using GALRARIX.ScaleStretch.ScaleControlProps;
 using GALRARIX.TimeComponents;
 
 
@@ -492,7 +491,7 @@ namespace GALRARIX.PenaltyComponents
 
 			// Hand off the handler info.
 			m_oPenaltyListHandler[PenaltyIndex] = p.PlayerNumberHandler;
-			m_oPenaltyListHandler.PenaltyTimeHandler[PenaltyIndex] = p.PenaltyTimeHandler;
+			m_oPenaltyListHandler.set_PenaltyTimeHandler(PenaltyIndex, p.PenaltyTimeHandler);
 
 			// Add event handlers
 			p.LedEnter += Led_Enter;
@@ -516,7 +515,7 @@ namespace GALRARIX.PenaltyComponents
 			var p = ItemControl;
 			p.PenaltyListController = null;
 			m_oPenaltyListHandler[PenaltyIndex] = null;
-			m_oPenaltyListHandler.PenaltyTimeHandler[PenaltyIndex] = null;
+			m_oPenaltyListHandler.set_PenaltyTimeHandler(PenaltyIndex, null);
 
 			// Remove event handlers
 			p.LedEnter -= Led_Enter;
