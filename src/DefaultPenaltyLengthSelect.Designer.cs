@@ -54,6 +54,7 @@ namespace GALRARIX.PenaltyComponents
             // 
             // tlpItems
             // 
+            this.tlpItems.AutoSize = true;
             this.tlpItems.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.tlpItems.ColumnCount = 2;
             this.tlpItems.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());

@@ -27,6 +27,27 @@ namespace GALRARIX.PenaltyComponents
 
         #endregion Fields
 
+        #region Constructors
+
+        public CommonPenaltyLengthSelect()
+        {
+            Disposed += CommonPenaltyLengthSelect_Disposed;
+            ParentChanged += CommonPenaltyLengthSelect_ParentChanged;
+
+            m_lPenaltyLengthMaxMinutes = 19L;
+            m_dPenaltyLengthMaxSeconds = 59M;
+            m_oItemDatas = new List<ItemData>();
+            m_oScaleFactor = new SizeF(1F, 1F);
+
+            m_Constructed = false;
+            m_Scaled = false;
+            InitializeComponent();
+
+            m_Constructed = true;
+        }
+
+        #endregion Constructors
+
         #region Properties
 
         public CommonPenaltyLengthOption Options

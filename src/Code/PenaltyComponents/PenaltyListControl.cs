@@ -203,6 +203,7 @@ namespace GALRARIX.PenaltyComponents
 			this.vsbPenaltyListScroll.Visible = false;
 
 			// tlpPenaltyList
+			this.tlpPenaltyList.AutoSize = true;
 			this.tlpPenaltyList.AutoSizeMode = AutoSizeMode.GrowAndShrink;
 			this.tlpPenaltyList.ColumnCount = 1;
 			this.tlpPenaltyList.ColumnStyles.Add(new ColumnStyle());
@@ -237,6 +238,66 @@ namespace GALRARIX.PenaltyComponents
 			this.pnlHeaders.ResumeLayout(false);
 			this.pnlPenaltyListScroll.ResumeLayout(false);
 			this.ResumeLayout(false);
+		}
+
+		#endregion
+
+
+		#region "Constructors"
+
+		public PenaltyListControl()
+		{
+			Disposed += PenaltyListControl_Disposed;
+			HandleCreated += PenaltyListControl_HandleCreated;
+
+			m_oPenaltyListHandler = new PenaltyListHandler();
+			m_oPenaltyIndexInfos = new List<PenaltyIndexInfo>();
+			m_oAddEditPenaltySetupInfo = new frmAddEditPenalty.SetupInfo();
+			m_oPreviewKeyDownHandlers = new List<PreviewKeyDownEventHandler>();
+			m_oScalerStretcher = new ScalerStretcher();
+			m_oAddPenaltyRightButtonImageResizer = new ButtonImageResizer(My.Resources.Resources.action_add_HighRes);
+			m_oAddPenaltyLeftButtonImageResizer = new ButtonImageResizer(My.Resources.Resources.action_add_HighRes);
+
+			// The same look as a PenaltyListControlItem's own
+			m_iLedFontSize = 29;
+			m_iLedPaddingHoriz = 6;
+			m_iLedPaddingVertical = 4;
+			m_iLedSpacing = 10;
+			m_oLedBackColor = Color.Black;
+			m_lLedDigitType = LEDTypeEnum.Segments;
+			m_iLedMargin = 4;
+			m_iPenaltyTimePaddingSeparator = 5;
+			m_lPenaltyTimeParts = new long[] { 19L, 99L };
+			m_oPenaltyTimeForeColor = Color.FromArgb(255, 128, 0);
+			m_oPenaltyTimeSeparatorColor = Color.White;
+			m_PlayerNumberVisible = true;
+			m_oPlayerNumberForeColor = Color.FromArgb(255, 128, 0);
+			m_lPlayerNumberMaxValue = 99L;
+			m_iPlayerNumberPenaltyTimeSpacing = 2;
+			m_lTimeMode = TimeHandler.TimeModeEnum.MinutesSeconds;
+			m_lUpDownKeysIncrementDecrementUnit = TimeHandler.TimeChangeUnitEnum.Minutes;
+			m_oButtonSize = new Size(32, 32);
+			m_iButtonSpacing = 3;
+			m_EditPenaltyVisible = true;
+			m_RemovePenaltyVisible = true;
+			m_StartPenaltyVisible = true;
+			m_StopPenaltyVisible = true;
+			m_lAddPenaltyLocation = AddPenaltyLocationEnum.Right;
+			m_IndicatorVisible = true;
+			m_iHeaderHeight = 19;
+
+			// This call is required by the designer.
+			InitializeComponent();
+
+			m_oHeaderFont = lblPlayerNumber.Font;
+			m_oAddEditPenaltySetupInfo.PlayerNumberVisible = m_PlayerNumberVisible;
+			m_oAddEditPenaltySetupInfo.PlayerNumberHeaderText = lblPlayerNumber.Text;
+			m_oAddEditPenaltySetupInfo.PenaltyTimeHeaderText = lblPenaltyTime.Text;
+			m_oAddPenaltyRightButtonImageResizer.Button = btnAddPenaltyRight;
+			m_oAddPenaltyLeftButtonImageResizer.Button = btnAddPenaltyLeft;
+
+			UpdateForPenaltyCount();
+			m_Constructed = true;
 		}
 
 		#endregion

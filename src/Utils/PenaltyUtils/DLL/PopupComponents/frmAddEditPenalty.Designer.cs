@@ -235,6 +235,7 @@ namespace GALRARIX.PenaltyComponents
 			// 
 			// tlpCommonPenaltyTimeLengths
 			// 
+			this.tlpCommonPenaltyTimeLengths.AutoSize = true;
 			this.tlpCommonPenaltyTimeLengths.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
 			this.tlpCommonPenaltyTimeLengths.ColumnCount = 1;
 			this.tlpCommonPenaltyTimeLengths.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
