@@ -924,6 +924,20 @@ namespace GALRARIX.NetworkScoreboard
 			this.Close();
 		}
 
+		private bool CancellingContinue()
+		{
+			if (this.m_CancelBypass) {
+				return true;
+			}
+			if (this.m_lCancelPrompt == CancelPromptEnum.NewProfileNotCreated) {
+				if (Microsoft.VisualBasic.Interaction.MsgBox("The new profile will not be created unless it has a screen. Cancel anyway?", Microsoft.VisualBasic.MsgBoxStyle.YesNo | Microsoft.VisualBasic.MsgBoxStyle.Question, this.Text) != Microsoft.VisualBasic.MsgBoxResult.Yes) {
+					return false;
+				}
+			}
+			this.m_CancelBypass = true;
+			return true;
+		}
+
 		protected override void ScaleControl(System.Drawing.SizeF factor, BoundsSpecified specified)
 		{
 			ShapeContainer oShapeContainer = this.ShapeContainer1;

@@ -185,7 +185,27 @@ namespace GALRARIX.NetworkScoreboard
 			}
 			set
 			{
-				m_oProfileOptions.CurrentProfileID.Value = value.ID.Value;
+				Profile OldProfile = CurrentProfile;
+				if (OldProfile == value)
+				{
+					return;
+				}
+				if (OldProfile != null)
+				{
+					foreach (ProfileScreen TheProfileScreen in OldProfile.Screens)
+					{
+						ProfileScreenRemoveForProfileScreen(TheProfileScreen);
+					}
+				}
+				m_oProfileOptions.CurrentProfileID.Value = (value == null) ? "" : value.ID.Value;
+				if (value != null)
+				{
+					foreach (ProfileScreen TheProfileScreen in value.Screens)
+					{
+						ProfileScreenAddForProfileScreen(TheProfileScreen);
+					}
+				}
+				ProfileScreensChanged?.Invoke(this);
 			}
 		}
 
@@ -444,6 +464,10 @@ namespace GALRARIX.NetworkScoreboard
 				TheState.Bounds = TheBounds;
 			}
 			return TheState;
+		}
+
+		internal void ProfileDestinationEdited(ProfileDestination TheProfileDestination)
+		{
 		}
 
 		// *** Options ***

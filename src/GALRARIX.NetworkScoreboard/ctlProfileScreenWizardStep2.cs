@@ -194,7 +194,8 @@ namespace GALRARIX.NetworkScoreboard
 
 		private int GetScreenTypeWidth()
 		{
-			return (int)Math.Round(this.tlpScreenDesigns.Width / (double)this.m_oScreenTypeControls.Count);
+			// no designs yet while the designer lays the step out (Mono raises Layout there)
+			return (int)Math.Round(this.tlpScreenDesigns.Width / (double)Math.Max(1, this.m_oScreenTypeControls.Count));
 		}
 
 		private void ctlProfileScreenWizardStep2_Load(object sender, EventArgs e)

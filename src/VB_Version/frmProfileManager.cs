@@ -545,6 +545,24 @@ namespace GALRARIX.NetworkScoreboard
 			oFrm = null;
 		}
 
+		private void btnProfileRemove_Click(object sender, System.EventArgs e)
+		{
+			Profile oProfile = (Profile)cboCurrentProfile.SelectedItem;
+
+			if (oProfile == null)
+			{
+				return;
+			}
+
+			int iIndex = m_oProfileOptions.Profiles.IndexOf(oProfile);
+
+			// switch away first, so that the removed profile's screens close
+			cboCurrentProfile.SelectedItem = (m_oProfileOptions.Profiles.Count > 1) ? m_oProfileOptions.Profiles[(iIndex == 0) ? 1 : iIndex - 1] : null;
+			CurrentProfileSelected();
+			m_oProfileOptions.Profiles.Remove(oProfile);
+			CurrentProfileSelected();
+		}
+
 		private void cboCurrentProfile_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			CurrentProfileSelected();
@@ -663,6 +681,19 @@ namespace GALRARIX.NetworkScoreboard
 
 			this.Hide();
 			oFrmWizard.ShowAndExecute(this, new frmProfileScreenWizard.ExecuteDelegate(() => EditScreenWizardCallback(oFrmWizard)));
+		}
+
+		private void ScreenRemove(ProfileScreen TheProfileScreen)
+		{
+			if (IsLastLocalScreen(m_oScoreboard.CurrentProfile, TheProfileScreen))
+			{
+				Interaction.MsgBox("A profile must keep at least one screen on this computer.", MsgBoxStyle.Exclamation, this.Text);
+				return;
+			}
+
+			m_oScoreboard.CurrentProfile.Screens.Remove(TheProfileScreen);
+			m_oScoreboard.ProfileScreenRemoveForProfileScreen(TheProfileScreen);
+			UpdateScreenList();
 		}
 
 		private bool IsLastLocalScreen(Profile TheProfile, ProfileScreen TheProfileScreen)

@@ -273,6 +273,26 @@ namespace GALRARIX.NetworkScoreboard
 			UpdateDestinationStatus();
 		}
 		
+		private void lblDestinationInfo_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+		{
+			Data.ProfileScreenWizard.CancelWizard(frmProfileScreenWizard.CloseActionEnum.ManageDestinations);
+		}
+		
+		private void lblForceLocalDestination_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+		{
+			string Reason = "This screen must appear on this computer.";
+			
+			switch (Data.ProfileScreenWizard.ForceLocalDestinationReason) {
+				case frmProfileScreenWizard.ForceLocalDestinationReasonEnum.FirstScreen:
+					Reason = "The first screen of a profile must appear on this computer.";
+					break;
+				case frmProfileScreenWizard.ForceLocalDestinationReasonEnum.LastScreen:
+					Reason = "A profile must keep at least one screen on this computer, and this is its last one.";
+					break;
+			}
+			Interaction.MsgBox(Reason, MsgBoxStyle.Information, "Destination PC");
+		}
+		
 	}
 	
 }

@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+namespace GALRARIX.Common
+{
+    internal class ScreenChooserOptionList : List<ScreenChooserOption>
+    {
+    }
+}

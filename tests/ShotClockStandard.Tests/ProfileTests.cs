@@ -1,0 +1,196 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using GALRARIX.NetworkScoreboard;
+using GALRARIX.Scoreboard;
+using Microsoft.Win32;
+using Shot_Clock_Standard;
+using Xunit;
+
+namespace ShotClockStandard.Tests
+{
+	// Screen profiles, the profile manager and the screen wizard, on a scoreboard kept under its own registry key.
+	[Collection("WinForms")]
+	public class ProfileTests : IDisposable
+	{
+		private class ProfileShotClock : global::Shot_Clock_Standard.ShotClockStandard
+		{
+			public static string s_sName;
+
+			protected override string ProgramNameRegistry
+			{
+				get { return s_sName; }
+			}
+		}
+
+		private readonly string m_sName = "ShotClockStandardTests-Profile-" + Guid.NewGuid().ToString("N");
+		private readonly ProfileShotClock m_oScoreboard;
+
+		public ProfileTests()
+		{
+			WinFormsLoop.Install();
+			ProfileShotClock.s_sName = m_sName;
+			m_oScoreboard = new ProfileShotClock();
+			m_oScoreboard.StartupStandalone();
+		}
+
+		public void Dispose()
+		{
+			foreach (Form TheForm in Application.OpenForms.Cast<Form>().ToList())
+			{
+				if (TheForm is BaseScoreboardForm)
+					((BaseScoreboardForm)TheForm).CloseForm();
+				else
+					TheForm.Dispose();
+			}
+			Registry.CurrentUser.DeleteSubKeyTree(@"Software\VB and VBA Program Settings\" + m_sName, false);
+		}
+
+		private static T Find<T>() where T : Form
+		{
+			return Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+		}
+
+		private static int OpenScreens<T>() where T : BaseScoreboardForm
+		{
+			return Application.OpenForms.OfType<BaseScoreboardForm>().Count(f => f.Visible && f.GetType() == typeof(T));
+		}
+
+		private static ProfileScreen NewScreen(string TheTypeID)
+		{
+			ProfileScreen TheScreen = new ProfileScreen();
+			TheScreen.ScreenTypeID.Value = TheTypeID;
+			TheScreen.DestinationID.Value = ProfileDestination.GetLocalDestinationID();
+			return TheScreen;
+		}
+
+		[Fact]
+		public void FirstStartMakesADefaultProfileOfTheControlScreenAndShotClockOnThisComputer()
+		{
+			Profile TheProfile = m_oScoreboard.CurrentProfile;
+
+			Assert.Equal("Default", TheProfile.Name.Value);
+			Assert.Equal(new[] { "control2", "shot-clock-portrait" }, TheProfile.Screens.Select(s => s.ScreenTypeID.Value).ToArray());
+			Assert.Equal(2L, TheProfile.LocalScreenCount());
+		}
+
+		[Fact]
+		public void ProfileManagerSwitchesCopiesAndRemovesProfilesAndTheirScreensOpenAndClose()
+		{
+			Profile TheDefault = m_oScoreboard.CurrentProfile;
+			foreach (ProfileScreen TheScreen in TheDefault.Screens)
+				m_oScoreboard.ProfileScreenAddForProfileScreen(TheScreen);
+			Profile TheOther = new Profile();
+			TheOther.Name.Value = "Gym 2";
+			TheOther.Screens.Add(NewScreen("shot-clock-2-portrait"));
+			m_oScoreboard.ProfileOptions.Profiles.Add(TheOther);
+			Assert.Equal(1, OpenScreens<frmControlScreen>());
+
+			frmProfileManager TheManager = new frmProfileManager(m_oScoreboard);
+			TheManager.Show();
+			TheManager.cboCurrentProfile.SelectedItem = TheOther;
+			Assert.Same(TheOther, m_oScoreboard.CurrentProfile);
+			Assert.Equal(0, OpenScreens<frmControlScreen>());
+			Assert.Equal(1, OpenScreens<frmShotClockPortrait>());
+
+			TheManager.btnProfileRemove.PerformClick();
+			Assert.DoesNotContain(TheOther, m_oScoreboard.ProfileOptions.Profiles);
+			Assert.Same(TheDefault, m_oScoreboard.CurrentProfile);
+			Assert.Equal(0, OpenScreens<frmShotClockPortrait>());
+			Assert.Equal(1, OpenScreens<frmControlScreen>());
+			Assert.Equal(2, TheManager.ctlScreensByScreenType.Controls.OfType<ctlProfileScreenListItem>().Count());
+		}
+
+		[Fact]
+		public void ProfileManagerRemovesAScreenAndItCloses()
+		{
+			ProfileScreen TheScreen = NewScreen("shot-clock-2-portrait");
+			m_oScoreboard.CurrentProfile.Screens.Add(TheScreen);
+			m_oScoreboard.ProfileScreenAddForProfileScreen(TheScreen);
+			frmProfileManager TheManager = new frmProfileManager(m_oScoreboard);
+			TheManager.Show();
+
+			TheManager.ctlScreensByScreenType.Controls.OfType<ctlProfileScreenListItem>().ToList()[1].btnRemove.PerformClick();
+
+			Assert.DoesNotContain(TheScreen, m_oScoreboard.CurrentProfile.Screens);
+			Assert.Equal(0, OpenScreens<frmShotClockPortrait>());
+		}
+
+		[Fact]
+		public void WizardAddsAScreenThatOpensAndTheProfileKeepsIt()
+		{
+			ProfileScreen TheScreen = NewScreen("shot-clock-2-portrait");
+			frmProfileScreenWizard TheWizard = new frmProfileScreenWizard();
+			bool Closed = false;
+			TheWizard.Scoreboard = m_oScoreboard;
+			TheWizard.Mode = frmProfileScreenWizard.ModeEnum.Add;
+			TheWizard.ProfileScreen = TheScreen;
+			TheWizard.Profile = m_oScoreboard.CurrentProfile;
+			TheWizard.ShowAndExecute(null, () => Closed = true);
+
+			for (int i = 0; i < 5; i++)
+			{
+				Assert.True(TheWizard.btnNext.Enabled, "step " + (i + 1));
+				TheWizard.btnNext.PerformClick();
+			}
+
+			Assert.True(Closed);
+			Assert.Equal(DialogResult.OK, TheWizard.DialogResult);
+			Assert.Equal(1, OpenScreens<frmShotClockPortrait>());
+			Assert.NotNull(TheScreen.ScreenDestination);
+		}
+
+		[Fact]
+		public void WizardCancelRestoresAnEditedScreensPosition()
+		{
+			ProfileScreen TheScreen = NewScreen("shot-clock-2-portrait");
+			TheScreen.FormStateMode.Value = FormState.FormStateModeEnum.Desktop;
+			TheScreen.CurrentBounds = new Rectangle(100, 100, 300, 200);
+			TheScreen.FormBounds = TheScreen.CurrentBounds;
+			m_oScoreboard.CurrentProfile.Screens.Add(TheScreen);
+			m_oScoreboard.ProfileScreenAddForProfileScreen(TheScreen);
+			Rectangle Original = TheScreen.CurrentBounds;
+
+			frmProfileScreenWizard TheWizard = new frmProfileScreenWizard(new[] { frmProfileScreenWizard.StepEnum.PositioningType, frmProfileScreenWizard.StepEnum.SpecificPositioning });
+			TheWizard.Scoreboard = m_oScoreboard;
+			TheWizard.Mode = frmProfileScreenWizard.ModeEnum.Edit;
+			TheWizard.ProfileScreen = TheScreen;
+			TheWizard.Profile = m_oScoreboard.CurrentProfile;
+			TheWizard.ShowAndExecute(null, null);
+			TheWizard.btnNext.PerformClick();
+			TheScreen.CurrentBounds = new Rectangle(400, 300, 200, 100);
+
+			TheWizard.CancelWizard(frmProfileScreenWizard.CloseActionEnum.None);
+
+			Assert.Equal(Original, TheScreen.CurrentBounds);
+		}
+
+		[Fact]
+		public void EditingTheLastScreenOnThisComputerKeepsItsDestinationLocal()
+		{
+			Profile TheProfile = m_oScoreboard.CurrentProfile;
+			TheProfile.Screens.RemoveAt(1);
+			frmProfileManager TheManager = new frmProfileManager(m_oScoreboard);
+			TheManager.Show();
+
+			TheManager.ctlScreensByScreenType.Controls.OfType<ctlProfileScreenListItem>().Single().btnEdit.PerformClick();
+
+			frmProfileScreenWizard TheWizard = Find<frmProfileScreenWizard>();
+			Assert.Equal(frmProfileScreenWizard.ForceLocalDestinationReasonEnum.LastScreen, TheWizard.ForceLocalDestinationReason);
+		}
+
+		[Fact]
+		public void FormStateIsPushedIntoTheDisplayBounds()
+		{
+			ProfileScreen TheScreen = NewScreen("shot-clock-2-portrait");
+			m_oScoreboard.ProfileScreenAddForProfileScreen(TheScreen);
+			Rectangle TheDisplay = TheScreen.ScreenDestination.Destination.ScreenBounds;
+			TheScreen.ScreenDestination.ScreenConfig.FormState.Bounds = new Rectangle(TheDisplay.Right - 50, TheDisplay.Bottom - 50, TheDisplay.Width + 100, 200);
+
+			FormState ThePushed = m_oScoreboard.GetFormStatePushedIntoDisplayBounds(TheScreen.ScreenDestination);
+
+			Assert.Equal(new Rectangle(TheDisplay.Left, TheDisplay.Bottom - 200, TheDisplay.Width, 200), ThePushed.Bounds.Value);
+		}
+	}
+}
