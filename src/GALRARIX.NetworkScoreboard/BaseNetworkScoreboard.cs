@@ -8,6 +8,7 @@ using GALRARIX.Scoreboard;
 using GALRARIX.OptionsModular;
 using GALRARIX.NetworkScoreboardCommon;
 using GALRARIX.NetworkScoreboardComponents;
+using GALRARIX.ScoreboardConnection;
 
 namespace GALRARIX.NetworkScoreboard
 {
@@ -32,6 +33,8 @@ namespace GALRARIX.NetworkScoreboard
 		private DestinationLocal m_oDestinationLocal;
 		private List<DestinationBase> m_oDestinations = new List<DestinationBase>();
 		private Dictionary<ProfileScreen, BaseScoreboardForm> m_oForms = new Dictionary<ProfileScreen, BaseScoreboardForm>();
+		private ScoreboardConnectionClient<NetworkMessage> m_oConnectionClient;
+		private ProfileDestinationList m_oDestinationsFollowed;
 
 		public delegate void ProfileScreensChangedEventHandler(BaseNetworkScoreboard sender);
 		public delegate void PositionScreensUsingCoordinatesDisabledEventHandler(BaseNetworkScoreboard sender);
@@ -355,6 +358,7 @@ namespace GALRARIX.NetworkScoreboard
 					m_oDestinationLocal.DisplaysUpdated += (DestinationBase sender) => DestinationDisplaysUpdated?.Invoke(this, sender);
 					m_oDestinations.Add(m_oDestinationLocal);
 				}
+				SyncDestinations();
 				return m_oDestinations;
 			}
 		}
@@ -379,8 +383,13 @@ namespace GALRARIX.NetworkScoreboard
 		internal void ProfileScreenAddForProfileScreen(ProfileScreen TheProfileScreen)
 		{
 			ProfileScreenType TheType = GetProfileScreenTypeByID(TheProfileScreen.ScreenTypeID.Value);
-			if (TheType == null || m_oForms.ContainsKey(TheProfileScreen) || !ProfileDestination.DestinationIDIsLocal(TheProfileScreen.DestinationID.Value))
+			if (TheType == null || m_oForms.ContainsKey(TheProfileScreen))
 			{
+				return;
+			}
+			if (!ProfileDestination.DestinationIDIsLocal(TheProfileScreen.DestinationID.Value))
+			{
+				ProfileScreenAddForRemote(TheProfileScreen, TheType);
 				return;
 			}
 
@@ -420,6 +429,10 @@ namespace GALRARIX.NetworkScoreboard
 				m_oForms.Remove(TheProfileScreen);
 				TheForm.CloseForm();
 			}
+			else if (TheProfileScreen.ScreenDestination != null)
+			{
+				SendScreenConfig(TheProfileScreen.ScreenDestination, MessageScreenConfig.MessageScreenConfigTypeEnum.RemoveScreen);
+			}
 			TheProfileScreen.ScreenDestination = null;
 		}
 
@@ -431,6 +444,10 @@ namespace GALRARIX.NetworkScoreboard
 				{
 					TheItem.Value.LoadState(TheScreenDestination.ScreenConfig.FormState);
 				}
+			}
+			if (TheScreenDestination.Destination is DestinationRemote)
+			{
+				SendScreenConfig(TheScreenDestination, MessageScreenConfig.MessageScreenConfigTypeEnum.EditScreen);
 			}
 		}
 
@@ -466,9 +483,187 @@ namespace GALRARIX.NetworkScoreboard
 			return TheState;
 		}
 
+		// *** Destinations on other computers ***
+
+		/// <summary>
+		/// Keeps one DestinationRemote, with its connection, per destination of the current profile.
+		/// </summary>
+		private void SyncDestinations()
+		{
+			ProfileDestinationList TheProfileDestinations = (CurrentProfile == null) ? new ProfileDestinationList() : CurrentProfile.Destinations;
+			List<DestinationBase> NewDestinations = new List<DestinationBase>();
+
+			if (m_oDestinationsFollowed != TheProfileDestinations)
+			{
+				if (m_oDestinationsFollowed != null)
+				{
+					m_oDestinationsFollowed.ListChanged -= ProfileDestinations_ListChanged;
+				}
+				m_oDestinationsFollowed = TheProfileDestinations;
+				m_oDestinationsFollowed.ListChanged += ProfileDestinations_ListChanged;
+			}
+
+			NewDestinations.Add(m_oDestinationLocal);
+			foreach (ProfileDestination TheProfileDestination in TheProfileDestinations)
+			{
+				DestinationBase TheDestination = m_oDestinations.Find((DestinationBase d) => d is DestinationRemote && ((DestinationRemote)d).ProfileDestination == TheProfileDestination);
+				if (TheDestination == null)
+				{
+					TheDestination = new DestinationRemote(TheProfileDestination);
+					TheDestination.DisplaysUpdated += (DestinationBase sender) => DestinationDisplaysUpdated?.Invoke(this, sender);
+					ConnectionClient.AddClient(TheProfileDestination.InitializeClient());
+				}
+				NewDestinations.Add(TheDestination);
+			}
+
+			List<DestinationBase> OldDestinations = new List<DestinationBase>(m_oDestinations);
+			m_oDestinations.Clear();
+			m_oDestinations.AddRange(NewDestinations);
+
+			// a client disconnecting changes its destination in the list, which comes back here
+			foreach (DestinationBase TheDestination in OldDestinations)
+			{
+				if (!NewDestinations.Contains(TheDestination))
+				{
+					ConnectionClient.RemoveClient(((DestinationRemote)TheDestination).Receiver);
+					((DestinationRemote)TheDestination).ProfileDestination.DestroyClient();
+				}
+			}
+		}
+
+		private void ProfileDestinations_ListChanged(object sender, System.ComponentModel.ListChangedEventArgs e)
+		{
+			SyncDestinations();
+		}
+
+		private ScoreboardConnectionClient<NetworkMessage> ConnectionClient
+		{
+			get
+			{
+				if (m_oConnectionClient == null)
+				{
+					m_oConnectionClient = new ScoreboardConnectionClient<NetworkMessage>();
+					m_oConnectionClient.AddSearchAssembly(GetType().Assembly);
+					m_oConnectionClient.ClientConnected += ConnectionClient_ClientConnected;
+					m_oConnectionClient.MessageReceived += ConnectionClient_MessageReceived;
+				}
+				return m_oConnectionClient;
+			}
+		}
+
+		private DestinationRemote GetDestinationForReceiver(ScoreboardConnectionReceiverBase TheReceiver)
+		{
+			return (DestinationRemote)m_oDestinations.Find((DestinationBase d) => d is DestinationRemote && ((DestinationRemote)d).Receiver == TheReceiver);
+		}
+
+		/// <summary>
+		/// Connects again to an edited destination's address and port.
+		/// </summary>
 		internal void ProfileDestinationEdited(ProfileDestination TheProfileDestination)
 		{
+			ScoreboardConnectionReceiverClient TheClient = TheProfileDestination.Client;
+			if (TheClient == null)
+			{
+				return;
+			}
+			ConnectionClient.RemoveClient(TheClient);
+			TheClient.Address = TheProfileDestination.Address.Value;
+			TheClient.Port = (int)TheProfileDestination.Port.Value;
+			ConnectionClient.AddClient(TheClient);
 		}
+
+		/// <summary>
+		/// A receiver answered: start the scoreboard there and send it the screens it shows.
+		/// </summary>
+		private void ConnectionClient_ClientConnected(ScoreboardConnectionClient<NetworkMessage> sender, ScoreboardConnectionReceiverClient TheClient)
+		{
+			DestinationRemote TheDestination = GetDestinationForReceiver(TheClient);
+			MessageStartScoreboard TheStart = new MessageStartScoreboard();
+
+			TheStart.AssemblyFile = GetType().Assembly.Location;
+			TheStart.AssemblyName = GetType().Assembly.GetName().Name;
+			TheStart.AssemblyFullName = GetType().Assembly.FullName;
+			TheStart.TypeFullName = GetType().FullName;
+			TheStart.ReferencedAssemblyFiles = new Dictionary<string, string>();
+			sender.SendMessage(new NetworkMessage { MessageType = NetworkMessage.MessageTypeEnum.Initialize, Data = new MessageInitialize { ProgramName = ProgramName } }, TheClient);
+			sender.SendMessage(new NetworkMessage { MessageType = NetworkMessage.MessageTypeEnum.StartScoreboard, Data = TheStart }, TheClient);
+
+			foreach (ProfileScreen TheProfileScreen in CurrentProfile.Screens)
+			{
+				if (TheDestination != null && TheProfileScreen.ScreenDestination != null && TheProfileScreen.ScreenDestination.Destination == TheDestination)
+				{
+					SendScreenConfig(TheProfileScreen.ScreenDestination, MessageScreenConfig.MessageScreenConfigTypeEnum.AddScreen);
+				}
+			}
+		}
+
+		private void ConnectionClient_MessageReceived(NetworkMessage TheMessage, ScoreboardConnectionReceiverBase TheReceiver)
+		{
+			DestinationRemote TheDestination = GetDestinationForReceiver(TheReceiver);
+			if (TheDestination == null || TheMessage.MessageType != NetworkMessage.MessageTypeEnum.NetworkScoreboard)
+			{
+				return;
+			}
+
+			foreach (NetworkScoreboardMessage TheItem in new MessageEncoder<NetworkScoreboardMessageList>().StringToMessage((string)TheMessage.Data, ConnectionClient.GetSearchAssemblies()))
+			{
+				switch (TheItem.MessageType)
+				{
+					case NetworkScoreboardMessage.MessageTypeEnum.DisplayList:
+						TheDestination.ProfileDestination.Displays.FromDisplayList((DisplayList)TheItem.Data);
+						TheDestination.Launched = true;
+						TheDestination.SetDisplays((DisplayList)TheItem.Data);
+						break;
+					case NetworkScoreboardMessage.MessageTypeEnum.Launched:
+						foreach (ProfileScreen TheProfileScreen in CurrentProfile.Screens)
+						{
+							if (TheProfileScreen.ScreenDestination != null && TheProfileScreen.ScreenDestination.ScreenConfig.Guid == (string)TheItem.Data)
+							{
+								TheProfileScreen.ScreenDestination.Launched = true;
+								UpdateProfileScreenForDisplays(TheProfileScreen.ScreenDestination, false);
+							}
+						}
+						break;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Tells a screen's receiver to add, edit or remove it.
+		/// </summary>
+		private void SendScreenConfig(ScreenDestination TheScreenDestination, MessageScreenConfig.MessageScreenConfigTypeEnum TheMessageType)
+		{
+			DestinationRemote TheDestination = TheScreenDestination.Destination as DestinationRemote;
+			if (TheDestination == null || TheDestination.Receiver == null || !TheDestination.Receiver.IsConnected)
+			{
+				return;
+			}
+
+			MessageScreenConfig TheScreenMessage = new MessageScreenConfig();
+			TheScreenMessage.MessageType = TheMessageType;
+			TheScreenMessage.ScreenConfig = TheScreenDestination.ScreenConfig.Clone();
+			TheScreenMessage.ScreenConfig.ProfileScreenType = null;
+			NetworkScoreboardMessageList TheList = new NetworkScoreboardMessageList();
+			TheList.Add(new NetworkScoreboardMessage { MessageType = NetworkScoreboardMessage.MessageTypeEnum.ScreenConfig, Data = TheScreenMessage });
+			string sList = new MessageEncoder<NetworkScoreboardMessageList>().MessageToString(TheList, ConnectionClient.GetSearchAssemblies());
+			ConnectionClient.SendMessage(new NetworkMessage { MessageType = NetworkMessage.MessageTypeEnum.NetworkScoreboard, Data = sList }, TheDestination.Receiver);
+		}
+
+		/// <summary>
+		/// A screen on another computer: its config goes to the receiver there.
+		/// </summary>
+		private void ProfileScreenAddForRemote(ProfileScreen TheProfileScreen, ProfileScreenType TheType)
+		{
+			ScreenConfig TheScreenConfig = new ScreenConfig();
+			TheScreenConfig.Guid = Guid.NewGuid().ToString();
+			TheScreenConfig.ProfileScreenType = TheType;
+			TheScreenConfig.ProfileScreenTypeID = TheType.ID;
+			ScreenDestination TheScreenDestination = new ScreenDestination(GetDestinationByID(TheProfileScreen.DestinationID.Value), TheScreenConfig);
+			TheProfileScreen.ScreenDestination = TheScreenDestination;
+			TheProfileScreen.UpdateScreenDestinationFromState();
+			SendScreenConfig(TheScreenDestination, MessageScreenConfig.MessageScreenConfigTypeEnum.AddScreen);
+		}
+
 
 		// *** Options ***
 

@@ -37,6 +37,7 @@ namespace ShotClockStandard.Tests
 
 		public void Dispose()
 		{
+			m_oScoreboard.CurrentProfile.Destinations.Clear();
 			foreach (Form TheForm in Application.OpenForms.Cast<Form>().ToList())
 			{
 				if (TheForm is BaseScoreboardForm)
@@ -191,6 +192,33 @@ namespace ShotClockStandard.Tests
 			FormState ThePushed = m_oScoreboard.GetFormStatePushedIntoDisplayBounds(TheScreen.ScreenDestination);
 
 			Assert.Equal(new Rectangle(TheDisplay.Left, TheDisplay.Bottom - 200, TheDisplay.Width, 200), ThePushed.Bounds.Value);
+		}
+
+		[Fact]
+		public void ScreenOnAnotherComputerGoesToItsReceiverAndTheDestinationShowsWhenItIsNotConnected()
+		{
+			var TheReceiver = new ScoreboardReceiver.ScoreboardReceiver(1024, 768);
+			ProfileDestination TheProfileDestination = new ProfileDestination();
+			TheProfileDestination.Name.Value = "Gym PC";
+			TheProfileDestination.Address.Value = "127.0.0.1";
+			TheProfileDestination.Port.Value = TheReceiver.Start(0);
+			m_oScoreboard.CurrentProfile.Destinations.Add(TheProfileDestination);
+			DestinationRemote TheDestination = (DestinationRemote)m_oScoreboard.GetDestinationByID(TheProfileDestination.ID.Value);
+			Assert.True(WinFormsLoop.RunUntil(() => TheDestination.Receiver.IsConnected && TheDestination.ScreenBounds.Width == 1024));
+
+			ProfileScreen TheScreen = NewScreen("shot-clock-2-portrait");
+			TheScreen.DestinationID.Value = TheProfileDestination.ID.Value;
+			m_oScoreboard.AddProfileScreenToCurrentProfile(TheScreen);
+			Assert.True(WinFormsLoop.RunUntil(() => TheReceiver.Screens.Contains("shot-clock-2-portrait") && TheScreen.ScreenDestination.Launched));
+			Assert.Equal(0, OpenScreens<frmShotClockPortrait>());
+			Assert.Contains("Initialize " + m_oScoreboard.ProgramName, TheReceiver.Lines);
+
+			frmProfileManager TheManager = new frmProfileManager(m_oScoreboard);
+			TheManager.Show();
+			ctlProfileScreenListItem TheItem = TheManager.ctlScreensByScreenType.Controls.OfType<ctlProfileScreenListItem>().ToList()[1];
+			Assert.False(TheItem.btnWarning.Visible);
+			TheReceiver.Stop();
+			Assert.True(WinFormsLoop.RunUntil(() => !TheDestination.Receiver.IsConnected && TheItem.btnWarning.Visible));
 		}
 	}
 }
