@@ -51,6 +51,8 @@ namespace Shot_Clock_Standard
         private GALRARIX.Options.TextSelect txtRelay1Address;
         private System.Windows.Forms.Label lblRelay1Port;
         private GALRARIX.Options.NumberSelect nsRelay1Port;
+        private System.Windows.Forms.TabPage tabScreens;
+        private GALRARIX.NetworkScoreboard.ProfileScreenSelector pssScreens;
         private System.Windows.Forms.Button btnOK;
         private System.Windows.Forms.Button btnCancel;
         private System.Windows.Forms.Button btnApply;
@@ -106,6 +108,8 @@ namespace Shot_Clock_Standard
             this.txtRelay1Address = new GALRARIX.Options.TextSelect();
             this.lblRelay1Port = new System.Windows.Forms.Label();
             this.nsRelay1Port = new GALRARIX.Options.NumberSelect();
+            this.tabScreens = new System.Windows.Forms.TabPage();
+            this.pssScreens = new GALRARIX.NetworkScoreboard.ProfileScreenSelector();
             this.btnOK = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
             this.btnApply = new System.Windows.Forms.Button();
@@ -279,6 +283,13 @@ namespace Shot_Clock_Standard
             this.nsRelay1Port.Minimum = 1;
             this.nsRelay1Port.Maximum = 65535;
             this.flpRelays.Controls.Add(this.nsRelay1Port);
+            this.tabScreens.Text = "Screens";
+            this.tabScreens.Name = "tabScreens";
+            this.tabScreens.AutoScroll = true;
+            this.pssScreens.Name = "pssScreens";
+            this.pssScreens.ProfileScreenTypeGroupEnabledChanging += new GALRARIX.NetworkScoreboard.ProfileScreenSelector.ProfileScreenTypeGroupEnabledChangingEventHandler(this.pssScreens_ProfileScreenTypeGroupEnabledChanging);
+            this.tabScreens.Controls.Add(this.pssScreens);
+            this.tabOptions.TabPages.Add(this.tabScreens);
             this.tabOptions.Location = new System.Drawing.Point(8, 8);
             this.tabOptions.Size = new System.Drawing.Size(600, 400);
             this.tabOptions.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;

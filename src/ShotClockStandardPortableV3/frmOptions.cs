@@ -24,7 +24,8 @@ namespace Shot_Clock_Standard
             DataOutput,
             ScoreBanner,
             WebRemote,
-            Relays
+            Relays,
+            Screens
         }
 
         private ScoreboardOptions m_oOptions;
@@ -108,6 +109,7 @@ namespace Shot_Clock_Standard
                 m_oWebRemoteSelectManager = new HttpRemoteServerSelectManager(hrsWebRemote, Scoreboard.WebRemoteServerManager);
                 m_oWebRemoteSelectManager.RunningChanging += m_oWebRemoteSelectManager_RunningChanging;
                 m_oWebRemoteSelectManager.LoadOptionsToSelect();
+                pssScreens.LoadState(Scoreboard);
             }
             Show(owner);
             CenterInOwner(owner);
@@ -171,6 +173,11 @@ namespace Shot_Clock_Standard
         private void m_oWebRemoteSelectManager_RunningChanging(HttpRemoteServerSelectManager sender, bool NewRunning, ref bool Cancel)
         {
             Cancel = NewRunning && Scoreboard.RegistrationFeatureEnable(ShotClockStandard.LicensedFeatureTypeEnum.WebRemote, this) != GALRARIX.Registration.RegMain.FeatureStateReturn.Enable;
+        }
+
+        private void pssScreens_ProfileScreenTypeGroupEnabledChanging(GALRARIX.NetworkScoreboard.ProfileScreenSelector sender, GALRARIX.NetworkScoreboard.ProfileScreenTypeGroup TheGroup, bool NewEnabled, ref bool Cancel)
+        {
+            Cancel = NewEnabled && Scoreboard.ProfileScreenTypeGroupIsControlScreen(TheGroup) && Scoreboard.RegistrationFeatureEnable(ShotClockStandard.LicensedFeatureTypeEnum.ControlScreen, this) != GALRARIX.Registration.RegMain.FeatureStateReturn.Enable;
         }
 
         private void btnApply_Click(object sender, EventArgs e)
