@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using GALRARIX.Common;
+using GALRARIX.OptionsModular;
 using GALRARIX.Registration;
 using Microsoft.Win32;
 using Shot_Clock_Standard;
@@ -249,6 +250,61 @@ namespace ShotClockStandard.Tests
 			Task<string> oReset = Task.Run(() => HttpConnectionTests.Post(iPort, "/message/", "{\"Commands\":[{\"Field\":\"shot-clock-time-reset-2\",\"Command\":{\"Event\":\"execute\"}}]}"));
 			Assert.True(WinFormsLoop.RunUntil(() => oReset.IsCompleted));
 			Assert.Equal(TimeSpan.FromSeconds(24), Time(oScoreboard));
+		}
+
+		[Fact]
+		public void TrialNoticeStopsTheWebRemoteWithTheTrialMessageUntilItCloses()
+		{
+			var oScoreboard = Start();
+			oScoreboard.InteractiveOptions.WebRemoteOptions.PortAutoPreferred.Value = 0;
+			oScoreboard.InteractiveOptions.WebRemoteOptions.Running.Value = true;
+			oScoreboard.WebRemoteServerManager.MakeServerUseOptions();
+			int iPort = oScoreboard.WebRemoteServerManager.Server.LocalEndPoint.Port;
+			string sBody = "{\"Commands\":[{\"Field\":\"shot-clock-time-reset-2\",\"Command\":{\"Event\":\"execute\"}}]}";
+			Task<string> oReply = null;
+
+			// While the notice is up a command is posted; once answered the notice is hidden as its Continue does
+			using (var oTimer = new Timer { Interval = 100 })
+			{
+				oTimer.Tick += (s, e) =>
+				{
+					DuringRun oNotice = Find<DuringRun>();
+					if (oNotice != null && oReply == null)
+						oReply = Task.Run(() => HttpConnectionTests.Post(iPort, "/message/", sBody));
+					else if (oNotice != null && oReply.IsCompleted)
+						oNotice.Hide();
+				};
+				oTimer.Start();
+				oScoreboard.CheckRegistrationDuringRun(Scoreboard.DuringRunReasonEnum.DuringRun);
+			}
+
+			Assert.Contains("showing the trial notice", oReply.Result);
+			Assert.Equal(TimeSpan.FromSeconds(35), Time(oScoreboard));
+			Task<string> oAfter = Task.Run(() => HttpConnectionTests.Post(iPort, "/message/", sBody));
+			Assert.True(WinFormsLoop.RunUntil(() => oAfter.IsCompleted));
+			Assert.Equal(TimeSpan.FromSeconds(24), Time(oScoreboard));
+		}
+
+		[Fact]
+		public void VideoQueueKeyPlaysOnShotClockScreen1AndShowShotClockReturns()
+		{
+			string sVideo = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".mp4");
+			File.WriteAllText(sVideo, "");
+			var oScoreboard = Start(s =>
+			{
+				s.Options.VideosEnabled.Value = true;
+				var oQueue = new VideoPlayerOptionVideoQueue();
+				oQueue.Name.Value = "Intro";
+				oQueue.TriggerKey.Value = Keys.V;
+				oQueue.Videos.Add(new VideoPlayerOptionVideo());
+				oQueue.Videos[0].VideoFile.Value = sVideo;
+				s.Options.VideoPlayer.VideoQueues.Add(oQueue);
+			});
+			Key(oScoreboard, Keys.V);
+			Assert.True(WinFormsLoop.RunUntil(() => oScoreboard.VideoPlayerController.IsPlaying, 1000));
+			oScoreboard.ShowScoreboard();
+			Assert.False(oScoreboard.VideoPlayerController.IsPlaying);
+			File.Delete(sVideo);
 		}
 
 		[Fact]
