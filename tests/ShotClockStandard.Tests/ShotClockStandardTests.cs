@@ -62,6 +62,12 @@ namespace ShotClockStandard.Tests
 			{
 				f.Close();
 			}
+			// Closing ends with Application.ExitThread, whose quit would end the next dialog's loop: a loop takes it here
+			using (var oDrain = new Form { ShowInTaskbar = false, Opacity = 0 })
+			{
+				oDrain.Shown += (s, e) => oDrain.BeginInvoke(new Action(oDrain.Close));
+				oDrain.ShowDialog();
+			}
 			if (TheScoreboard != null)
 			{
 				TheScoreboard.InteractiveOptions.WebRemoteOptions.Running.Value = false;
