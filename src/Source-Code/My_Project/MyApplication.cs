@@ -3,7 +3,6 @@ using System.Diagnostics;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.ApplicationServices;
 using Microsoft.VisualBasic.CompilerServices;
-using GALRARIX.OperatingSystem;
 
 namespace GALRARIX.LED.My
 {
