@@ -12,7 +12,15 @@ namespace GALRARIX.NetworkScoreboard
     private bool m_Launched;
     public delegate void DisplaysUpdatedEventHandler(DestinationBase sender);
     public event DisplaysUpdatedEventHandler DisplaysUpdated;
-    public abstract string DisplayName { get; }
+    // declared here alone: Mono's ComboBox reads DisplayMember of every item through the first item's property
+    public string DisplayName
+    {
+      get
+      {
+        return GetDisplayName();
+      }
+    }
+    protected abstract string GetDisplayName();
     public DisplayList Displays
     {
       get

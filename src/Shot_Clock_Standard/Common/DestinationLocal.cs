@@ -10,12 +10,9 @@ namespace GALRARIX.NetworkScoreboard
       SetDisplays(GALRARIX.Scoreboard.DisplayList.GetLocalDisplays());
       Launched = true;
     }
-    public override string DisplayName
+    protected override string GetDisplayName()
     {
-      get
-      {
-        return "This Computer";
-      }
+      return "This Computer";
     }
   }
 }

@@ -25,12 +25,9 @@ namespace GALRARIX.NetworkScoreboard
         return m_oProfileDestination.Client;
       }
     }
-    public override string DisplayName
+    protected override string GetDisplayName()
     {
-      get
-      {
-        return m_oProfileDestination.DisplayName;
-      }
+      return m_oProfileDestination.DisplayName;
     }
   }
 }
