@@ -22,8 +22,10 @@ namespace Shot_Clock_Standard
             Colors,
             Videos,
             DataOutput,
+            ScoreBanner,
             WebRemote,
-            Relays
+            Relays,
+            Screens
         }
 
         private ScoreboardOptions m_oOptions;
@@ -79,6 +81,7 @@ namespace Shot_Clock_Standard
 
                 AddCheckbox(value.DataOutput.DataOutputEnabled, chkDataOutputEnabled);
                 m_oBindings.Add(new StringBinding { TextSelect = txtDataOutputFile, Option = value.DataOutput.OutputMethodFileLocation });
+                AddCheckbox(value.ShowScoreBanner, chkShowScoreBanner);
                 AddCheckbox(value.RelayControlEnabled, chkRelayControlEnabled);
                 m_oBindings.Add(new StringBinding { TextSelect = txtRelay1Address, Option = value.Relay1.IpAddress });
                 m_oBindings.Add(new NumberSelectIntegerBinding(nsRelay1Port) { Option = value.Relay1.Port });
@@ -95,11 +98,18 @@ namespace Shot_Clock_Standard
             m_oApplyCallback = ApplyCallback;
             m_oClosedCallback = ClosedCallback;
             vpsVideoPlayer.ProgramName = Scoreboard == null ? "" : Scoreboard.ProgramName;
+            dsScoreBanner.ProgramName = vpsVideoPlayer.ProgramName;
+            dsScoreBanner.Config = ScoreBannerConfig;
+            dsScoreBanner.Options = m_oOptions.ScoreBanner;
+            csScoreBanner.ProgramName = vpsVideoPlayer.ProgramName;
+            csScoreBanner.Config = ScoreBannerConfig;
+            csScoreBanner.Options = m_oOptions.ScoreBanner;
             if (Scoreboard != null)
             {
                 m_oWebRemoteSelectManager = new HttpRemoteServerSelectManager(hrsWebRemote, Scoreboard.WebRemoteServerManager);
                 m_oWebRemoteSelectManager.RunningChanging += m_oWebRemoteSelectManager_RunningChanging;
                 m_oWebRemoteSelectManager.LoadOptionsToSelect();
+                pssScreens.LoadState(Scoreboard);
             }
             Show(owner);
             CenterInOwner(owner);
@@ -142,6 +152,11 @@ namespace Shot_Clock_Standard
             FeatureCheckbox_Click(chkDataOutputEnabled, ShotClockStandard.LicensedFeatureTypeEnum.DataOutput);
         }
 
+        private void chkShowScoreBanner_Click(object sender, EventArgs e)
+        {
+            FeatureCheckbox_Click(chkShowScoreBanner, ShotClockStandard.LicensedFeatureTypeEnum.ScoreBanner);
+        }
+
         private void chkRelayControlEnabled_Click(object sender, EventArgs e)
         {
             FeatureCheckbox_Click(chkRelayControlEnabled, ShotClockStandard.LicensedFeatureTypeEnum.RelayControl);
@@ -158,6 +173,11 @@ namespace Shot_Clock_Standard
         private void m_oWebRemoteSelectManager_RunningChanging(HttpRemoteServerSelectManager sender, bool NewRunning, ref bool Cancel)
         {
             Cancel = NewRunning && Scoreboard.RegistrationFeatureEnable(ShotClockStandard.LicensedFeatureTypeEnum.WebRemote, this) != GALRARIX.Registration.RegMain.FeatureStateReturn.Enable;
+        }
+
+        private void pssScreens_ProfileScreenTypeGroupEnabledChanging(GALRARIX.NetworkScoreboard.ProfileScreenSelector sender, GALRARIX.NetworkScoreboard.ProfileScreenTypeGroup TheGroup, bool NewEnabled, ref bool Cancel)
+        {
+            Cancel = NewEnabled && Scoreboard.ProfileScreenTypeGroupIsControlScreen(TheGroup) && Scoreboard.RegistrationFeatureEnable(ShotClockStandard.LicensedFeatureTypeEnum.ControlScreen, this) != GALRARIX.Registration.RegMain.FeatureStateReturn.Enable;
         }
 
         private void btnApply_Click(object sender, EventArgs e)
