@@ -53,6 +53,7 @@ namespace Shot_Clock_Standard
         private GALRARIX.Options.NumberSelect nsRelay1Port;
         private System.Windows.Forms.TabPage tabScreens;
         private GALRARIX.NetworkScoreboard.ProfileScreenSelector pssScreens;
+        private System.Windows.Forms.Button btnManageProfiles;
         private System.Windows.Forms.Button btnOK;
         private System.Windows.Forms.Button btnCancel;
         private System.Windows.Forms.Button btnApply;
@@ -110,6 +111,7 @@ namespace Shot_Clock_Standard
             this.nsRelay1Port = new GALRARIX.Options.NumberSelect();
             this.tabScreens = new System.Windows.Forms.TabPage();
             this.pssScreens = new GALRARIX.NetworkScoreboard.ProfileScreenSelector();
+            this.btnManageProfiles = new System.Windows.Forms.Button();
             this.btnOK = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
             this.btnApply = new System.Windows.Forms.Button();
@@ -289,6 +291,11 @@ namespace Shot_Clock_Standard
             this.pssScreens.Name = "pssScreens";
             this.pssScreens.ProfileScreenTypeGroupEnabledChanging += new GALRARIX.NetworkScoreboard.ProfileScreenSelector.ProfileScreenTypeGroupEnabledChangingEventHandler(this.pssScreens_ProfileScreenTypeGroupEnabledChanging);
             this.tabScreens.Controls.Add(this.pssScreens);
+            this.btnManageProfiles.Text = "Manage Profiles...";
+            this.btnManageProfiles.Name = "btnManageProfiles";
+            this.btnManageProfiles.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.btnManageProfiles.Click += new System.EventHandler(this.btnManageProfiles_Click);
+            this.tabScreens.Controls.Add(this.btnManageProfiles);
             this.tabOptions.TabPages.Add(this.tabScreens);
             this.tabOptions.Location = new System.Drawing.Point(8, 8);
             this.tabOptions.Size = new System.Drawing.Size(600, 400);

@@ -180,6 +180,13 @@ namespace Shot_Clock_Standard
             Cancel = NewEnabled && Scoreboard.ProfileScreenTypeGroupIsControlScreen(TheGroup) && Scoreboard.RegistrationFeatureEnable(ShotClockStandard.LicensedFeatureTypeEnum.ControlScreen, this) != GALRARIX.Registration.RegMain.FeatureStateReturn.Enable;
         }
 
+        private void btnManageProfiles_Click(object sender, EventArgs e)
+        {
+            new GALRARIX.NetworkScoreboard.frmProfileManager(Scoreboard).ShowDialog(this);
+            Scoreboard.SaveProfile();
+            pssScreens.LoadState(Scoreboard);
+        }
+
         private void btnApply_Click(object sender, EventArgs e)
         {
             m_oApplyCallback?.Invoke();
