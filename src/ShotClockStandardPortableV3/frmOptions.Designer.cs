@@ -57,6 +57,8 @@ namespace Shot_Clock_Standard
         private System.Windows.Forms.Button btnOK;
         private System.Windows.Forms.Button btnCancel;
         private System.Windows.Forms.Button btnApply;
+        private System.Windows.Forms.Button btnExport;
+        private System.Windows.Forms.Button btnImport;
 
         private void InitializeComponent()
         {
@@ -115,6 +117,8 @@ namespace Shot_Clock_Standard
             this.btnOK = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
             this.btnApply = new System.Windows.Forms.Button();
+            this.btnExport = new System.Windows.Forms.Button();
+            this.btnImport = new System.Windows.Forms.Button();
             this.SuspendLayout();
             this.tabShotClock.Text = "Shot Clock";
             this.tabShotClock.Name = "tabShotClock";
@@ -316,11 +320,27 @@ namespace Shot_Clock_Standard
             this.btnApply.Location = new System.Drawing.Point(528, 416);
             this.btnApply.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
             this.btnApply.Click += new System.EventHandler(this.btnApply_Click);
+            this.btnExport.Text = "Export";
+            this.btnExport.Name = "btnExport";
+            this.btnExport.Image = Shot_Clock_Standard.My.Resources.Resources.file_export;
+            this.btnExport.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.btnExport.Location = new System.Drawing.Point(8, 416);
+            this.btnExport.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
+            this.btnExport.Click += new System.EventHandler(this.btnExport_Click);
+            this.btnImport.Text = "Import";
+            this.btnImport.Name = "btnImport";
+            this.btnImport.Image = Shot_Clock_Standard.My.Resources.Resources.file_import;
+            this.btnImport.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.btnImport.Location = new System.Drawing.Point(90, 416);
+            this.btnImport.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
+            this.btnImport.Click += new System.EventHandler(this.btnImport_Click);
             this.ClientSize = new System.Drawing.Size(616, 448);
             this.Controls.Add(this.tabOptions);
             this.Controls.Add(this.btnOK);
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.btnApply);
+            this.Controls.Add(this.btnExport);
+            this.Controls.Add(this.btnImport);
             this.AcceptButton = this.btnOK;
             this.CancelButton = this.btnCancel;
             this.Name = "frmOptions";

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using GALRARIX.Common;
 using GALRARIX.HttpRemote2;
@@ -202,6 +204,76 @@ namespace Shot_Clock_Standard
         {
             DialogResult = DialogResult.Cancel;
             Close();
+        }
+
+        internal static string ExportOptions(ScoreboardOptions TheOptions, ref string ErrorMessage)
+        {
+            OptionWithFileContent<ScoreboardOptions> TheExport = OptionWithFileContent<ScoreboardOptions>.CreateAndSaveFiles(TheOptions, ref ErrorMessage);
+            if (TheExport == null)
+            {
+                return null;
+            }
+            return OptionStorageJSON.Create(TheExport, Newtonsoft.Json.Formatting.Indented).Save();
+        }
+
+        internal static ScoreboardOptions ImportOptions(string TheData, string FileDirectory, ref List<string> CreatedFiles, ref string ErrorMessage)
+        {
+            OptionWithFileContent<ScoreboardOptions> TheImport = new OptionWithFileContent<ScoreboardOptions>();
+            OptionStorageJSON.Create(TheImport).Load(TheData);
+            return TheImport.LoadFilesAndGetOptions(FileDirectory, ref CreatedFiles, ref ErrorMessage);
+        }
+
+        private void btnExport_Click(object sender, EventArgs e)
+        {
+            SaveFileDialog TheDialog = new SaveFileDialog();
+            TheDialog.Filter = "Options (*.json)|*.json|All files (*.*)|*.*";
+            if (TheDialog.ShowDialog(this) != DialogResult.OK)
+            {
+                return;
+            }
+
+            string ErrorMessage = null;
+            string TheData = ExportOptions(m_oOptions, ref ErrorMessage);
+            if (TheData == null)
+            {
+                MessageBox.Show(this, ErrorMessage, "Export");
+                return;
+            }
+            File.WriteAllText(TheDialog.FileName, TheData);
+        }
+
+        private void btnImport_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog TheDialog = new OpenFileDialog();
+            TheDialog.Filter = "Options (*.json)|*.json|All files (*.*)|*.*";
+            if (TheDialog.ShowDialog(this) != DialogResult.OK)
+            {
+                return;
+            }
+
+            string ErrorMessage = null;
+            List<string> CreatedFiles = null;
+            ScoreboardOptions NewOptions = ImportOptions(File.ReadAllText(TheDialog.FileName), Scoreboard.ProgramDataFolder, ref CreatedFiles, ref ErrorMessage);
+            foreach (string TheFilePath in CreatedFiles)
+            {
+                if (TheFilePath != null)
+                {
+                    StringOption TheImportedFile = new StringOption();
+                    TheImportedFile.Value = TheFilePath;
+                    Scoreboard.InteractiveOptions.ImportedFiles.Add(TheImportedFile);
+                }
+            }
+            Scoreboard.InteractiveOptionsSave();
+            if (NewOptions == null)
+            {
+                MessageBox.Show(this, ErrorMessage, "Import");
+                return;
+            }
+
+            m_oOptions.Copy(NewOptions);
+            Options = m_oOptions;
+            dsScoreBanner.Options = m_oOptions.ScoreBanner;
+            csScoreBanner.Options = m_oOptions.ScoreBanner;
         }
 
         private void frmOptions_FormClosed(object sender, FormClosedEventArgs e)

@@ -180,5 +180,35 @@ namespace ShotClockStandard.Tests
 			Assert.Equal(2, oOriginal.Videos.Count);
 			Assert.Equal("/v/a.mp4", oOriginal.Videos[0].VideoFilePath);
 		}
+
+		[Fact]
+		public void ExportedOptionsImportWithTheirPictureIntoTheFolder()
+		{
+			string sDir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+			string sImported = System.IO.Path.Combine(sDir, "Imported Files");
+			System.IO.Directory.CreateDirectory(sDir);
+			string sPicture = System.IO.Path.Combine(sDir, "logo.png");
+			System.IO.File.WriteAllBytes(sPicture, new byte[] { 137, 80, 78, 71, 1, 2, 3 });
+			var oOptions = new Shot_Clock_Standard.ScoreboardOptions();
+			oOptions.PictureScoreboardLogo.Value = sPicture;
+			oOptions.TimeShotClockLength1.Value = TimeSpan.FromSeconds(17);
+			string sError = null;
+			string sData = Shot_Clock_Standard.frmOptions.ExportOptions(oOptions, ref sError);
+			System.IO.File.Delete(sPicture);
+
+			System.Collections.Generic.List<string> oCreated = null;
+			Shot_Clock_Standard.ScoreboardOptions oImported = Shot_Clock_Standard.frmOptions.ImportOptions(sData, sImported, ref oCreated, ref sError);
+			string sNewPicture = oImported.PictureScoreboardLogo.Value;
+			byte[] oBytes = System.IO.File.ReadAllBytes(sNewPicture);
+			System.IO.Directory.Delete(sDir, true);
+
+			Assert.Null(sError);
+			Assert.Equal(TimeSpan.FromSeconds(17), oImported.TimeShotClockLength1.Value);
+			Assert.Equal(new[] { sNewPicture }, oCreated);
+			Assert.Equal(sImported, System.IO.Path.GetDirectoryName(sNewPicture));
+			Assert.Equal(".png", System.IO.Path.GetExtension(sNewPicture));
+			Assert.Equal(new byte[] { 137, 80, 78, 71, 1, 2, 3 }, oBytes);
+			Assert.Equal("", oImported.PictureBackgroundPictureShotClockScreen.Value);
+		}
 	}
 }
