@@ -70,11 +70,26 @@ namespace GALRARIX.NetworkScoreboardComponents
                 SendStates(Clocks);
         }
 
-        private void SendStates(IEnumerable<INetworkStateTarget> TheTargets)
+        /// <summary>
+        /// The state of every item, for a remote that has just started.
+        /// </summary>
+        public ScoreboardMessageList GetStateMessages()
+        {
+            return GetStateMessages(m_oStateTargets.Values);
+        }
+
+        private ScoreboardMessageList GetStateMessages(IEnumerable<INetworkStateTarget> TheTargets)
         {
             ScoreboardMessageList Messages = new ScoreboardMessageList();
             foreach (INetworkStateTarget TargetIter in TheTargets)
                 Messages.Add(new ScoreboardMessage() { Target = TargetIter.Name, Payload = TargetIter.State });
+
+            return Messages;
+        }
+
+        private void SendStates(IEnumerable<INetworkStateTarget> TheTargets)
+        {
+            ScoreboardMessageList Messages = GetStateMessages(TheTargets);
 
             MessagesToSendEventHandler MessagesToSendEvent = this.MessagesToSend;
             if (MessagesToSendEvent != null)

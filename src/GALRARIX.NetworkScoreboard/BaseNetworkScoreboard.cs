@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -26,7 +28,7 @@ namespace GALRARIX.NetworkScoreboard
 
 		private LaunchModeEnum m_lLaunchMode = LaunchModeEnum.Standalone;
 		private ScoreboardItemContainer m_oScoreboardItemContainer = new ScoreboardItemContainer();
-		private ScoreboardNetworkConnection m_oScoreboardNetworkConnection;
+		private ScoreboardNetworkConnection _m_oScoreboardNetworkConnection;
 		private ProfileScreenTypeGroupList m_oProfileScreenTypeGroups;
 		private ProfileOptions m_oProfileOptions = new ProfileOptions();
 		private OptionStorageRegistry.ParentKeyKeyPathOptions m_oProfileStorage;
@@ -35,6 +37,8 @@ namespace GALRARIX.NetworkScoreboard
 		private Dictionary<ProfileScreen, BaseScoreboardForm> m_oForms = new Dictionary<ProfileScreen, BaseScoreboardForm>();
 		private ScoreboardConnectionClient<NetworkMessage> m_oConnectionClient;
 		private ProfileDestinationList m_oDestinationsFollowed;
+
+		private const int FILE_CONTENT_PIECE_SIZE = 256 * 1024;
 
 		public delegate void ProfileScreensChangedEventHandler(BaseNetworkScoreboard sender);
 		public delegate void PositionScreensUsingCoordinatesDisabledEventHandler(BaseNetworkScoreboard sender);
@@ -50,6 +54,26 @@ namespace GALRARIX.NetworkScoreboard
 		public BaseNetworkScoreboard()
 		{
 			m_oScoreboardNetworkConnection = new ScoreboardNetworkConnection(m_oScoreboardItemContainer);
+		}
+
+		private ScoreboardNetworkConnection m_oScoreboardNetworkConnection
+		{
+			get { return _m_oScoreboardNetworkConnection; }
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			set
+			{
+				ScoreboardNetworkConnection.MessagesToSendEventHandler h = m_oScoreboardNetworkConnection_MessagesToSend;
+				if (_m_oScoreboardNetworkConnection != null)
+				{
+					_m_oScoreboardNetworkConnection.MessagesToSend -= h;
+				}
+
+				_m_oScoreboardNetworkConnection = value;
+				if (_m_oScoreboardNetworkConnection != null)
+				{
+					_m_oScoreboardNetworkConnection.MessagesToSend += h;
+				}
+			}
 		}
 
 		// *** Overridden by the scoreboard ***
@@ -613,6 +637,7 @@ namespace GALRARIX.NetworkScoreboard
 						TheDestination.ProfileDestination.Displays.FromDisplayList((DisplayList)TheItem.Data);
 						TheDestination.Launched = true;
 						TheDestination.SetDisplays((DisplayList)TheItem.Data);
+						ReceiverStarted(TheReceiver);
 						break;
 					case NetworkScoreboardMessage.MessageTypeEnum.Launched:
 						foreach (ProfileScreen TheProfileScreen in CurrentProfile.Screens)
@@ -622,6 +647,22 @@ namespace GALRARIX.NetworkScoreboard
 								TheProfileScreen.ScreenDestination.Launched = true;
 								UpdateProfileScreenForDisplays(TheProfileScreen.ScreenDestination, false);
 							}
+						}
+						break;
+					case NetworkScoreboardMessage.MessageTypeEnum.ScoreboardData:
+						ScoreboardNetworkConnection.ReceiveMessages((ScoreboardMessageList)TheItem.Data);
+						break;
+					case NetworkScoreboardMessage.MessageTypeEnum.FileRequest:
+						foreach (string TheFilePath in ((MessageFileRequest)TheItem.Data).FileList)
+						{
+							SendFileContent(TheFilePath, 0, TheReceiver);
+						}
+						break;
+					case NetworkScoreboardMessage.MessageTypeEnum.FileContentPartialConfirm:
+						MessageFileContentPartial TheConfirm = (MessageFileContentPartial)TheItem.Data;
+						if (!TheConfirm.IsFinalPiece)
+						{
+							SendFileContent(TheConfirm.FilePath, TheConfirm.PieceNumber + 1, TheReceiver);
 						}
 						break;
 				}
@@ -664,6 +705,80 @@ namespace GALRARIX.NetworkScoreboard
 			SendScreenConfig(TheScreenDestination, MessageScreenConfig.MessageScreenConfigTypeEnum.AddScreen);
 		}
 
+		/// <summary>
+		/// A receiver's scoreboard has started: it gets the options, their files' times and the state of the scoreboard items.
+		/// </summary>
+		private void ReceiverStarted(ScoreboardConnectionReceiverBase TheReceiver)
+		{
+			NetworkScoreboardMessageList TheList = GetOptionsMessageList();
+			TheList.Add(new NetworkScoreboardMessage { MessageType = NetworkScoreboardMessage.MessageTypeEnum.ScoreboardData, Data = ScoreboardNetworkConnection.GetStateMessages() });
+			SendNetworkScoreboardMessageList(TheList, TheReceiver);
+		}
+
+		private void m_oScoreboardNetworkConnection_MessagesToSend(ScoreboardNetworkConnection sender, ScoreboardMessageList Messages)
+		{
+			NetworkScoreboardMessageList TheList = new NetworkScoreboardMessageList();
+			TheList.Add(new NetworkScoreboardMessage { MessageType = NetworkScoreboardMessage.MessageTypeEnum.ScoreboardData, Data = Messages });
+			SendNetworkScoreboardMessageList(TheList, null);
+		}
+
+		/// <summary>
+		/// Sends a list to the given receiver or, with none given, to each receiver whose scoreboard has started.
+		/// </summary>
+		private void SendNetworkScoreboardMessageList(NetworkScoreboardMessageList TheList, object TheReceiver)
+		{
+			string sList = null;
+
+			foreach (DestinationBase TheDestination in m_oDestinations)
+			{
+				DestinationRemote TheRemote = TheDestination as DestinationRemote;
+				if (TheRemote != null && TheRemote.Launched && TheRemote.Receiver != null && TheRemote.Receiver.IsConnected && (TheReceiver == null || TheReceiver == TheRemote.Receiver))
+				{
+					if (sList == null)
+					{
+						sList = new MessageEncoder<NetworkScoreboardMessageList>().MessageToString(TheList, ConnectionClient.GetSearchAssemblies());
+					}
+					ConnectionClient.SendMessage(new NetworkMessage { MessageType = NetworkMessage.MessageTypeEnum.NetworkScoreboard, Data = sList }, TheRemote.Receiver);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Sends a requested file whole, or a large one piece by piece, each after the receiver confirmed the one before.
+		/// </summary>
+		private void SendFileContent(string TheFilePath, long ThePieceNumber, ScoreboardConnectionReceiverBase TheReceiver)
+		{
+			NetworkScoreboardMessageList TheList = new NetworkScoreboardMessageList();
+			FileInfo TheFile = new FileInfo(TheFilePath);
+
+			if (TheFile.Length <= FILE_CONTENT_PIECE_SIZE)
+			{
+				MessageFileContent TheContent = new MessageFileContent();
+				TheContent.FilePath = TheFilePath;
+				TheContent.FileContent = Convert.ToBase64String(File.ReadAllBytes(TheFilePath));
+				TheContent.ModificationTimeUtc = TheFile.LastWriteTimeUtc.Ticks;
+				TheList.Add(new NetworkScoreboardMessage { MessageType = NetworkScoreboardMessage.MessageTypeEnum.FileContent, Data = TheContent });
+			}
+			else
+			{
+				MessageFileContentPartial TheContent = new MessageFileContentPartial();
+				byte[] bPiece = new byte[Math.Min(FILE_CONTENT_PIECE_SIZE, TheFile.Length - ThePieceNumber * FILE_CONTENT_PIECE_SIZE)];
+				using (FileStream TheStream = TheFile.OpenRead())
+				{
+					TheStream.Seek(ThePieceNumber * FILE_CONTENT_PIECE_SIZE, SeekOrigin.Begin);
+					TheStream.Read(bPiece, 0, bPiece.Length);
+				}
+				TheContent.FilePath = TheFilePath;
+				TheContent.FileContentPartial = Convert.ToBase64String(bPiece);
+				TheContent.PieceNumber = ThePieceNumber;
+				TheContent.IsFinalPiece = (ThePieceNumber + 1) * FILE_CONTENT_PIECE_SIZE >= TheFile.Length;
+				TheContent.ModificationTimeUtc = TheFile.LastWriteTimeUtc.Ticks;
+				TheList.Add(new NetworkScoreboardMessage { MessageType = NetworkScoreboardMessage.MessageTypeEnum.FileContentPartial, Data = TheContent });
+			}
+
+			SendNetworkScoreboardMessageList(TheList, TheReceiver);
+		}
+
 
 		// *** Options ***
 
@@ -685,10 +800,29 @@ namespace GALRARIX.NetworkScoreboard
 		}
 
 		/// <summary>
-		/// Sends the options to the receivers; a single PC has none.
+		/// Sends the options, and their files' modification times, to each receiver whose scoreboard has started.
 		/// </summary>
 		public void ScoreboardOptionsSend()
 		{
+			SendNetworkScoreboardMessageList(GetOptionsMessageList(), null);
+		}
+
+		private NetworkScoreboardMessageList GetOptionsMessageList()
+		{
+			NetworkScoreboardMessageList TheList = new NetworkScoreboardMessageList();
+			MessageFileModificationTimes TheTimes = new MessageFileModificationTimes();
+
+			foreach (FileOption TheFile in FileOption.GetFilesFromOptionsStructure(ScoreboardOptions))
+			{
+				if (File.Exists(TheFile.Value))
+				{
+					TheTimes.FileModificationTimes[TheFile.Value] = File.GetLastWriteTimeUtc(TheFile.Value).Ticks;
+				}
+			}
+
+			TheList.Add(new NetworkScoreboardMessage { MessageType = NetworkScoreboardMessage.MessageTypeEnum.Options, Data = OptionStorageJSON.Create(ScoreboardOptions).Save() });
+			TheList.Add(new NetworkScoreboardMessage { MessageType = NetworkScoreboardMessage.MessageTypeEnum.FileModificationTimes, Data = TheTimes });
+			return TheList;
 		}
 
 		// *** INetworkScoreboard (receivers are not part of a single PC) ***
