@@ -207,6 +207,13 @@ namespace Shot_Clock_Standard
                 return false;
             }
 
+            // on a receiver the operator sends the screens, options and state: its clock runs on them
+            if (LaunchMode == LaunchModeEnum.Receiver)
+            {
+                m_oClockTimer.Start();
+                return true;
+            }
+
             if (m_oOptions.ShowIntroScreenAtStartup.Value)
             {
                 m_oScoreboardIntro.ShowIntro(LaunchAfterIntro);

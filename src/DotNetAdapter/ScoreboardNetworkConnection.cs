@@ -23,6 +23,8 @@ namespace GALRARIX.NetworkScoreboardComponents
         /// </summary>
         private bool m_Receiving = false;
 
+        private bool m_SyncClocksEnabled = true;
+
         public ScoreboardNetworkConnection(ScoreboardItemContainer TheScoreboardItemContainer)
         {
             foreach (IScoreboardItem ItemIter in TheScoreboardItemContainer.ItemsReadOnly)
@@ -59,6 +61,9 @@ namespace GALRARIX.NetworkScoreboardComponents
         /// </summary>
         public void SyncClocks()
         {
+            if (!m_SyncClocksEnabled)
+                return;
+
             List<INetworkStateTarget> Clocks = new List<INetworkStateTarget>();
             foreach (INetworkStateTarget TargetIter in m_oStateTargets.Values)
             {
@@ -68,6 +73,15 @@ namespace GALRARIX.NetworkScoreboardComponents
 
             if (Clocks.Count > 0)
                 SendStates(Clocks);
+        }
+
+        /// <summary>
+        /// Cleared on a receiver, whose clocks follow the syncs it is sent and send none of their own.
+        /// </summary>
+        public bool SyncClocksEnabled
+        {
+            get { return m_SyncClocksEnabled; }
+            set { m_SyncClocksEnabled = value; }
         }
 
         /// <summary>

@@ -37,6 +37,8 @@ namespace GALRARIX.NetworkScoreboard
 		private Dictionary<ProfileScreen, BaseScoreboardForm> m_oForms = new Dictionary<ProfileScreen, BaseScoreboardForm>();
 		private ScoreboardConnectionClient<NetworkMessage> m_oConnectionClient;
 		private ProfileDestinationList m_oDestinationsFollowed;
+		private INetworkScoreboard.SendNetworkScoreboardMessageListDelegate m_oSendNetworkScoreboardMessageListCallback;
+		private Dictionary<string, BaseScoreboardForm> m_oReceiverForms = new Dictionary<string, BaseScoreboardForm>();
 
 		private const int FILE_CONTENT_PIECE_SIZE = 256 * 1024;
 
@@ -156,6 +158,13 @@ namespace GALRARIX.NetworkScoreboard
 			}
 
 			m_oForms.Clear();
+
+			foreach (BaseScoreboardForm TheForm in new List<BaseScoreboardForm>(m_oReceiverForms.Values))
+			{
+				TheForm.CloseForm();
+			}
+
+			m_oReceiverForms.Clear();
 		}
 
 		// *** Profiles ***
@@ -723,11 +732,18 @@ namespace GALRARIX.NetworkScoreboard
 		}
 
 		/// <summary>
-		/// Sends a list to the given receiver or, with none given, to each receiver whose scoreboard has started.
+		/// Sends a list: from a receiver to the operator, from the operator to the given receiver or, with none given, to each
+		/// receiver whose scoreboard has started.
 		/// </summary>
 		private void SendNetworkScoreboardMessageList(NetworkScoreboardMessageList TheList, object TheReceiver)
 		{
 			string sList = null;
+
+			if (m_lLaunchMode == LaunchModeEnum.Receiver)
+			{
+				m_oSendNetworkScoreboardMessageListCallback(new MessageEncoder<NetworkScoreboardMessageList>().MessageToString(TheList, ConnectionClient.GetSearchAssemblies()), TheReceiver);
+				return;
+			}
 
 			foreach (DestinationBase TheDestination in m_oDestinations)
 			{
@@ -790,6 +806,16 @@ namespace GALRARIX.NetworkScoreboard
 			List<FileOption> TheFiles = FileOption.GetFilesFromOptionsStructure(TheOptions);
 			List<FileOption> OurFiles = FileOption.GetFilesFromOptionsStructure(ScoreboardOptions);
 
+			// a receiver's files are the copies it was sent
+			if (m_lLaunchMode == LaunchModeEnum.Receiver)
+			{
+				foreach (FileOption TheFile in TheFiles)
+				{
+					TheFile.LocalFilePath = string.IsNullOrEmpty(TheFile.Value) ? null : GetReceivedFilePath(TheFile.Value);
+				}
+				return;
+			}
+
 			for (int i = 0; i < TheFiles.Count && i < OurFiles.Count; i++)
 			{
 				if (TheFiles[i].Value == OurFiles[i].Value)
@@ -825,16 +851,149 @@ namespace GALRARIX.NetworkScoreboard
 			return TheList;
 		}
 
-		// *** INetworkScoreboard (receivers are not part of a single PC) ***
+		/// <summary>
+		/// Where a receiver keeps its copy of an options' file of the operator's.
+		/// </summary>
+		private string GetReceivedFilePath(string TheFilePath)
+		{
+			string sFolder = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), ProgramNameRegistry), "Received Files");
+			return Path.Combine(sFolder, string.Join("_", TheFilePath.Split(Path.GetInvalidFileNameChars())));
+		}
+
+		// *** INetworkScoreboard: this scoreboard started by the receiver program on another PC ***
 
 		public void StartupReceiver(INetworkScoreboard.SendNetworkScoreboardMessageListDelegate TheSendNetworkScoreboardMessageListCallback)
 		{
-			throw new NotSupportedException("This scoreboard runs on a single PC.");
+			m_lLaunchMode = LaunchModeEnum.Receiver;
+			m_oSendNetworkScoreboardMessageListCallback = TheSendNetworkScoreboardMessageListCallback;
+			m_oScoreboardNetworkConnection.SyncClocksEnabled = false;
+			RecordSyncContext();
+
+			NetworkScoreboardMessageList TheList = new NetworkScoreboardMessageList();
+			TheList.Add(new NetworkScoreboardMessage { MessageType = NetworkScoreboardMessage.MessageTypeEnum.DisplayList, Data = DisplayList.GetLocalDisplays() });
+			SendNetworkScoreboardMessageList(TheList, null);
 		}
 
 		public void NetworkScoreboardMessageListReceived(string TheNetworkScoreboardMessageList, object TheReceiver)
 		{
-			throw new NotSupportedException("This scoreboard runs on a single PC.");
+			foreach (NetworkScoreboardMessage TheItem in new MessageEncoder<NetworkScoreboardMessageList>().StringToMessage(TheNetworkScoreboardMessageList, ConnectionClient.GetSearchAssemblies()))
+			{
+				switch (TheItem.MessageType)
+				{
+					case NetworkScoreboardMessage.MessageTypeEnum.ScreenConfig:
+						ReceiverScreenConfig((MessageScreenConfig)TheItem.Data, TheReceiver);
+						break;
+					case NetworkScoreboardMessage.MessageTypeEnum.Options:
+						OptionStorageJSON.Create(ScoreboardOptions).Load((string)TheItem.Data);
+						PopulateLocalFilePathsForOptions(ScoreboardOptions);
+						ScoreboardOptionsReceived();
+						break;
+					case NetworkScoreboardMessage.MessageTypeEnum.ScoreboardData:
+						ScoreboardNetworkConnection.ReceiveMessages((ScoreboardMessageList)TheItem.Data);
+						break;
+					case NetworkScoreboardMessage.MessageTypeEnum.FileModificationTimes:
+						MessageFileRequest TheRequest = new MessageFileRequest();
+						foreach (KeyValuePair<string, long> TheFile in ((MessageFileModificationTimes)TheItem.Data).FileModificationTimes)
+						{
+							string sFilePath = GetReceivedFilePath(TheFile.Key);
+							// in whole seconds: file systems keep times at different precisions
+							if (!File.Exists(sFilePath) || File.GetLastWriteTimeUtc(sFilePath).Ticks / TimeSpan.TicksPerSecond < TheFile.Value / TimeSpan.TicksPerSecond)
+							{
+								TheRequest.FileList.Add(TheFile.Key);
+							}
+						}
+						if (TheRequest.FileList.Count > 0)
+						{
+							NetworkScoreboardMessageList TheList = new NetworkScoreboardMessageList();
+							TheList.Add(new NetworkScoreboardMessage { MessageType = NetworkScoreboardMessage.MessageTypeEnum.FileRequest, Data = TheRequest });
+							SendNetworkScoreboardMessageList(TheList, TheReceiver);
+						}
+						break;
+					case NetworkScoreboardMessage.MessageTypeEnum.FileContent:
+						MessageFileContent TheContent = (MessageFileContent)TheItem.Data;
+						Directory.CreateDirectory(Path.GetDirectoryName(GetReceivedFilePath(TheContent.FilePath)));
+						File.WriteAllBytes(GetReceivedFilePath(TheContent.FilePath), Convert.FromBase64String(TheContent.FileContent));
+						ReceiverFileReceived(TheContent.FilePath, TheContent.ModificationTimeUtc);
+						break;
+					case NetworkScoreboardMessage.MessageTypeEnum.FileContentPartial:
+						ReceiverFileContentPartial((MessageFileContentPartial)TheItem.Data, TheReceiver);
+						break;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Opens, moves or closes a screen the operator shows on this PC; an opened one is answered with Launched.
+		/// </summary>
+		private void ReceiverScreenConfig(MessageScreenConfig TheMessage, object TheReceiver)
+		{
+			BaseScoreboardForm TheForm;
+			m_oReceiverForms.TryGetValue(TheMessage.ScreenConfig.Guid, out TheForm);
+
+			switch (TheMessage.MessageType)
+			{
+				case MessageScreenConfig.MessageScreenConfigTypeEnum.AddScreen:
+					ProfileScreenType TheType = GetProfileScreenTypeByID(TheMessage.ScreenConfig.ProfileScreenTypeID);
+					if (TheForm == null && TheType != null)
+					{
+						TheForm = (BaseScoreboardForm)Activator.CreateInstance(TheType.Type, this);
+						m_oReceiverForms[TheMessage.ScreenConfig.Guid] = TheForm;
+						TheForm.LoadState(TheMessage.ScreenConfig.FormState);
+						TheForm.Show();
+					}
+					NetworkScoreboardMessageList TheList = new NetworkScoreboardMessageList();
+					TheList.Add(new NetworkScoreboardMessage { MessageType = NetworkScoreboardMessage.MessageTypeEnum.Launched, Data = TheMessage.ScreenConfig.Guid });
+					SendNetworkScoreboardMessageList(TheList, TheReceiver);
+					break;
+				case MessageScreenConfig.MessageScreenConfigTypeEnum.EditScreen:
+					if (TheForm != null)
+					{
+						TheForm.LoadState(TheMessage.ScreenConfig.FormState);
+					}
+					break;
+				case MessageScreenConfig.MessageScreenConfigTypeEnum.RemoveScreen:
+					if (TheForm != null)
+					{
+						m_oReceiverForms.Remove(TheMessage.ScreenConfig.Guid);
+						TheForm.CloseForm();
+					}
+					break;
+			}
+		}
+
+		/// <summary>
+		/// Adds a piece of a large file to its copy and confirms it, so that the next comes.
+		/// </summary>
+		private void ReceiverFileContentPartial(MessageFileContentPartial TheContent, object TheReceiver)
+		{
+			string sPartPath = GetReceivedFilePath(TheContent.FilePath) + ".part";
+			byte[] bPiece = Convert.FromBase64String(TheContent.FileContentPartial);
+
+			Directory.CreateDirectory(Path.GetDirectoryName(sPartPath));
+			using (FileStream TheStream = new FileStream(sPartPath, TheContent.PieceNumber == 0 ? FileMode.Create : FileMode.Append))
+			{
+				TheStream.Write(bPiece, 0, bPiece.Length);
+			}
+			if (TheContent.IsFinalPiece)
+			{
+				File.Delete(GetReceivedFilePath(TheContent.FilePath));
+				File.Move(sPartPath, GetReceivedFilePath(TheContent.FilePath));
+				ReceiverFileReceived(TheContent.FilePath, TheContent.ModificationTimeUtc);
+			}
+
+			TheContent.FileContentPartial = null;
+			NetworkScoreboardMessageList TheList = new NetworkScoreboardMessageList();
+			TheList.Add(new NetworkScoreboardMessage { MessageType = NetworkScoreboardMessage.MessageTypeEnum.FileContentPartialConfirm, Data = TheContent });
+			SendNetworkScoreboardMessageList(TheList, TheReceiver);
+		}
+
+		/// <summary>
+		/// A copy is complete: it takes the operator's file's time, and the options' files that name it use it.
+		/// </summary>
+		private void ReceiverFileReceived(string TheFilePath, long TheModificationTimeUtc)
+		{
+			File.SetLastWriteTimeUtc(GetReceivedFilePath(TheFilePath), new DateTime(TheModificationTimeUtc, DateTimeKind.Utc));
+			PopulateLocalFilePathsForOptions(ScoreboardOptions);
 		}
 
 		public void Shutdown()
