@@ -1,17 +1,22 @@
 // Stand-in for the receiver program (another program of this product, not in the source) that shows a scoreboard's
-// screens on another PC. It listens on 127.0.0.1 and speaks the link as the scoreboard's side writes it:
-// NetworkMessage JSON (Newtonsoft, $type names), each sent as its length, "\0", then the message; Initialize and StartScoreboard start the scoreboard,
-// after which it answers with its display list (one display) and each screen added with Launched (its Guid); NetworkScoreboard messages carry a
-// NetworkScoreboardMessageList as a string, whose ScreenConfig messages add, edit and remove screens: it records them
-// and keeps the screens it has been asked to show. It shows nothing itself.
-// Run: mono ScoreboardReceiver.exe PORT [WIDTH HEIGHT]   (prints each recorded line)
+// screens on another PC: a plain host, not the product. It listens on 127.0.0.1 and speaks the link as the scoreboard's
+// side writes it: NetworkMessage JSON (Newtonsoft, $type names), each sent as its length, "\0", then the message.
+// On StartScoreboard it loads the assembly and type named and drives that scoreboard through its INetworkScoreboard
+// members by reflection (as NetworkScoreboardProxy does): StartupReceiver with a callback that sends each list back to
+// the operator as a NetworkScoreboard message, then Launch (the scoreboard's own start-up dialog); each NetworkScoreboard
+// message's list goes to NetworkScoreboardMessageListReceived on the scoreboard's SyncContext; Shutdown when the
+// operator goes. The scoreboard answers (display list, Launched, file requests) itself. The scoreboard is made on the
+// thread that called Start, whose WinForms loop must run.
+// Run: mono ScoreboardReceiver.exe PORT   (prints each recorded line)
 using System;
 using System.Collections.Generic;
-using System.Linq;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
+using System.Windows.Forms;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -19,23 +24,22 @@ namespace ScoreboardReceiver
 {
 	public class ScoreboardReceiver
 	{
+		private const string INTERFACE = "GALRARIX.NetworkScoreboardCommon.INetworkScoreboard";
 		private TcpListener m_oListener;
+		private SynchronizationContext m_oSyncContext;
 		private List<TcpClient> m_oClients = new List<TcpClient>();
-		private Dictionary<string, string> m_oScreens = new Dictionary<string, string>();
 		private List<string> m_oLines = new List<string>();
-		private string m_sDisplayBounds;
 
 		public delegate void LineRecordedEventHandler(string Line);
 		public event LineRecordedEventHandler LineRecorded;
 
-		public ScoreboardReceiver(int DisplayWidth, int DisplayHeight)
-		{
-			m_sDisplayBounds = "0, 0, " + DisplayWidth + ", " + DisplayHeight;
-		}
+		/// <summary>The scoreboard started last.</summary>
+		public object Scoreboard { get; private set; }
 
 		/// <summary>Starts listening on 127.0.0.1 (port 0 picks a free port) and returns the port.</summary>
 		public int Start(int Port)
 		{
+			m_oSyncContext = SynchronizationContext.Current;
 			m_oListener = new TcpListener(IPAddress.Loopback, Port);
 			m_oListener.Start();
 			new Thread(AcceptLoop) { IsBackground = true }.Start();
@@ -52,16 +56,10 @@ namespace ScoreboardReceiver
 			}
 		}
 
-		/// <summary>The lines recorded so far ("Initialize ...", "StartScoreboard ...", "AddScreen type guid" ...).</summary>
+		/// <summary>The lines recorded so far ("Initialize ...", "StartScoreboard ...", "Shutdown").</summary>
 		public string[] Lines
 		{
 			get { lock (m_oLines) return m_oLines.ToArray(); }
-		}
-
-		/// <summary>The screen type IDs of the screens it has been asked to show and not to remove.</summary>
-		public string[] Screens
-		{
-			get { lock (m_oLines) return m_oScreens.Values.ToArray(); }
 		}
 
 		private void AcceptLoop()
@@ -72,108 +70,12 @@ namespace ScoreboardReceiver
 				{
 					TcpClient oClient = m_oListener.AcceptTcpClient();
 					lock (m_oClients) m_oClients.Add(oClient);
-					new Thread(() => ClientLoop(oClient)) { IsBackground = true }.Start();
+					new Thread(() => new Connection(this, oClient).ReadLoop()) { IsBackground = true }.Start();
 				}
 			}
 			catch (Exception)
 			{
 			}
-		}
-
-		private void ClientLoop(TcpClient TheClient)
-		{
-			StringBuilder oPending = new StringBuilder();
-			byte[] bBuffer = new byte[8192];
-			try
-			{
-				NetworkStream oStream = TheClient.GetStream();
-				int iRead;
-				while ((iRead = oStream.Read(bBuffer, 0, bBuffer.Length)) > 0)
-				{
-					oPending.Append(Encoding.ASCII.GetString(bBuffer, 0, iRead));
-					string sAll = oPending.ToString();
-					int iEnd;
-					int iLength;
-					while ((iEnd = sAll.IndexOf('\0')) >= 0 && sAll.Length - iEnd - 1 >= (iLength = int.Parse(sAll.Substring(0, iEnd))))
-					{
-						Handle(oStream, sAll.Substring(iEnd + 1, iLength));
-						sAll = sAll.Substring(iEnd + 1 + iLength);
-					}
-					oPending.Clear().Append(sAll);
-				}
-			}
-			catch (Exception)
-			{
-			}
-			TheClient.Close();
-		}
-
-		private void Handle(NetworkStream TheStream, string TheMessage)
-		{
-			JObject oMessage = JObject.Parse(TheMessage);
-			string sAssembly = ((string)oMessage["$type"]).Split(',')[1].Trim();
-
-			switch ((int)oMessage["MessageType"])
-			{
-				case 1:
-					Record("Initialize " + (string)oMessage["Data"]["ProgramName"]);
-					break;
-				case 2:
-					Record("StartScoreboard " + (string)oMessage["Data"]["TypeFullName"]);
-					Send(TheStream, sAssembly, DisplayListMessage(sAssembly));
-					break;
-				case 3:
-					foreach (JToken oItem in JObject.Parse((string)oMessage["Data"])["$values"])
-					{
-						if ((int)oItem["MessageType"] != 2)
-						{
-							continue;
-						}
-						JToken oConfig = oItem["Data"]["ScreenConfig"];
-						string sGuid = (string)oConfig["Guid"];
-						string sTypeID = (string)oConfig["ProfileScreenTypeID"];
-						switch ((int)oItem["Data"]["MessageType"])
-						{
-							case 1:
-								lock (m_oLines) m_oScreens[sGuid] = sTypeID;
-								Record("AddScreen " + sTypeID + " " + sGuid);
-								Send(TheStream, sAssembly, LaunchedMessage(sAssembly, sGuid));
-								break;
-							case 2:
-								lock (m_oLines) m_oScreens.Remove(sGuid);
-								Record("RemoveScreen " + sTypeID + " " + sGuid);
-								break;
-							case 3:
-								Record("EditScreen " + sTypeID + " " + sGuid);
-								break;
-						}
-					}
-					break;
-			}
-		}
-
-		private string DisplayListMessage(string TheAssembly)
-		{
-			JObject oDisplay = new JObject(new JProperty("$type", "GALRARIX.Scoreboard.Display, " + TheAssembly), new JProperty("Name", "Display 1"), new JProperty("Bounds", m_sDisplayBounds));
-			JObject oDisplays = new JObject(new JProperty("$type", "GALRARIX.Scoreboard.DisplayList, " + TheAssembly), new JProperty("$values", new JArray(oDisplay)));
-			JObject oItem = new JObject(new JProperty("$type", "GALRARIX.NetworkScoreboard.NetworkScoreboardMessage, " + TheAssembly), new JProperty("MessageType", 3), new JProperty("Data", oDisplays));
-			JObject oList = new JObject(new JProperty("$type", "GALRARIX.NetworkScoreboard.NetworkScoreboardMessageList, " + TheAssembly), new JProperty("$values", new JArray(oItem)));
-			return oList.ToString(Formatting.None);
-		}
-
-		private string LaunchedMessage(string TheAssembly, string TheGuid)
-		{
-			JObject oItem = new JObject(new JProperty("$type", "GALRARIX.NetworkScoreboard.NetworkScoreboardMessage, " + TheAssembly), new JProperty("MessageType", 4), new JProperty("Data", TheGuid));
-			JObject oList = new JObject(new JProperty("$type", "GALRARIX.NetworkScoreboard.NetworkScoreboardMessageList, " + TheAssembly), new JProperty("$values", new JArray(oItem)));
-			return oList.ToString(Formatting.None);
-		}
-
-		private void Send(NetworkStream TheStream, string TheAssembly, string TheNetworkScoreboardMessageList)
-		{
-			JObject oMessage = new JObject(new JProperty("$type", "GALRARIX.NetworkScoreboardCommon.NetworkMessage, " + TheAssembly), new JProperty("MessageType", 3), new JProperty("Data", TheNetworkScoreboardMessageList));
-			string sMessage = oMessage.ToString(Formatting.None);
-			byte[] bData = Encoding.ASCII.GetBytes(sMessage.Length + "\0" + sMessage);
-			TheStream.Write(bData, 0, bData.Length);
 		}
 
 		private void Record(string TheLine)
@@ -182,12 +84,154 @@ namespace ScoreboardReceiver
 			LineRecorded?.Invoke(TheLine);
 		}
 
+		/// <summary>One operator's link and the scoreboard it started.</summary>
+		private class Connection
+		{
+			private ScoreboardReceiver m_oHost;
+			private TcpClient m_oClient;
+			private NetworkStream m_oStream;
+			private string m_sAssembly;
+			private object m_oScoreboard;
+			private Type m_oInterface;
+			private SynchronizationContext m_oScoreboardSyncContext;
+
+			public Connection(ScoreboardReceiver TheHost, TcpClient TheClient)
+			{
+				m_oHost = TheHost;
+				m_oClient = TheClient;
+				m_oStream = TheClient.GetStream();
+			}
+
+			public void ReadLoop()
+			{
+				StringBuilder oPending = new StringBuilder();
+				byte[] bBuffer = new byte[65536];
+				try
+				{
+					int iRead;
+					while ((iRead = m_oStream.Read(bBuffer, 0, bBuffer.Length)) > 0)
+					{
+						oPending.Append(Encoding.ASCII.GetString(bBuffer, 0, iRead));
+						int iEnd;
+						int iLength;
+						while ((iEnd = IndexOf(oPending, '\0')) >= 0 && oPending.Length - iEnd - 1 >= (iLength = int.Parse(oPending.ToString(0, iEnd))))
+						{
+							Handle(oPending.ToString(iEnd + 1, iLength));
+							oPending.Remove(0, iEnd + 1 + iLength);
+						}
+					}
+				}
+				catch (Exception)
+				{
+				}
+				m_oClient.Close();
+				if (m_oScoreboard != null)
+				{
+					object oScoreboard = m_oScoreboard;
+					m_oHost.Record("Shutdown");
+					Post(() => Invoke(oScoreboard, "Shutdown", BindingFlags.InvokeMethod));
+				}
+			}
+
+			private static int IndexOf(StringBuilder TheText, char TheChar)
+			{
+				for (int i = 0; i < TheText.Length; i++)
+				{
+					if (TheText[i] == TheChar)
+						return i;
+				}
+				return -1;
+			}
+
+			private void Handle(string TheMessage)
+			{
+				JObject oMessage = JObject.Parse(TheMessage);
+				m_sAssembly = ((string)oMessage["$type"]).Split(',')[1].Trim();
+
+				switch ((int)oMessage["MessageType"])
+				{
+					case 1:
+						m_oHost.Record("Initialize " + (string)oMessage["Data"]["ProgramName"]);
+						break;
+					case 2:
+						m_oHost.Record("StartScoreboard " + (string)oMessage["Data"]["TypeFullName"]);
+						// the next messages wait until the scoreboard has started (past its start-up dialog)
+						m_oHost.m_oSyncContext.Send(s => StartScoreboard((string)oMessage["Data"]["AssemblyFile"], (string)oMessage["Data"]["TypeFullName"]), null);
+						break;
+					case 3:
+						object oScoreboard = m_oScoreboard;
+						string sList = (string)oMessage["Data"];
+						if (oScoreboard != null)
+							Post(() => Invoke(oScoreboard, "NetworkScoreboardMessageListReceived", BindingFlags.InvokeMethod, sList, this));
+						break;
+				}
+			}
+
+			private void StartScoreboard(string TheAssemblyFile, string TheTypeFullName)
+			{
+				// the scoreboard's own references are beside it
+				AppDomain.CurrentDomain.AssemblyResolve += (s, e) =>
+				{
+					string sFile = Path.Combine(Path.GetDirectoryName(TheAssemblyFile), new AssemblyName(e.Name).Name + ".dll");
+					return File.Exists(sFile) ? Assembly.LoadFrom(sFile) : null;
+				};
+				Type oType = Assembly.LoadFrom(TheAssemblyFile).GetType(TheTypeFullName);
+				object oScoreboard = Activator.CreateInstance(oType);
+				m_oInterface = oType.GetInterface(INTERFACE);
+				m_oInterface.GetEvent("Closed").AddEventHandler(oScoreboard, Delegate.CreateDelegate(m_oInterface.GetNestedType("ClosedEventHandler"), this, GetType().GetMethod("Closed")));
+				Invoke(oScoreboard, "StartupReceiver", BindingFlags.InvokeMethod, Delegate.CreateDelegate(m_oInterface.GetNestedType("SendNetworkScoreboardMessageListDelegate"), this, GetType().GetMethod("SendList")));
+				m_oScoreboard = oScoreboard;
+				m_oScoreboardSyncContext = (SynchronizationContext)Invoke(oScoreboard, "SyncContext", BindingFlags.GetProperty);
+				m_oHost.Scoreboard = oScoreboard;
+				if (!(bool)Invoke(oScoreboard, "Launch", BindingFlags.InvokeMethod))
+					m_oScoreboard = null;
+			}
+
+			private object Invoke(object TheScoreboard, string TheMember, BindingFlags TheFlags, params object[] TheArguments)
+			{
+				return m_oInterface.InvokeMember(TheMember, TheFlags, null, TheScoreboard, TheArguments);
+			}
+
+			private void Post(Action TheAction)
+			{
+				m_oScoreboardSyncContext.Post(s => TheAction(), null);
+			}
+
+			/// <summary>The scoreboard's callback: a list for the operator.</summary>
+			public void SendList(string TheNetworkScoreboardMessageList, object TheReceiver)
+			{
+				JObject oMessage = new JObject(new JProperty("$type", "GALRARIX.NetworkScoreboardCommon.NetworkMessage, " + m_sAssembly), new JProperty("MessageType", 3), new JProperty("Data", TheNetworkScoreboardMessageList));
+				string sMessage = oMessage.ToString(Formatting.None);
+				byte[] bData = Encoding.ASCII.GetBytes(sMessage.Length + "\0" + sMessage);
+				lock (this)
+				{
+					try
+					{
+						m_oStream.Write(bData, 0, bData.Length);
+					}
+					catch (Exception)
+					{
+					}
+				}
+			}
+
+			/// <summary>The scoreboard closed: it gets no more messages.</summary>
+			public void Closed(object sender)
+			{
+				m_oScoreboard = null;
+			}
+		}
+
+		[STAThread]
 		public static void Main(string[] args)
 		{
-			ScoreboardReceiver oReceiver = args.Length >= 3 ? new ScoreboardReceiver(int.Parse(args[1]), int.Parse(args[2])) : new ScoreboardReceiver(1920, 1080);
+			SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+			ScoreboardReceiver oReceiver = new ScoreboardReceiver();
 			oReceiver.LineRecorded += Console.WriteLine;
 			Console.WriteLine("Listening on 127.0.0.1:" + oReceiver.Start(int.Parse(args[0])));
-			Thread.Sleep(Timeout.Infinite);
+			// a scoreboard's Shutdown ends the loop it runs on: the next operator's scoreboard gets a new one
+			while (true)
+				Application.Run();
 		}
 	}
 }

@@ -197,20 +197,24 @@ namespace ShotClockStandard.Tests
 		[Fact]
 		public void ScreenOnAnotherComputerGoesToItsReceiverAndTheDestinationShowsWhenItIsNotConnected()
 		{
-			var TheReceiver = new ScoreboardReceiver.ScoreboardReceiver(1024, 768);
+			var TheReceiver = new ScoreboardReceiver.ScoreboardReceiver();
 			ProfileDestination TheProfileDestination = new ProfileDestination();
 			TheProfileDestination.Name.Value = "Gym PC";
 			TheProfileDestination.Address.Value = "127.0.0.1";
 			TheProfileDestination.Port.Value = TheReceiver.Start(0);
 			m_oScoreboard.CurrentProfile.Destinations.Add(TheProfileDestination);
 			DestinationRemote TheDestination = (DestinationRemote)m_oScoreboard.GetDestinationByID(TheProfileDestination.ID.Value);
-			Assert.True(WinFormsLoop.RunUntil(() => TheDestination.Receiver.IsConnected && TheDestination.ScreenBounds.Width == 1024));
+			// the scoreboard the receiver starts (in this process) passes its own start-up dialog and sends its displays
+			using (ShotClockStandardTests.Answer<GALRARIX.Registration.StartUp>(f => f.cmdRun.PerformClick()))
+			{
+				Assert.True(WinFormsLoop.RunUntil(() => TheReceiver.Scoreboard != null && TheDestination.Receiver.IsConnected && TheDestination.ScreenBounds == Screen.PrimaryScreen.Bounds));
+			}
 
 			ProfileScreen TheScreen = NewScreen("shot-clock-2-portrait");
 			TheScreen.DestinationID.Value = TheProfileDestination.ID.Value;
 			m_oScoreboard.AddProfileScreenToCurrentProfile(TheScreen);
-			Assert.True(WinFormsLoop.RunUntil(() => TheReceiver.Screens.Contains("shot-clock-2-portrait") && TheScreen.ScreenDestination.Launched));
-			Assert.Equal(0, OpenScreens<frmShotClockPortrait>());
+			Assert.True(WinFormsLoop.RunUntil(() => TheScreen.ScreenDestination.Launched));
+			Assert.Equal(1, OpenScreens<frmShotClockPortrait>());
 			Assert.Contains("Initialize " + m_oScoreboard.ProgramName, TheReceiver.Lines);
 
 			frmProfileManager TheManager = new frmProfileManager(m_oScoreboard);

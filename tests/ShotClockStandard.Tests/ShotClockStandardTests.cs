@@ -81,7 +81,7 @@ namespace ShotClockStandard.Tests
 		}
 
 		// Answers the next dialog of type T from a timer on its own message loop; hides every form after 20 s.
-		private static Timer Answer<T>(Action<T> TheAnswer) where T : Form
+		internal static Timer Answer<T>(Action<T> TheAnswer) where T : Form
 		{
 			DateTime dStart = DateTime.Now;
 			var oTimer = new Timer { Interval = 100 };
