@@ -206,6 +206,55 @@ namespace ShotClockStandard.Tests
 		}
 
 		[Fact]
+		public void ScreenOnAnotherComputerFollowsTheOperatorsClockOptionsAndFiles()
+		{
+			var oScoreboard = Start();
+			var oReceiver = new ScoreboardReceiver.ScoreboardReceiver();
+			var oDestination = new GALRARIX.NetworkScoreboard.ProfileDestination();
+			oDestination.Address.Value = "127.0.0.1";
+			oDestination.Port.Value = oReceiver.Start(0);
+			var oScreen = new GALRARIX.NetworkScoreboard.ProfileScreen();
+			oScreen.ScreenTypeID.Value = "shot-clock-2-portrait";
+			oScreen.DestinationID.Value = oDestination.ID.Value;
+			// the receiver's scoreboard (in this process) passes its own start-up dialog
+			Timer oAnswer = Answer<StartUp>(f => f.cmdRun.PerformClick());
+			oScoreboard.CurrentProfile.Destinations.Add(oDestination);
+			oScoreboard.AddProfileScreenToCurrentProfile(oScreen);
+			Func<frmShotClockPortrait> Screen = () => Application.OpenForms.OfType<frmShotClockPortrait>().SingleOrDefault(f => f.Visible && f.GetType() == typeof(frmShotClockPortrait));
+			Assert.True(WinFormsLoop.RunUntil(() => oScreen.ScreenDestination.Launched && Screen() != null && Screen().ledtShotClock.Text == "3 5"));
+			oAnswer.Dispose();
+			var oRemote = (Scoreboard)oReceiver.Scoreboard;
+			Assert.NotSame(oScoreboard, oRemote);
+
+			Key(oScoreboard, Keys.S);
+			Assert.True(WinFormsLoop.RunUntil(() => Screen().ledtShotClock.Text == "3 3"));
+			Key(oScoreboard, Keys.T);
+			Assert.True(WinFormsLoop.RunUntil(() => Screen().ledtShotClock.Text == "2 4"));
+
+			// a reset time, and a video larger than one piece of a file sent in pieces
+			string sVideo = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".mp4");
+			byte[] bVideo = Enumerable.Range(0, 300 * 1024).Select(i => (byte)(i % 251)).ToArray();
+			File.WriteAllBytes(sVideo, bVideo);
+			oScoreboard.ShowOptions(null);
+			frmOptions oForm = Find<frmOptions>();
+			oForm.Options.TimeShotClockLength2.Value = TimeSpan.FromSeconds(20);
+			var oQueue = new VideoPlayerOptionVideoQueue();
+			oQueue.Videos.Add(new VideoPlayerOptionVideo());
+			oQueue.Videos[0].VideoFile.Value = sVideo;
+			oForm.Options.VideoPlayer.VideoQueues.Add(oQueue);
+			oForm.AcceptButton.PerformClick();
+			Key(oScoreboard, Keys.T);
+			Assert.True(WinFormsLoop.RunUntil(() => Screen().ledtShotClock.Text == "2 0"));
+			Assert.Equal(TimeSpan.FromSeconds(20), oRemote.Options.TimeShotClockLength2.Value);
+			string sCopy = oRemote.Options.VideoPlayer.VideoQueues[0].Videos[0].VideoFile.UseFilePath;
+			Assert.NotEqual(sVideo, sCopy);
+			Assert.True(WinFormsLoop.RunUntil(() => File.Exists(sCopy) && File.ReadAllBytes(sCopy).SequenceEqual(bVideo)));
+			oReceiver.Stop();
+			File.Delete(sVideo);
+			File.Delete(sCopy);
+		}
+
+		[Fact]
 		public void TheClockTimeSurvivesARestart()
 		{
 			var oScoreboard = Start();
