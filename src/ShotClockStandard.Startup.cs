@@ -165,39 +165,6 @@ namespace Shot_Clock_Standard
         public override void StartupStandalone()
         {
             base.StartupStandalone();
-
-            if (!m_oInteractiveOptions.FirstRunCompleted.Value)
-            {
-                if (CanUpgradeOptionsFromPreviousVersion())
-                {
-                    IOptionsUpgrader TheUpgrader = PromptToUpgradeOptions(OptionsUpgradePrompt.UpgradeModeEnum.AskingToUpgrade, null);
-                    if (TheUpgrader != null)
-                    {
-                        TheUpgrader.InsertPreviousVersionOptions(m_oOptions, this, null);
-                        m_oOptionsStorage.Save();
-                    }
-                }
-                m_oInteractiveOptions.FirstRunCompleted.Value = true;
-                m_oInteractiveOptionsStorage.Save();
-            }
-
-            // Items are all registered: the saver can follow them.
-            m_oScoreboardStateSaver = new ScoreboardStateSaver(ScoreboardItemContainer);
-            m_oSaveStateTimer = new NetworkTimer(5000);
-
-            bool HaveState = MyProject.Computer.Registry.CurrentUser.OpenSubKey(StateRegistryKeyPath) != null;
-            StateLoad();
-            m_LoadedState = true;
-
-            ScoreboardOptionsChanged();
-            if (!HaveState)
-            {
-                ShotClockTimeReset1(true);
-            }
-
-            m_oClockTimer.Start();
-            m_oSaveStateTimer.Start();
-            m_oWebRemoteServerManager.MakeServerUseOptions();
         }
 
         public override bool Launch()
@@ -218,6 +185,41 @@ namespace Shot_Clock_Standard
 
         protected override bool PostIntroLaunch()
         {
+            if (!m_oInteractiveOptions.FirstRunCompleted.Value)
+            {
+                IOptionsUpgrader TheUpgrader = null;
+                if (CanUpgradeOptionsFromPreviousVersion())
+                {
+                    TheUpgrader = PromptToUpgradeOptions(OptionsUpgradePrompt.UpgradeModeEnum.AskingToUpgrade, null);
+                    if (TheUpgrader != null)
+                    {
+                        TheUpgrader.InsertPreviousVersionOptions(m_oOptions, this, null);
+                        m_oOptionsStorage.Save();
+                    }
+                }
+                // "Not Now" leaves it to ask again next time
+                m_oInteractiveOptions.FirstRunCompleted.Value = TheUpgrader != null || !CanUpgradeOptionsFromPreviousVersion();
+                m_oInteractiveOptionsStorage.Save();
+            }
+
+            // Items are all registered: the saver can follow them.
+            m_oScoreboardStateSaver = new ScoreboardStateSaver(ScoreboardItemContainer);
+            m_oSaveStateTimer = new NetworkTimer(5000);
+
+            bool HaveState = MyProject.Computer.Registry.CurrentUser.OpenSubKey(StateRegistryKeyPath) != null;
+            StateLoad();
+            m_LoadedState = true;
+
+            ScoreboardOptionsChanged();
+            if (!HaveState)
+            {
+                ShotClockTimeReset1(true);
+            }
+
+            m_oClockTimer.Start();
+            m_oSaveStateTimer.Start();
+            m_oWebRemoteServerManager.MakeServerUseOptions();
+
             if (!base.PostIntroLaunch())
             {
                 return false;

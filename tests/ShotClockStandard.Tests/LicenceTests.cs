@@ -145,13 +145,17 @@ namespace ShotClockStandard.Tests
 			string sSerial = m_oReg.get_ComputerSerialNumber(m_lCode);
 			var oResults = new List<string>();
 			string sSerialShown = null, sCopied = null;
+			int iHeight = 0, iHeightAfter = -1;
 			RegInfo oInfo = null;
+			Form oScreen = new Form();
+			oScreen.Show();
 			Func<bool> Idle = () => Find<DialogLinkLabel>() == null && oInfo.cmdRegister.Enabled;
 			Action<string> Enter = sPassword => { oInfo.txtPasswordValue.Text = sPassword; oInfo.cmdRegister.PerformClick(); };
 			Action Result = () => { DialogLinkLabel d = Find<DialogLinkLabel>(); oResults.Add(d.Text + ": " + d.lblMessage.Text); d.btnOk.PerformClick(); };
 			Steps((() => (oInfo = Find<RegInfo>()) != null, () =>
 				{
 					sSerialShown = oInfo.lblSerialNumberValue.Text;
+					iHeight = oInfo.Height;
 					ClickLink(oInfo.lblSerialNumberValue);
 					sCopied = Clipboard.GetText();
 					Enter("ABCD1234EFGH5678");
@@ -159,7 +163,7 @@ namespace ShotClockStandard.Tests
 				(() => Find<DialogLinkLabel>() != null, Result),
 				(Idle, () => Enter("ABCD1234EFGH567C")),
 				(() => Find<DialogLinkLabel>() != null, Result),
-				(Idle, () => oInfo.cmdClose.PerformClick()));
+				(Idle, () => { iHeightAfter = oInfo.Height; oInfo.cmdClose.PerformClick(); }));
 			m_oReg.ShowRegInfo();
 
 			Assert.Equal(16, sSerial.Length);
@@ -168,6 +172,9 @@ namespace ShotClockStandard.Tests
 			Assert.Equal("Invalid Password: The password entered is not valid.  Please correct and try again.", oResults[0]);
 			Assert.StartsWith("Incorrect Password: The password entered is not valid for this program on this computer.", oResults[1]);
 			Assert.Equal(RegMain.RegistrationStatusEnum.Unregistered, m_oReg.get_RegistrationStatus(0));
+			Assert.Equal(iHeight, iHeightAfter);
+			Assert.True(oScreen.Enabled);
+			oScreen.Close();
 		}
 
 		[Fact]
@@ -212,6 +219,7 @@ namespace ShotClockStandard.Tests
 			Assert.True(bStillUp);
 			Assert.Equal(new[] { true, false }, oVisible);
 			Assert.Empty(oScreen.Controls.OfType<UnlicensedNotice>());
+			Assert.True(oScreen.Enabled);
 			oScreen.Close();
 		}
 

@@ -10,7 +10,8 @@ using Xunit;
 
 namespace ShotClockStandard.Tests
 {
-	// Screen profiles, the profile manager and the screen wizard, on a scoreboard kept under its own registry key.
+	// Screen profiles, the profile manager and the screen wizard, on a scoreboard kept under its own registry key,
+	// started as Main starts it, behind the trial start-up dialog.
 	[Collection("WinForms")]
 	public class ProfileTests : IDisposable
 	{
@@ -32,19 +33,15 @@ namespace ShotClockStandard.Tests
 			WinFormsLoop.Install();
 			ProfileShotClock.s_sName = m_sName;
 			m_oScoreboard = new ProfileShotClock();
-			m_oScoreboard.StartupStandalone();
+			m_oScoreboard.Options.ShowIntroScreenAtStartup.Value = false;
+			m_oScoreboard.Options.ConfirmCloseScoreboard.Value = false;
+			ShotClockStandardTests.Launch(m_oScoreboard);
 		}
 
 		public void Dispose()
 		{
 			m_oScoreboard.CurrentProfile.Destinations.Clear();
-			foreach (Form TheForm in Application.OpenForms.Cast<Form>().ToList())
-			{
-				if (TheForm is BaseScoreboardForm)
-					((BaseScoreboardForm)TheForm).CloseForm();
-				else
-					TheForm.Dispose();
-			}
+			ShotClockStandardTests.Close(m_oScoreboard);
 			Registry.CurrentUser.DeleteSubKeyTree(@"Software\VB and VBA Program Settings\" + m_sName, false);
 		}
 

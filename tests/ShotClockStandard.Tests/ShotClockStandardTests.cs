@@ -47,16 +47,22 @@ namespace ShotClockStandard.Tests
 			oScoreboard.Options.ShowIntroScreenAtStartup.Value = false;
 			oScoreboard.Options.ConfirmCloseScoreboard.Value = false;
 			BeforeStartup?.Invoke(oScoreboard);
-			oScoreboard.StartupStandalone();
-			Timer oAnswer = Answer<StartUp>(f => f.cmdRun.PerformClick());
-			Assert.True(oScoreboard.Launch());
-			oAnswer.Dispose();
+			Launch(oScoreboard);
 			m_oScoreboard = oScoreboard;
 			return oScoreboard;
 		}
 
+		// Main's start: StartupStandalone, then Launch behind the trial start-up dialog, answered Continue Trial
+		internal static void Launch(Scoreboard TheScoreboard)
+		{
+			TheScoreboard.StartupStandalone();
+			Timer oAnswer = Answer<StartUp>(f => f.cmdRun.PerformClick());
+			Assert.True(TheScoreboard.Launch());
+			oAnswer.Dispose();
+		}
+
 		// Closes the way its screens close it (no confirmation: the option is off)
-		private static void Close(Scoreboard TheScoreboard)
+		internal static void Close(Scoreboard TheScoreboard)
 		{
 			foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
 			{

@@ -177,7 +177,7 @@ namespace GALRARIX.Registration
 			//user can only hide window (we cannot allow the user to close this form - some programs will not run without a dialog to attach to
 			if (m_CanClose)
 			{
-				Hide();
+				DialogResult = DialogResult.OK;
 			}
 		}
 
@@ -192,7 +192,7 @@ namespace GALRARIX.Registration
 				case RegMain.RegistrationStatusEnum.RegisteredLimited:
 				case RegMain.RegistrationStatusEnum.RegisteredUnlimited:
 					//if newly registered, then hide
-					Hide();
+					DialogResult = DialogResult.OK;
 					break;
 				default:
 					tmrDongleCheck.Enabled = true;
@@ -254,7 +254,7 @@ namespace GALRARIX.Registration
 				case RegMain.RegistrationStatusEnum.RegisteredUnlimited:
 					//if newly registered, then hide
 					Interaction.MsgBox("The USB key that you inserted is licensed for this program.", MsgBoxStyle.Information, "USB Key Inserted");
-					Hide();
+					DialogResult = DialogResult.OK;
 					break;
 			}
 
