@@ -55,10 +55,10 @@ namespace Shot_Clock_Standard
             m_oScoreboardStateStorage = OptionStorageRegistry.Create(MyProject.Computer.Registry.CurrentUser, StateRegistryKeyPath);
 
             // *** Shot clock ***
-            m_oShotClockTime = new Clock(TimeSpan.Zero, new TimeSpan(0, 59, 59), true, TheContainer, "shot-clock-time") { CountDirection = TimeKeeper.CountDirectionEnum.Down, CountDownToTime = TimeSpan.Zero };
+            m_oShotClockTime = new Clock(TimeSpan.Zero, new TimeSpan(0, 0, 99), true, TheContainer, "shot-clock-time") { CountDirection = TimeKeeper.CountDirectionEnum.Down, CountDownToTime = TimeSpan.Zero };
             m_oClockTimer = new NetworkTimer(50, TheContainer, "clock-timer", TimeSpan.FromSeconds(1), true, ScoreboardNetworkConnection);
+            m_oShotClockTimeFormatterZalvimex = new TimeFormatter(new TimeFormatterSeconds(), m_oShotClockTime);
             m_oShotClockTimeFormatter = new TimeFormatter(new TimeFormatterSeconds(1, TimeSpan.Zero, 0), m_oShotClockTime, TheContainer, "shot-clock-time-formatted");
-            m_oShotClockTimeFormatterZalvimex = new TimeFormatter(new TimeFormatterSeconds(1, TimeSpan.FromMinutes(1), 1), m_oShotClockTime);
             m_oCanStartStopShotClock = new DependentSingleValueGeneric<bool>(false);
             m_oCanStartShotClock = new DependentSingleValueGeneric<bool>(false);
             m_oCanStopShotClock = new DependentSingleValueGeneric<bool>(false);

@@ -85,6 +85,8 @@ namespace GALRARIX.HttpRemote2
         
         protected override void ProcessDeserializedCommand(CommandData TheCommand)
         {
+            if (TheCommand == null) return;
+
             // Look up our action and carry it out
             switch (TheCommand.Action)
             {

@@ -21,7 +21,7 @@ namespace Shot_Clock_Standard
             this.lblSeconds.Text = "Shot clock (seconds):";
             this.nudSeconds.DecimalPlaces = 1;
             this.nudSeconds.Location = new System.Drawing.Point(140, 12);
-            this.nudSeconds.Maximum = new decimal(new int[] { 999, 0, 0, 0 });
+            this.nudSeconds.Maximum = new decimal(new int[] { 99, 0, 0, 0 });
             this.nudSeconds.Name = "nudSeconds";
             this.nudSeconds.Size = new System.Drawing.Size(80, 20);
             this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;

@@ -9,7 +9,6 @@ using GALRARIX.OptionsModular;
 using GALRARIX.Scoreboard;
 using GALRARIX.StringComponents;
 using GALRARIX.TimeComponents;
-using GALRARIX.Zalvimex;
 using NoticeLog;
 using Xunit;
 
@@ -39,12 +38,6 @@ namespace ShotClockStandard.Tests
 			m_oNoticeLogger.Options.LogNoticesToFile.Value = true;
 			m_oNoticeLogger.Options.LogLevel.Value = NoticeLoggerOption.LogLevelEnum.ErrorsWarnings;
 			m_oDataOutput = new DataOutput(m_oItems, "Shot Clock Standard", new Version(3, 0), m_oNoticeLogger);
-			m_oDataOutput.ZalvimexDataNeeded += (sender, Info) =>
-			{
-				var oData = new ZalvimexScoreboardDataBasketball();
-				oData.SetShotClock(m_oShotClockFormatted.Data, m_oShotClock.Running);
-				Info.Data = oData;
-			};
 		}
 
 		public void Dispose()
@@ -90,7 +83,7 @@ namespace ShotClockStandard.Tests
 			Assert.Contains("<ShotClock Type=\"Object\"><Value Type=\"String\">14</Value></ShotClock>", FileText());
 			Assert.StartsWith("<Data Type=\"Object\"><Scoreboard Type=\"String\">Shot Clock Standard</Scoreboard>", FileText());
 		}
-		private static string ReadUntil(Stream TheStream, char TheEnd)
+		internal static string ReadUntil(Stream TheStream, char TheEnd)
 		{
 			var oText = new StringBuilder();
 			byte[] bBuffer = new byte[1];
@@ -105,7 +98,7 @@ namespace ShotClockStandard.Tests
 			return oText.ToString();
 		}
 
-		private static string ReadOneConnection(TcpListener TheListener, char TheEnd)
+		internal static string ReadOneConnection(TcpListener TheListener, char TheEnd)
 		{
 			var oAccept = TheListener.AcceptTcpClientAsync();
 			Assert.True(WinFormsLoop.RunUntil(() => oAccept.IsCompleted));
@@ -141,83 +134,6 @@ namespace ShotClockStandard.Tests
 			{
 				m_oDataOutput.Enabled = false;
 				oListener.Stop();
-			}
-		}
-
-		private static void AssertBasketballRecord(string TheLine, string TheShotClock)
-		{
-			Assert.Equal(151, TheLine.Length);
-			Assert.Equal("03", TheLine.Substring(0, 2));
-			Assert.Equal(TheShotClock, TheLine.Substring(8, 2));
-			Assert.EndsWith("\n", TheLine);
-		}
-
-		[Fact]
-		public void ZalvimexRecordGoesToALocalServerOverTcp()
-		{
-			var oListener = new TcpListener(IPAddress.Loopback, 0);
-			oListener.Start();
-			try
-			{
-				DataOutputOption oOptions = Output(DataOutputOption.OutputMethodEnum.ZalvimexLocal, DataOutputOption.OutputFormatEnum.Zalvimex);
-				oOptions.OutputMethodZalvimexLocalIP.Value = "127.0.0.1";
-				oOptions.OutputMethodZalvimexLocalPort.Value = ((IPEndPoint)oListener.LocalEndpoint).Port;
-				Start(oOptions);
-				AssertBasketballRecord(ReadOneConnection(oListener, '\n'), "24");
-			}
-			finally
-			{
-				m_oDataOutput.Enabled = false;
-				oListener.Stop();
-			}
-		}
-
-		[Fact]
-		public void ZalvimexRecordGoesOutOnASerialPort()
-		{
-			string sPortA = Path.Combine(m_sFolder, "ttyA"), sPortB = Path.Combine(m_sFolder, "ttyB");
-			Process oSocat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + sPortA + " pty,raw,echo=0,link=" + sPortB) { UseShellExecute = false });
-			try
-			{
-				Assert.True(WinFormsLoop.RunUntil(() => File.Exists(sPortA) && File.Exists(sPortB)));
-				using (var oOtherEnd = new FileStream(sPortB, FileMode.Open, FileAccess.Read))
-				{
-					DataOutputOption oOptions = Output(DataOutputOption.OutputMethodEnum.ZalvimexSerial, DataOutputOption.OutputFormatEnum.Zalvimex);
-					oOptions.OutputMethodZalvimexSerialComPort.Value = sPortA;
-					m_oShotClock.CurrentTime = TimeSpan.FromSeconds(7);
-					Start(oOptions);
-					AssertBasketballRecord(ReadUntil(oOtherEnd, '\n'), " 7");
-					m_oDataOutput.Enabled = false;
-				}
-			}
-			finally
-			{
-				oSocat.Kill();
-				oSocat.WaitForExit();
-			}
-		}
-
-		[Fact]
-		public void ZalvimexRecordGoesToTheLiveStatsServerAfterLogin()
-		{
-			var oServer = new ZalvimexServer.ZalvimexServer("coach", "secret", "12");
-			Environment.SetEnvironmentVariable("ZALVIMEX_SERVER", "127.0.0.1:" + oServer.Start(0));
-			try
-			{
-				DataOutputOption oOptions = Output(DataOutputOption.OutputMethodEnum.ZalvimexNetwork, DataOutputOption.OutputFormatEnum.Zalvimex);
-				oOptions.OutputMethodZalvimexNetworkUsername.Value = "coach";
-				oOptions.OutputMethodZalvimexNetworkPassword.Value = "secret";
-				oOptions.OutputMethodZalvimexNetworkSelectedBotNumber.Value = "12";
-				Start(oOptions);
-				Assert.True(WinFormsLoop.RunUntil(() => oServer.Lines.Length > 0));
-				Assert.StartsWith("BOT00012: 03", oServer.Lines[0]);
-				AssertBasketballRecord(oServer.Lines[0].Substring("BOT00012: ".Length) + "\n", "24");
-			}
-			finally
-			{
-				m_oDataOutput.Enabled = false;
-				Environment.SetEnvironmentVariable("ZALVIMEX_SERVER", null);
-				oServer.Stop();
 			}
 		}
 

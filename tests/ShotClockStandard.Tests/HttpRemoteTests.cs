@@ -257,6 +257,9 @@ namespace ShotClockStandard.Tests
 			Assert.StartsWith("HTTP/1.1 400 BadRequest\r\n", sReply);
 			Assert.EndsWith("\r\n\r\nInvalid JSON command for field shot-clock-time-reset-1.", sReply);
 			Assert.Equal(0, iResets);
+
+			new CommandReceiverTime("shot-clock-time", oServer, null);
+			Assert.EndsWith("\r\n\r\nInvalid JSON command for field shot-clock-time.", Command(oServer, "shot-clock-time", "\"start\""));
 		}
 
 		private static string Post(HttpRemoteServer Server, string Body)

@@ -225,6 +225,8 @@ namespace ShotClockStandard.Tests
 			Assert.Equal("12", Field<GALRARIX.LED.LEDNumber>(Row(oControl, 0), "lednPlayerNumber").Text);
 			Assert.Equal("2:00", Field<GALRARIX.LED.LEDTime>(Row(oControl, 0), "ledtPenaltyTime").Text);
 			Assert.Equal("45.0", Field<GALRARIX.LED.LEDTime>(Row(oControl, 1), "ledtPenaltyTime").Text);
+			// the player number stands left of the time, under its header
+			Assert.True(Field<Panel>(Row(oControl, 0), "pnlPlayerNumber").Right <= Field<Panel>(Row(oControl, 0), "pnlPenaltyTime").Left);
 
 			oList[1].PenaltyTime.Running = true;
 			System.Threading.Thread.Sleep(300);

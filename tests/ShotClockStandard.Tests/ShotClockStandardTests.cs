@@ -1,10 +1,14 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using GALRARIX.Common;
+using GALRARIX.DataOutput;
 using GALRARIX.OptionsModular;
 using GALRARIX.Registration;
 using Microsoft.Win32;
@@ -182,11 +186,14 @@ namespace ShotClockStandard.Tests
 			UIHelper.ExecuteScoreboardActionForKeyUpScoreboardForm(new KeyEventArgs(Keys.B), oScoreboard, Find<frmControlScreen>());
 			Assert.False(oBuzzer.IsLooping);
 
-			using (Answer<frmShotClockCorrection>(f => { f.Time = TimeSpan.FromSeconds(7); f.DialogResult = DialogResult.OK; }))
+			// Neither the correction nor the clock goes past what the two-digit LEDs show
+			using (Answer<frmShotClockCorrection>(f => { f.Time = TimeSpan.FromSeconds(102); f.DialogResult = DialogResult.OK; }))
 			{
 				UIHelper.ShowCorrectionScreen(null, oScoreboard);
 			}
-			Assert.Equal(TimeSpan.FromSeconds(7), Time(oScoreboard));
+			Assert.Equal(TimeSpan.FromSeconds(99), Time(oScoreboard));
+			oScoreboard.ShotClockTimeController.SetTime(TimeSpan.FromSeconds(102));
+			Assert.Equal(TimeSpan.FromSeconds(99), Time(oScoreboard));
 		}
 
 		[Fact]
@@ -348,6 +355,99 @@ namespace ShotClockStandard.Tests
 			finally
 			{
 				oRelay.Stop();
+			}
+		}
+
+		// The program's own Zalvimex record (GetZalvimexData*, basketball by default), as Main starts the scoreboard
+		private Scoreboard StartZalvimex(DataOutputOption.OutputMethodEnum TheMethod, Action<DataOutputOption> TheSettings)
+		{
+			return Start(s =>
+			{
+				s.Options.DataOutput.DataOutputEnabled.Value = true;
+				s.Options.DataOutput.OutputMethod.Value = TheMethod;
+				s.Options.DataOutput.OutputFormat.Value = DataOutputOption.OutputFormatEnum.Zalvimex;
+				TheSettings(s.Options.DataOutput);
+			});
+		}
+
+		private static void AssertBasketballRecord(string TheLine, string TheShotClock)
+		{
+			Assert.Equal(151, TheLine.Length);
+			Assert.Equal("03", TheLine.Substring(0, 2));
+			Assert.Equal(TheShotClock, TheLine.Substring(8, 2));
+			Assert.EndsWith("\n", TheLine);
+		}
+
+		[Fact]
+		public void ZalvimexRecordGoesToALocalServerOverTcpInStepWithTheClock()
+		{
+			var oListener = new TcpListener(IPAddress.Loopback, 0);
+			oListener.Start();
+			try
+			{
+				var oScoreboard = StartZalvimex(DataOutputOption.OutputMethodEnum.ZalvimexLocal, o =>
+				{
+					o.OutputMethodZalvimexLocalIP.Value = "127.0.0.1";
+					o.OutputMethodZalvimexLocalPort.Value = ((IPEndPoint)oListener.LocalEndpoint).Port;
+				});
+				var oAccept = oListener.AcceptTcpClientAsync();
+				Assert.True(WinFormsLoop.RunUntil(() => oAccept.IsCompleted));
+				using (TcpClient oClient = oAccept.Result)
+				{
+					AssertBasketballRecord(DataOutputTests.ReadUntil(oClient.GetStream(), '\n'), Time(oScoreboard).TotalSeconds.ToString());
+					oScoreboard.ShotClockTimeReset2();
+					AssertBasketballRecord(DataOutputTests.ReadUntil(oClient.GetStream(), '\n'), "24");
+				}
+			}
+			finally
+			{
+				oListener.Stop();
+			}
+		}
+
+		[Fact]
+		public void ZalvimexRecordGoesOutOnASerialPort()
+		{
+			string sPortA = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + "A"), sPortB = sPortA + "B";
+			Process oSocat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + sPortA + " pty,raw,echo=0,link=" + sPortB) { UseShellExecute = false });
+			try
+			{
+				Assert.True(WinFormsLoop.RunUntil(() => File.Exists(sPortA) && File.Exists(sPortB)));
+				using (var oOtherEnd = new FileStream(sPortB, FileMode.Open, FileAccess.Read))
+				{
+					var oScoreboard = StartZalvimex(DataOutputOption.OutputMethodEnum.ZalvimexSerial, o => o.OutputMethodZalvimexSerialComPort.Value = sPortA);
+					AssertBasketballRecord(DataOutputTests.ReadUntil(oOtherEnd, '\n'), Time(oScoreboard).TotalSeconds.ToString());
+					Close(m_oScoreboard);
+				}
+			}
+			finally
+			{
+				oSocat.Kill();
+				oSocat.WaitForExit();
+			}
+		}
+
+		[Fact]
+		public void ZalvimexRecordGoesToTheLiveStatsServerAfterLogin()
+		{
+			var oServer = new ZalvimexServer.ZalvimexServer("coach", "secret", "12");
+			Environment.SetEnvironmentVariable("ZALVIMEX_SERVER", "127.0.0.1:" + oServer.Start(0));
+			try
+			{
+				var oScoreboard = StartZalvimex(DataOutputOption.OutputMethodEnum.ZalvimexNetwork, o =>
+				{
+					o.OutputMethodZalvimexNetworkUsername.Value = "coach";
+					o.OutputMethodZalvimexNetworkPassword.Value = "secret";
+					o.OutputMethodZalvimexNetworkSelectedBotNumber.Value = "12";
+				});
+				Assert.True(WinFormsLoop.RunUntil(() => oServer.Lines.Length > 0));
+				Assert.StartsWith("BOT00012: 03", oServer.Lines[0]);
+				AssertBasketballRecord(oServer.Lines[0].Substring("BOT00012: ".Length) + "\n", Time(oScoreboard).TotalSeconds.ToString());
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("ZALVIMEX_SERVER", null);
+				oServer.Stop();
 			}
 		}
 	}

@@ -204,7 +204,7 @@ namespace GALRARIX.PenaltyComponents
       this.tlpMain.ColumnStyles.Add( new System.Windows.Forms.ColumnStyle() );
       this.tlpMain.ColumnStyles.Add( new System.Windows.Forms.ColumnStyle() );
       this.tlpMain.ColumnStyles.Add( new System.Windows.Forms.ColumnStyle( System.Windows.Forms.SizeType.Absolute, 20F ) );
-      this.tlpMain.Controls.Add( this.pnlPenaltyTime, 0, 0 );
+      this.tlpMain.Controls.Add( this.pnlPenaltyTime, 1, 0 );
       this.tlpMain.Controls.Add( this.pnlPlayerNumber, 0, 0 );
       this.tlpMain.Controls.Add( this.btnEditPenalty, 2, 0 );
       this.tlpMain.Controls.Add( this.btnRemovePenalty, 3, 0 );
