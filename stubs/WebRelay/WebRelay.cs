@@ -2,7 +2,7 @@
 // It listens on 127.0.0.1 only and answers GET /state.xml[?relayState=N] the way the device does:
 // 0 off, 1 on, 2 pulse (on, then off after PulseTime), 5 toggle; other values leave the relay alone.
 // With a password set it asks for HTTP basic auth and refuses wrong credentials with 401.
-// The answer is the device's state XML. Each change of the relay is recorded.
+// The answer is the device's state XML. Each request it answers (user and query) and each change of the relay are recorded.
 // Run: mono WebRelay.exe PORT [USER PASSWORD]   (prints each change)
 using System;
 using System.Collections.Generic;
@@ -19,6 +19,7 @@ namespace WebRelay
 		private string m_sPassword;
 		private int m_iRelayState = 0;
 		private List<string> m_oChanges = new List<string>();
+		private List<string> m_oRequests = new List<string>();
 		private Timer m_oPulseTimer;
 
 		public TimeSpan PulseTime = TimeSpan.FromSeconds(1.5);
@@ -52,6 +53,12 @@ namespace WebRelay
 		public string[] Changes
 		{
 			get { lock (m_oChanges) return m_oChanges.ToArray(); }
+		}
+
+		/// <summary>The requests answered so far, in order, as "USER ?QUERY".</summary>
+		public string[] Requests
+		{
+			get { lock (m_oChanges) return m_oRequests.ToArray(); }
 		}
 
 		private void SetRelay(int NewState)
@@ -93,6 +100,7 @@ namespace WebRelay
 					oResponse.Close();
 					continue;
 				}
+				lock (m_oChanges) m_oRequests.Add((oIdentity == null ? "" : oIdentity.Name) + " " + oContext.Request.Url.Query);
 
 				switch (oContext.Request.QueryString["relayState"])
 				{

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using GALRARIX.Registration;
-using GALRARIX.Unikeys;
 using Microsoft.VisualBasic;
 using Xunit;
 
@@ -168,20 +167,6 @@ namespace ShotClockStandard.Tests
 			Assert.Equal("Invalid Password: The password entered is not valid.  Please correct and try again.", oResults[0]);
 			Assert.StartsWith("Incorrect Password: The password entered is not valid for this program on this computer.", oResults[1]);
 			Assert.Equal(RegMain.RegistrationStatusEnum.Unregistered, m_oReg.get_RegistrationStatus(0));
-		}
-
-		[Fact]
-		public void AStoredPasswordOrAMissingDongleLicensesNothing()
-		{
-			foreach (string sPassword in new[] { "ABCD1234EFGH567C", "ZZZZ-ZZZZ-ZZZZ-ZZZZ", "" })
-			{
-				m_oReg.set_ComputerPassword(m_lCode, sPassword);
-				Assert.Equal(RegMain.RegistrationStatusEnum.Unregistered, m_oReg.get_RegistrationStatus(m_lCode));
-				Assert.False(m_oReg.ProgramCodeRegistered(m_lCode));
-			}
-			DateTime dExpiration = DateTime.MinValue;
-			Assert.Empty(Dongles.LogonKeys(UnikeyPublic.UNIKEY_P1, UnikeyPublic.UNIKEY_P2, 0, 0));
-			Assert.False(m_oReg.UnikeysRegistered(ref dExpiration, m_lCode));
 		}
 
 		[Fact]

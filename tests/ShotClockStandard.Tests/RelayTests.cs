@@ -33,11 +33,11 @@ namespace ShotClockStandard.Tests
 		}
 
 		[Fact]
-		public void PulseSwitchesTheRelayOnThenOffAndARefusedLoginIsReported()
+		public void PulseSendsRelayState2WithItsLoginAndARefusedLoginIsReported()
 		{
 			WinFormsLoop.Install();
 			int iPort = FreePort();
-			var oRelay = new WebRelay.WebRelay("admin", "webrelay") { PulseTime = TimeSpan.FromMilliseconds(200) };
+			var oRelay = new WebRelay.WebRelay("admin", "webrelay");
 			oRelay.Start(iPort);
 			string sLog = Path.Combine(Path.GetTempPath(), "scs-relay-" + Guid.NewGuid().ToString("N") + ".log");
 			var oNoticeLogger = new NoticeLogger(sLog) { Options = new NoticeLoggerOption() };
@@ -45,14 +45,14 @@ namespace ShotClockStandard.Tests
 			try
 			{
 				Pulse(iPort, "webrelay", oNoticeLogger);
-				Assert.True(WinFormsLoop.RunUntil(() => oRelay.Changes.Length == 2));
-				Assert.Equal(new[] { "1", "0" }, oRelay.Changes);
+				Assert.True(WinFormsLoop.RunUntil(() => oRelay.Requests.Length == 1));
+				Assert.Equal(new[] { "admin ?relayState=2" }, oRelay.Requests);
 
 				Pulse(iPort, "wrong", oNoticeLogger);
 				Assert.True(WinFormsLoop.RunUntil(() => File.Exists(sLog)));
 				Assert.Contains("\tError\tRelay 1: ", File.ReadAllText(sLog));
 				Assert.Contains("401", File.ReadAllText(sLog));
-				Assert.Equal(2, oRelay.Changes.Length);
+				Assert.Single(oRelay.Requests);
 			}
 			finally
 			{
