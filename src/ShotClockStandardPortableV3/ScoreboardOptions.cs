@@ -121,5 +121,10 @@ namespace Shot_Clock_Standard
             Relay1 = new GALRARIX.RelayControl.RelayOption();
             Relay2 = new GALRARIX.RelayControl.RelayOption();
         }
+
+        protected override void DeserializeFromDictionary(DictionaryStringObject TheValue)
+        {
+            KeyGroup.DeserializeWrapper(() => base.DeserializeFromDictionary(TheValue));
+        }
     }
 }

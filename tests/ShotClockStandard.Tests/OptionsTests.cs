@@ -126,33 +126,13 @@ namespace ShotClockStandard.Tests
 				new OptionStorageXML(false, "\t").SaveOptions(oData));
 		}
 
-		private class KeyOptions : BaseOptionObject
-		{
-			public KeyGroup Group = new KeyGroup(new DisallowedKeys(new[] { Keys.Space }));
-			public KeyOption Start;
-			public KeyOption Stop;
-			public KeyOption Reset;
-
-			public KeyOptions()
-			{
-				Start = new KeyOption(Keys.S, "Start", Group);
-				Stop = new KeyOption(Keys.T, "Stop", Group);
-				Reset = new KeyOption(Keys.A, "Reset", Group);
-			}
-
-			protected override void DeserializeFromDictionary(DictionaryStringObject TheValue)
-			{
-				Group.DeserializeWrapper(() => base.DeserializeFromDictionary(TheValue));
-			}
-		}
-
 		[Fact]
 		public void KeyGroupGivesDuplicateAndDisallowedKeysTheFirstFreeDefault()
 		{
-			var oKeys = new KeyOptions();
-			new OptionStorageJSON().LoadOptions(oKeys, "{\"Start\":\"84\",\"Stop\":\"84\",\"Reset\":\"32\"}");
+			var oOptions = new Shot_Clock_Standard.ScoreboardOptions();
+			new OptionStorageJSON().LoadOptions(oOptions, "{\"KeyResetShotClock2\":\"83\",\"KeyStartShotClock\":\"83\",\"KeyBuzzerSound\":\"27\"}");
 
-			Assert.Equal(new[] { Keys.T, Keys.A, Keys.B }, new[] { oKeys.Start.Value, oKeys.Stop.Value, oKeys.Reset.Value });
+			Assert.Equal(new[] { Keys.R, Keys.S, Keys.A, Keys.B }, new[] { oOptions.KeyResetShotClock1.Value, oOptions.KeyResetShotClock2.Value, oOptions.KeyStartShotClock.Value, oOptions.KeyBuzzerSound.Value });
 		}
 
 		[Fact]
