@@ -116,8 +116,15 @@ namespace WebRelay
 				byte[] bBody = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<datavalues><relaystate>" + m_iRelayState +
 					"</relaystate><inputstate>0</inputstate><rebootstate>0</rebootstate><totalreboots>0</totalreboots></datavalues>");
 				oResponse.ContentType = "text/xml";
-				oResponse.OutputStream.Write(bBody, 0, bBody.Length);
-				oResponse.Close();
+				try
+				{
+					oResponse.OutputStream.Write(bBody, 0, bBody.Length);
+					oResponse.Close();
+				}
+				catch (Exception)
+				{
+					// stopped while answering
+				}
 			}
 		}
 

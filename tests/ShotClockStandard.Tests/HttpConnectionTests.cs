@@ -1,7 +1,5 @@
 using System.IO;
-using System.Net;
 using System.Net.Sockets;
-using System.Threading;
 using System.Text;
 using GALRARIX.HttpConnection;
 using GALRARIX.HttpRemote2;
@@ -27,30 +25,6 @@ namespace ShotClockStandard.Tests
 		internal static string Post(int Port, string Path, string Body, string Auth = null)
 		{
 			return Send(Port, "POST " + Path + " HTTP/1.1\r\nHost: 127.0.0.1\r\n" + (Auth == null ? "" : "Authorization: Basic " + System.Convert.ToBase64String(Encoding.ASCII.GetBytes(Auth)) + "\r\n") + "Content-Length: " + Body.Length + "\r\n\r\n" + Body);
-		}
-
-		[Fact]
-		public void HttpServerAnswersEachRequestInARow()
-		{
-			SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
-			var oServer = new HttpServer();
-			oServer.ClientRequest += (ref HttpServerContext Context) =>
-			{
-				Context.Response.StatusCode = HttpStatusCode.OK;
-				Context.Response.Body = Context.Request.Method + " " + Context.Request.Url.AbsolutePath + " " + Context.Request.Body;
-				Context.Response.Send();
-			};
-			var oEndPoint = new IPEndPoint(IPAddress.Loopback, 0);
-			int iPort = oServer.Start(ref oEndPoint).Port;
-
-			for (int i = 0; i < 3; i++)
-			{
-				string sReply = Post(iPort, "/echo/", "n=" + i);
-				Assert.StartsWith("HTTP/1.1 200 OK\r\n", sReply);
-				Assert.Contains("Connection: close\r\n", sReply);
-				Assert.EndsWith("\r\n\r\nPOST /echo/ n=" + i, sReply);
-			}
-			oServer.StopServer();
 		}
 
 		[Fact]

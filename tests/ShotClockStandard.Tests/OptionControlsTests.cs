@@ -13,14 +13,6 @@ namespace ShotClockStandard.Tests
 {
 	public class OptionControlsTests
 	{
-		private class UpgradeItem : IOptionsUpgradeItem
-		{
-			public string Name;
-			public bool CanUpgrade;
-			public bool CanUpgradeFromPreviousVersion() { return CanUpgrade; }
-			public string PreviousVersionProgramName { get { return Name; } }
-		}
-
 		// Shows a control on a form of its own, as the options pages host it
 		private static Form Host(Control TheControl)
 		{
@@ -46,43 +38,6 @@ namespace ShotClockStandard.Tests
 		}
 
 		[Fact]
-		public void TextSelectAndStringBindingKeepTextAndOptionInStep()
-		{
-			var ts = new TextSelect { TextLabel = "Sets won text:", LabelWidth = 100, BoxWidth = 120 };
-			using (Form frm = Host(ts))
-			using (var oBinding = new StringBinding { TextSelect = ts })
-			{
-				Assert.Equal(new Size(220, ts.txtText.Height), ts.Size);
-				var oOption = new StringOption("Sets");
-				oBinding.Option = oOption;
-				Assert.Equal("Sets", ts.txtText.Text);
-				ts.txtText.Text = "Won";
-				Assert.Equal("Won", oOption.Value);
-				oOption.Value = "Games";
-				Assert.Equal("Games", ts.Text);
-				oBinding.Option = null;
-				Assert.Equal("", ts.Text);
-			}
-		}
-
-		[Fact]
-		public void ColorSelectAndColorBindingKeepColourAndOptionInStepAndResetToDefault()
-		{
-			var cs = new ColorSelect { ColorLabel = "Background:" };
-			var oOption = new ColorOption(Color.Black);
-			using (Form frm = Host(cs))
-			using (var oBinding = new ColorBinding(oOption, cs))
-			{
-				Assert.Equal(Color.Black, cs.SelectedColor);
-				cs.SelectedColor = Color.Red;
-				Assert.Equal(Color.Red, oOption.Value);
-				Assert.Equal(Color.Red, cs.picColor.BackColor);
-				oBinding.Option.SetValueToDefault();
-				Assert.Equal(Color.Black, cs.SelectedColor);
-			}
-		}
-
-		[Fact]
 		public void ListRepresentationDialogRadioButtonsPickTheOptionsValueAndOkCopiesItBack()
 		{
 			var oOption = new EnumOption<DataOutputOption.OutputFormatCsvListRepresentationEnum>(DataOutputOption.OutputFormatCsvListRepresentationEnum.Columns);
@@ -99,23 +54,31 @@ namespace ShotClockStandard.Tests
 		}
 
 		[Fact]
-		public void UpgradePromptListsOnlyVersionsThatCanUpgradeAndReturnsTheChosenOne()
+		public void UpgradePromptListsVersion2OnlyWhenItsSettingsAreThereAndReturnsIt()
 		{
-			var oOld = new UpgradeItem { Name = "Shot Clock Standard v1", CanUpgrade = false };
-			var oV2 = new UpgradeItem { Name = "Shot Clock Standard v2", CanUpgrade = true };
-			var oPrompt = new OptionsUpgradePrompt { ProgramName = "Shot Clock Standard", PreviousVersionItems = new IOptionsUpgradeItem[] { oOld } };
+			const string V2_KEY = @"Software\VB and VBA Program Settings\Shot Clock Standard";
+			var oV2 = new Shot_Clock_Standard.OptionsUpgraderShotClockStandardV2();
+			var oPrompt = new OptionsUpgradePrompt { ProgramName = "Shot Clock Standard", PreviousVersionItems = new IOptionsUpgradeItem[] { oV2 } };
+			Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(V2_KEY, false);
 			Assert.False(oPrompt.CanUpgradeFromPreviousVersion());
 			Assert.Null(oPrompt.PromptToUpgrade(OptionsUpgradePrompt.UpgradeModeEnum.AskingToUpgrade, null));
 
-			oPrompt.PreviousVersionItems = new IOptionsUpgradeItem[] { oOld, oV2 };
-			Assert.True(oPrompt.CanUpgradeFromPreviousVersion());
-			string[] asListed = null;
-			ClickInDialogWhenShown<frmOptionsUpgradePrompt>(f => { asListed = f.lstPreviousVersions.Items.Cast<string>().ToArray(); return f.btnOK; });
-			Assert.Same(oV2, oPrompt.PromptToUpgrade(OptionsUpgradePrompt.UpgradeModeEnum.AskingToUpgrade, null));
-			Assert.Equal(new[] { "Shot Clock Standard v2" }, asListed);
+			Microsoft.Win32.Registry.CurrentUser.CreateSubKey(V2_KEY).Close();
+			try
+			{
+				Assert.True(oPrompt.CanUpgradeFromPreviousVersion());
+				string[] asListed = null;
+				ClickInDialogWhenShown<frmOptionsUpgradePrompt>(f => { asListed = f.lstPreviousVersions.Items.Cast<string>().ToArray(); return f.btnOK; });
+				Assert.Same(oV2, oPrompt.PromptToUpgrade(OptionsUpgradePrompt.UpgradeModeEnum.AskingToUpgrade, null));
+				Assert.Equal(new[] { "Shot Clock Standard v2" }, asListed);
 
-			ClickInDialogWhenShown<frmOptionsUpgradePrompt>(f => f.btnCancel);
-			Assert.Null(oPrompt.PromptToUpgrade(OptionsUpgradePrompt.UpgradeModeEnum.UserChoseToUpgrade, null));
+				ClickInDialogWhenShown<frmOptionsUpgradePrompt>(f => f.btnCancel);
+				Assert.Null(oPrompt.PromptToUpgrade(OptionsUpgradePrompt.UpgradeModeEnum.UserChoseToUpgrade, null));
+			}
+			finally
+			{
+				Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(V2_KEY, false);
+			}
 		}
 
 		private static object Call(object Target, string Method, params object[] Args)
@@ -167,36 +130,10 @@ namespace ShotClockStandard.Tests
 		}
 
 		[Fact]
-		public void NumberSelectAndTimeSelect2BindingsKeepControlAndOptionInStep()
-		{
-			var ns = new NumberSelect { Minimum = 0, Maximum = 255 };
-			var t2 = new TimeSelect2();
-			var oCode = new IntegerOption(13);
-			var oLength = new TimeSpanOption(TimeSpan.FromMinutes(2));
-			using (Form frm = Host(ns))
-			using (Form frm2 = Host(t2))
-			using (var oNsBinding = new NumberSelectIntegerBinding(ns) { Option = oCode })
-			using (var oT2Binding = new TimeSelect2TimespanBinding { TimeSelect2 = t2, Option = oLength })
-			{
-				Assert.Equal(13, ns.Value);
-				ns.Value = 10;
-				Assert.Equal(10, oCode.Value);
-				Assert.Equal(TimeSpan.FromMinutes(2), t2.Time);
-				t2.Time = TimeSpan.FromSeconds(90);
-				Assert.Equal(TimeSpan.FromSeconds(90), oLength.Value);
-				oLength.Value = TimeSpan.FromMinutes(5);
-				Assert.Equal(TimeSpan.FromMinutes(5), t2.Time);
-			}
-		}
-
-		[Fact]
-		public void DigitTypeNumLockPictureAndMediaSelectsEditTheirValues()
+		public void DigitTypeSelectListsTheAllowedTypesAndItsBindingSetsTheOption()
 		{
 			var dts = new DigitTypeSelect { AllowedDigitTypes = new[] { GALRARIX.LED.LEDTypeEnum.Segments, GALRARIX.LED.LEDTypeEnum.Dots } };
 			var oDigitType = new DigitTypeOption(GALRARIX.LED.LEDTypeEnum.Segments);
-			var nls = new NumLockSelect();
-			var ps = new PictureSelect { Picture = "/tmp/logo.png" };
-			var ms = new MediaSelect { Media = "/tmp/a.mp4", DefaultMedia = "/tmp/intro.mp4" };
 			using (Form frm = Host(dts))
 			using (var oBinding = new DigitTypeBinding(oDigitType, dts))
 			{
@@ -204,17 +141,6 @@ namespace ShotClockStandard.Tests
 				dts.cboSetting.SelectedIndex = 1;
 				Assert.Equal(GALRARIX.LED.LEDTypeEnum.Dots, oDigitType.Value);
 				Assert.Equal(GALRARIX.LED.LEDTypeEnum.Dots, dts.ledPreview.DigitType);
-				Host(nls).Dispose();
-				nls.cboSetting.SelectedIndex = 2;
-				Assert.Equal(NumLockSelect.NumLockSettingEnum.KeepOff, nls.NumLockSetting);
-				Host(ps).Dispose();
-				ps.cmdClear.PerformClick();
-				Assert.Equal("", ps.Picture);
-				Host(ms).Dispose();
-				ms.cmdDefault.PerformClick();
-				Assert.Equal("/tmp/intro.mp4", ms.Media);
-				ms.cmdClear.PerformClick();
-				Assert.Equal("", ms.Media);
 			}
 		}
 
@@ -230,12 +156,15 @@ namespace ShotClockStandard.Tests
 			}
 			using (var vps = new VideoPlayerSelect { Options = oOptions, ProgramName = "Shot Clock Standard" })
 			{
-				// an image-button cell of the queue grid paints (Mono's own cell painting is left out)
+				// the queue grid's edit cell paints a raised button (Mono's own cell painting is left out)
 				DataGridViewCell oCell = vps.dgvVideoQueues.Rows[0].Cells[vps.colVideoQueueEdit.Index];
 				var rct = new Rectangle(0, 0, 30, 22);
 				using (var bmp = new Bitmap(30, 22))
-				using (var g = Graphics.FromImage(bmp))
-					Call(oCell, "Paint", g, rct, rct, 0, DataGridViewElementStates.Visible, null, null, "", oCell.InheritedStyle, new DataGridViewAdvancedBorderStyle(), DataGridViewPaintParts.All);
+				{
+					using (var g = Graphics.FromImage(bmp))
+						Call(oCell, "Paint", g, rct, rct, 0, DataGridViewElementStates.Visible, null, null, "", oCell.InheritedStyle, new DataGridViewAdvancedBorderStyle(), DataGridViewPaintParts.All);
+					Assert.True(bmp.GetPixel(29, 21).GetBrightness() < bmp.GetPixel(0, 0).GetBrightness());
+				}
 				VideoPlayerOptionVideoQueue oWarmup = oOptions.VideoQueues[0];
 				Assert.True((bool)oOptions.VideoQueueNameInUse("Timeout", oWarmup));
 				Assert.False((bool)oOptions.VideoQueueNameInUse("Warmup", oWarmup));

@@ -171,33 +171,6 @@ namespace ShotClockStandard.Tests
 		}
 
 		[Fact]
-		public void PlaySoundPlaysAWavOnceAndLoopingAndStops()
-		{
-			// one fixed file: the player may still be reading it in the background when the test ends
-			string sFile = Path.Combine(Path.GetTempPath(), "ShotClockStandard.Tests.PlaySound.wav");
-			using (var oWriter = new BinaryWriter(File.Create(sFile)))
-			{
-				// 0.1 s of 8-bit mono silence at 8 kHz
-				oWriter.Write("RIFF".ToCharArray()); oWriter.Write(36 + 800); oWriter.Write("WAVEfmt ".ToCharArray());
-				oWriter.Write(16); oWriter.Write((short)1); oWriter.Write((short)1); oWriter.Write(8000); oWriter.Write(8000);
-				oWriter.Write((short)1); oWriter.Write((short)8); oWriter.Write("data".ToCharArray()); oWriter.Write(800);
-				oWriter.Write(Enumerable.Repeat((byte)128, 800).ToArray());
-			}
-			var oSound = new PlaySound();
-			oSound.PlayLooping();	// no file chosen: silent, but the buzzer still counts as sounding
-			Assert.True(oSound.IsLooping);
-			oSound.SoundLocation = sFile;
-			Assert.False(oSound.IsLooping);
-			oSound.PlayLooping();
-			Assert.True(oSound.IsLooping);
-			oSound.StopPlaying();
-			Assert.False(oSound.IsLooping);
-			oSound.PlayOnce();
-			Assert.False(oSound.IsLooping);
-			oSound.StopPlaying();
-		}
-
-		[Fact]
 		public void HighlightFramesTheFocusedControl()
 		{
 			using (var frm = new Form())

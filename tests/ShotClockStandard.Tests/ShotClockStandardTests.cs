@@ -214,6 +214,11 @@ namespace ShotClockStandard.Tests
 			SynchronizationContextReset();
 
 			Assert.Equal(TimeSpan.FromSeconds(17), Time(Start()));
+
+			m_oScoreboard.ShotClockTimeController.ClearTime();
+			Close(m_oScoreboard);
+			SynchronizationContextReset();
+			Assert.True(Start().ShotClockTime.IsEmpty);
 		}
 
 		[Fact]
