@@ -25,7 +25,6 @@ namespace ZalvimexServer
 		private string[] m_sBots;
 		private string m_sToken = Guid.NewGuid().ToString("N");
 		private List<string> m_oLines = new List<string>();
-		private List<string> m_oLoginNames = new List<string>();
 
 		public delegate void LineReceivedEventHandler(string BotNumber, string Line);
 		public event LineReceivedEventHandler LineReceived;
@@ -55,12 +54,6 @@ namespace ZalvimexServer
 		public string[] Lines
 		{
 			get { lock (m_oLines) return m_oLines.ToArray(); }
-		}
-
-		/// <summary>The user names of the login attempts so far.</summary>
-		public string[] LoginNames
-		{
-			get { lock (m_oLines) return m_oLoginNames.ToArray(); }
 		}
 
 		private void AcceptLoop()
@@ -97,7 +90,6 @@ namespace ZalvimexServer
 					if (sFirst.StartsWith("GT "))
 					{
 						string[] sParts = sFirst.Trim().Split(' ');
-						lock (m_oLines) m_oLoginNames.Add(sParts.Length > 1 ? sParts[1] : "");
 						bool bGood = sParts.Length == 3 && sParts[1] == m_sUsername && string.Equals(sParts[2], m_sPasswordHash, StringComparison.OrdinalIgnoreCase);
 						string sAnswer = bGood
 							? "Login OK|1|" + m_sUsername + "|" + m_sToken + "||||||||" + "|" + string.Join(",", m_sBots)

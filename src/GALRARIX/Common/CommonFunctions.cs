@@ -532,11 +532,6 @@ namespace GALRARIX.Common
         /// <param name="TheContainer">The container in which to find all controls with the specified types recursively</param>
         /// <param name="ControlTypes">An array of types (recommended: Control) to add the handler to (specifying this could add it to the container if the types match)</param>
         /// <param name="SkipControls">The controls to skip</param>.
-        public static void AddPreviewKeyDownHandlerToContainerAndChildren(PreviewKeyDownEventHandler TheHandler, Control TheContainer, Type[] ControlTypes)
-        {
-            AddPreviewKeyDownHandlerToContainerAndChildren(TheHandler, TheContainer, ControlTypes, null);
-        }
-
         public static void AddPreviewKeyDownHandlerToContainerAndChildren(PreviewKeyDownEventHandler TheHandler, Control TheContainer, Type[] ControlTypes, object[] SkipControls)
         {
             var TheControls = new List<object>();
@@ -546,6 +541,11 @@ namespace GALRARIX.Common
 
             AddPreviewKeyDownHandlerToContainerAndChildrenFindControls(TheContainer, cTypes, TheControls, true);
             AddPreviewKeyDownHandlerToControls(TheHandler, TheControls.ToArray(), SkipControls);
+        }
+
+        public static void AddPreviewKeyDownHandlerToContainerAndChildren(PreviewKeyDownEventHandler TheHandler, Control TheContainer, Type[] ControlTypes)
+        {
+            AddPreviewKeyDownHandlerToContainerAndChildren(TheHandler, TheContainer, ControlTypes, null);
         }
 
         private static void AddPreviewKeyDownHandlerToContainerAndChildrenFindControls(Control TheControl, List<Type> ControlTypes, List<object> TheControls, bool IsMainContainer)

@@ -22,5 +22,8 @@ namespace GALRARIX.Options.My
         public readonly string strCirclesCrosshairsName = "Circles Crosshairs";
         public readonly string strCirclesFourLinesName = "Circles Four Lines";
         public readonly string strCirclesStarsName = "Circles Stars";
+        public readonly string strSegmentsThickerName = "Segments (Thicker)";
+        public readonly string strMatrix5x9Name = "Matrix 5x9";
+        public readonly string strFontName = "Font";
     }
 }

@@ -187,9 +187,9 @@ namespace GALRARIX.Options
 			new DigitTypeOption(GALRARIX.LED.LEDTypeEnum.CirclesCrosshairs, MyProject.Application.strCirclesCrosshairsName),
 			new DigitTypeOption(GALRARIX.LED.LEDTypeEnum.CirclesFourLines, MyProject.Application.strCirclesFourLinesName),
 			new DigitTypeOption(GALRARIX.LED.LEDTypeEnum.CirclesStars, MyProject.Application.strCirclesStarsName),
-			new DigitTypeOption(GALRARIX.LED.LEDTypeEnum.SegmentsThicker, "Segments (Thicker)"),
-			new DigitTypeOption(GALRARIX.LED.LEDTypeEnum.DotMatrix5x9, "Matrix 5x9"),
-			new DigitTypeOption(GALRARIX.LED.LEDTypeEnum.Font, "Font")
+			new DigitTypeOption(GALRARIX.LED.LEDTypeEnum.SegmentsThicker, MyProject.Application.strSegmentsThickerName),
+			new DigitTypeOption(GALRARIX.LED.LEDTypeEnum.DotMatrix5x9, MyProject.Application.strMatrix5x9Name),
+			new DigitTypeOption(GALRARIX.LED.LEDTypeEnum.Font, MyProject.Application.strFontName)
 		};
 
 		private void RebuildDropdownOptions()
