@@ -55,10 +55,10 @@ namespace Shot_Clock_Standard
             m_oScoreboardStateStorage = OptionStorageRegistry.Create(MyProject.Computer.Registry.CurrentUser, StateRegistryKeyPath);
 
             // *** Shot clock ***
-            m_oShotClockTime = new Clock(TimeSpan.Zero, new TimeSpan(0, 59, 59), true, TheContainer, "shot-clock-time") { CountDirection = TimeKeeper.CountDirectionEnum.Down, CountDownToTime = TimeSpan.Zero };
+            m_oShotClockTime = new Clock(TimeSpan.Zero, new TimeSpan(0, 0, 99), true, TheContainer, "shot-clock-time") { CountDirection = TimeKeeper.CountDirectionEnum.Down, CountDownToTime = TimeSpan.Zero };
             m_oClockTimer = new NetworkTimer(50, TheContainer, "clock-timer", TimeSpan.FromSeconds(1), true, ScoreboardNetworkConnection);
+            m_oShotClockTimeFormatterZalvimex = new TimeFormatter(new TimeFormatterSeconds(), m_oShotClockTime);
             m_oShotClockTimeFormatter = new TimeFormatter(new TimeFormatterSeconds(1, TimeSpan.Zero, 0), m_oShotClockTime, TheContainer, "shot-clock-time-formatted");
-            m_oShotClockTimeFormatterZalvimex = new TimeFormatter(new TimeFormatterSeconds(1, TimeSpan.FromMinutes(1), 1), m_oShotClockTime);
             m_oCanStartStopShotClock = new DependentSingleValueGeneric<bool>(false);
             m_oCanStartShotClock = new DependentSingleValueGeneric<bool>(false);
             m_oCanStopShotClock = new DependentSingleValueGeneric<bool>(false);
@@ -165,39 +165,6 @@ namespace Shot_Clock_Standard
         public override void StartupStandalone()
         {
             base.StartupStandalone();
-
-            if (!m_oInteractiveOptions.FirstRunCompleted.Value)
-            {
-                if (CanUpgradeOptionsFromPreviousVersion())
-                {
-                    IOptionsUpgrader TheUpgrader = PromptToUpgradeOptions(OptionsUpgradePrompt.UpgradeModeEnum.AskingToUpgrade, null);
-                    if (TheUpgrader != null)
-                    {
-                        TheUpgrader.InsertPreviousVersionOptions(m_oOptions, this, null);
-                        m_oOptionsStorage.Save();
-                    }
-                }
-                m_oInteractiveOptions.FirstRunCompleted.Value = true;
-                m_oInteractiveOptionsStorage.Save();
-            }
-
-            // Items are all registered: the saver can follow them.
-            m_oScoreboardStateSaver = new ScoreboardStateSaver(ScoreboardItemContainer);
-            m_oSaveStateTimer = new NetworkTimer(5000);
-
-            bool HaveState = MyProject.Computer.Registry.CurrentUser.OpenSubKey(StateRegistryKeyPath) != null;
-            StateLoad();
-            m_LoadedState = true;
-
-            ScoreboardOptionsChanged();
-            if (!HaveState)
-            {
-                ShotClockTimeReset1(true);
-            }
-
-            m_oClockTimer.Start();
-            m_oSaveStateTimer.Start();
-            m_oWebRemoteServerManager.MakeServerUseOptions();
         }
 
         public override bool Launch()
@@ -225,6 +192,41 @@ namespace Shot_Clock_Standard
 
         protected override bool PostIntroLaunch()
         {
+            if (!m_oInteractiveOptions.FirstRunCompleted.Value)
+            {
+                IOptionsUpgrader TheUpgrader = null;
+                if (CanUpgradeOptionsFromPreviousVersion())
+                {
+                    TheUpgrader = PromptToUpgradeOptions(OptionsUpgradePrompt.UpgradeModeEnum.AskingToUpgrade, null);
+                    if (TheUpgrader != null)
+                    {
+                        TheUpgrader.InsertPreviousVersionOptions(m_oOptions, this, null);
+                        m_oOptionsStorage.Save();
+                    }
+                }
+                // "Not Now" leaves it to ask again next time
+                m_oInteractiveOptions.FirstRunCompleted.Value = TheUpgrader != null || !CanUpgradeOptionsFromPreviousVersion();
+                m_oInteractiveOptionsStorage.Save();
+            }
+
+            // Items are all registered: the saver can follow them.
+            m_oScoreboardStateSaver = new ScoreboardStateSaver(ScoreboardItemContainer);
+            m_oSaveStateTimer = new NetworkTimer(5000);
+
+            bool HaveState = MyProject.Computer.Registry.CurrentUser.OpenSubKey(StateRegistryKeyPath) != null;
+            StateLoad();
+            m_LoadedState = true;
+
+            ScoreboardOptionsChanged();
+            if (!HaveState)
+            {
+                ShotClockTimeReset1(true);
+            }
+
+            m_oClockTimer.Start();
+            m_oSaveStateTimer.Start();
+            m_oWebRemoteServerManager.MakeServerUseOptions();
+
             if (!base.PostIntroLaunch())
             {
                 return false;
