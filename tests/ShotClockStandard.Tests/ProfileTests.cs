@@ -219,7 +219,8 @@ namespace ShotClockStandard.Tests
 			ctlProfileScreenListItem TheItem = TheManager.ctlScreensByScreenType.Controls.OfType<ctlProfileScreenListItem>().ToList()[1];
 			Assert.False(TheItem.btnWarning.Visible);
 			TheReceiver.Stop();
-			Assert.True(WinFormsLoop.RunUntil(() => !TheDestination.Receiver.IsConnected && TheItem.btnWarning.Visible));
+			Assert.True(WinFormsLoop.RunUntil(() => !TheDestination.Receiver.IsConnected && TheItem.btnWarning.Visible && OpenScreens<frmShotClockPortrait>() == 0));
+			ShotClockStandardTests.Drain();
 		}
 	}
 }

@@ -72,16 +72,21 @@ namespace ShotClockStandard.Tests
 			{
 				f.Close();
 			}
-			// Closing ends with Application.ExitThread, whose quit would end the next dialog's loop: a loop takes it here
-			using (var oDrain = new Form { ShowInTaskbar = false, Opacity = 0 })
-			{
-				oDrain.Shown += (s, e) => oDrain.BeginInvoke(new Action(oDrain.Close));
-				oDrain.ShowDialog();
-			}
+			Drain();
 			if (TheScoreboard != null)
 			{
 				TheScoreboard.InteractiveOptions.WebRemoteOptions.Running.Value = false;
 				TheScoreboard.WebRemoteServerManager.MakeServerUseOptions();
+			}
+		}
+
+		// Closing ends with Application.ExitThread, whose quit would end the next dialog's loop: a loop takes it here
+		internal static void Drain()
+		{
+			using (var oDrain = new Form { ShowInTaskbar = false, Opacity = 0 })
+			{
+				oDrain.Shown += (s, e) => oDrain.BeginInvoke(new Action(oDrain.Close));
+				oDrain.ShowDialog();
 			}
 		}
 
@@ -262,6 +267,10 @@ namespace ShotClockStandard.Tests
 			string sCopy = oRemote.Options.VideoPlayer.VideoQueues[0].Videos[0].VideoFile.UseFilePath;
 			Assert.NotEqual(sVideo, sCopy);
 			Assert.True(WinFormsLoop.RunUntil(() => File.Exists(sCopy) && File.ReadAllBytes(sCopy).SequenceEqual(bVideo)));
+			// the operator gone, the receiver's scoreboard shuts down
+			oScoreboard.CurrentProfile.Destinations.Remove(oDestination);
+			Assert.True(WinFormsLoop.RunUntil(() => Screen() == null));
+			Drain();
 			oReceiver.Stop();
 			File.Delete(sVideo);
 			File.Delete(sCopy);
