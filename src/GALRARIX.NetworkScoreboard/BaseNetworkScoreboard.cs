@@ -47,11 +47,80 @@ namespace GALRARIX.NetworkScoreboard
 		internal delegate void ProfileScreenTypeGroupDisabledForOptionsRestoreEventHandler(BaseNetworkScoreboard sender, ProfileScreenTypeGroup TheProfileScreenTypeGroup, ProfileScreenType ProfileScreenTypeToEnableIfNoScreens);
 		internal delegate void DestinationDisplaysUpdatedEventHandler(BaseNetworkScoreboard sender, DestinationBase TheDestination);
 
-		public event ProfileScreensChangedEventHandler ProfileScreensChanged;
-		public event PositionScreensUsingCoordinatesDisabledEventHandler PositionScreensUsingCoordinatesDisabled;
-		internal event ProfileScreenTypeGroupDisabledForOptionsRestoreEventHandler ProfileScreenTypeGroupDisabledForOptionsRestore;
-		internal event DestinationDisplaysUpdatedEventHandler DestinationDisplaysUpdated;
-		public event INetworkScoreboard.ClosedEventHandler Closed;
+		public event ProfileScreensChangedEventHandler ProfileScreensChanged
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+				ProfileScreensChangedEvent = (ProfileScreensChangedEventHandler)Delegate.Combine(ProfileScreensChangedEvent, value);
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+				ProfileScreensChangedEvent = (ProfileScreensChangedEventHandler)Delegate.Remove(ProfileScreensChangedEvent, value);
+			}
+		}
+		private ProfileScreensChangedEventHandler ProfileScreensChangedEvent;
+
+		public event PositionScreensUsingCoordinatesDisabledEventHandler PositionScreensUsingCoordinatesDisabled
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+				PositionScreensUsingCoordinatesDisabledEvent = (PositionScreensUsingCoordinatesDisabledEventHandler)Delegate.Combine(PositionScreensUsingCoordinatesDisabledEvent, value);
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+				PositionScreensUsingCoordinatesDisabledEvent = (PositionScreensUsingCoordinatesDisabledEventHandler)Delegate.Remove(PositionScreensUsingCoordinatesDisabledEvent, value);
+			}
+		}
+		private PositionScreensUsingCoordinatesDisabledEventHandler PositionScreensUsingCoordinatesDisabledEvent;
+
+		internal event ProfileScreenTypeGroupDisabledForOptionsRestoreEventHandler ProfileScreenTypeGroupDisabledForOptionsRestore
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+				ProfileScreenTypeGroupDisabledForOptionsRestoreEvent = (ProfileScreenTypeGroupDisabledForOptionsRestoreEventHandler)Delegate.Combine(ProfileScreenTypeGroupDisabledForOptionsRestoreEvent, value);
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+				ProfileScreenTypeGroupDisabledForOptionsRestoreEvent = (ProfileScreenTypeGroupDisabledForOptionsRestoreEventHandler)Delegate.Remove(ProfileScreenTypeGroupDisabledForOptionsRestoreEvent, value);
+			}
+		}
+		private ProfileScreenTypeGroupDisabledForOptionsRestoreEventHandler ProfileScreenTypeGroupDisabledForOptionsRestoreEvent;
+
+		internal event DestinationDisplaysUpdatedEventHandler DestinationDisplaysUpdated
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+				DestinationDisplaysUpdatedEvent = (DestinationDisplaysUpdatedEventHandler)Delegate.Combine(DestinationDisplaysUpdatedEvent, value);
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+				DestinationDisplaysUpdatedEvent = (DestinationDisplaysUpdatedEventHandler)Delegate.Remove(DestinationDisplaysUpdatedEvent, value);
+			}
+		}
+		private DestinationDisplaysUpdatedEventHandler DestinationDisplaysUpdatedEvent;
+
+		public event INetworkScoreboard.ClosedEventHandler Closed
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+				ClosedEvent = (INetworkScoreboard.ClosedEventHandler)Delegate.Combine(ClosedEvent, value);
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+				ClosedEvent = (INetworkScoreboard.ClosedEventHandler)Delegate.Remove(ClosedEvent, value);
+			}
+		}
+		private INetworkScoreboard.ClosedEventHandler ClosedEvent;
 
 		public BaseNetworkScoreboard()
 		{
@@ -147,7 +216,11 @@ namespace GALRARIX.NetworkScoreboard
 		{
 			SaveProfile();
 			base.CloseScoreboard();
-			Closed?.Invoke(this);
+			INetworkScoreboard.ClosedEventHandler handler = ClosedEvent;
+			if (handler != null)
+			{
+				handler(this);
+			}
 		}
 
 		protected override void ForceClose()
@@ -241,7 +314,11 @@ namespace GALRARIX.NetworkScoreboard
 						ProfileScreenAddForProfileScreen(TheProfileScreen);
 					}
 				}
-				ProfileScreensChanged?.Invoke(this);
+				ProfileScreensChangedEventHandler handler = ProfileScreensChangedEvent;
+				if (handler != null)
+				{
+					handler(this);
+				}
 			}
 		}
 
@@ -341,7 +418,11 @@ namespace GALRARIX.NetworkScoreboard
 			CurrentProfile.SavedScreens.Remove(TheProfileScreen);
 			CurrentProfile.Screens.Add(TheProfileScreen);
 			ProfileScreenAddForProfileScreen(TheProfileScreen);
-			ProfileScreensChanged?.Invoke(this);
+			ProfileScreensChangedEventHandler handler = ProfileScreensChangedEvent;
+			if (handler != null)
+			{
+				handler(this);
+			}
 		}
 
 		internal void RemoveProfileScreenFromCurrentProfile(ProfileScreen TheProfileScreen)
@@ -349,7 +430,11 @@ namespace GALRARIX.NetworkScoreboard
 			ProfileScreenRemoveForProfileScreen(TheProfileScreen);
 			CurrentProfile.Screens.Remove(TheProfileScreen);
 			CurrentProfile.SavedScreens.Add(TheProfileScreen);
-			ProfileScreensChanged?.Invoke(this);
+			ProfileScreensChangedEventHandler handler = ProfileScreensChangedEvent;
+			if (handler != null)
+			{
+				handler(this);
+			}
 		}
 
 		internal void DisableProfileScreenTypeGroup(ProfileScreenTypeGroup TheProfileScreenTypeGroup, string TheReason, bool ForOptionsRestore)
@@ -363,7 +448,11 @@ namespace GALRARIX.NetworkScoreboard
 
 			if (ForOptionsRestore)
 			{
-				ProfileScreenTypeGroupDisabledForOptionsRestore?.Invoke(this, TheProfileScreenTypeGroup, TheProfileScreenTypeGroup.ProfileScreenTypes[0]);
+				ProfileScreenTypeGroupDisabledForOptionsRestoreEventHandler handler = ProfileScreenTypeGroupDisabledForOptionsRestoreEvent;
+				if (handler != null)
+				{
+					handler(this, TheProfileScreenTypeGroup, TheProfileScreenTypeGroup.ProfileScreenTypes[0]);
+				}
 			}
 		}
 
@@ -376,7 +465,11 @@ namespace GALRARIX.NetworkScoreboard
 			{
 				ProfileScreenEdit(TheProfileScreen.ScreenDestination);
 			}
-			PositionScreensUsingCoordinatesDisabled?.Invoke(this);
+			PositionScreensUsingCoordinatesDisabledEventHandler handler = PositionScreensUsingCoordinatesDisabledEvent;
+			if (handler != null)
+			{
+				handler(this);
+			}
 		}
 
 		// *** Destinations ***
@@ -388,11 +481,20 @@ namespace GALRARIX.NetworkScoreboard
 				if (m_oDestinationLocal == null)
 				{
 					m_oDestinationLocal = new DestinationLocal();
-					m_oDestinationLocal.DisplaysUpdated += (DestinationBase sender) => DestinationDisplaysUpdated?.Invoke(this, sender);
+					m_oDestinationLocal.DisplaysUpdated += Destination_DisplaysUpdated;
 					m_oDestinations.Add(m_oDestinationLocal);
 				}
 				SyncDestinations();
 				return m_oDestinations;
+			}
+		}
+
+		private void Destination_DisplaysUpdated(DestinationBase sender)
+		{
+			DestinationDisplaysUpdatedEventHandler handler = DestinationDisplaysUpdatedEvent;
+			if (handler != null)
+			{
+				handler(this, sender);
 			}
 		}
 
@@ -442,15 +544,27 @@ namespace GALRARIX.NetworkScoreboard
 				TheForm.LoadState(TheScreenConfig.FormState);
 			}
 
-			TheForm.StateChanged += (BaseScoreboardForm sender) =>
-			{
-				TheScreenConfig.FormState = sender.SaveState();
-				TheScreenConfig.FormState.RaiseFormStateChanged();
-			};
+			TheForm.StateChanged += Form_StateChanged;
 			TheForm.Show();
 			TheScreenDestination.Launched = true;
 			TheScreenConfig.FormState = TheForm.SaveState();
 			TheScreenConfig.FormState.RaiseFormStateChanged();
+		}
+
+		/// <summary>
+		/// A form the user moved or resized: its screen's config keeps the new state.
+		/// </summary>
+		private void Form_StateChanged(BaseScoreboardForm sender)
+		{
+			foreach (KeyValuePair<ProfileScreen, BaseScoreboardForm> TheItem in m_oForms)
+			{
+				if (TheItem.Value == sender)
+				{
+					ScreenConfig TheScreenConfig = TheItem.Key.ScreenDestination.ScreenConfig;
+					TheScreenConfig.FormState = sender.SaveState();
+					TheScreenConfig.FormState.RaiseFormStateChanged();
+				}
+			}
 		}
 
 		internal void ProfileScreenRemoveForProfileScreen(ProfileScreen TheProfileScreen)
@@ -543,7 +657,7 @@ namespace GALRARIX.NetworkScoreboard
 				if (TheDestination == null)
 				{
 					TheDestination = new DestinationRemote(TheProfileDestination);
-					TheDestination.DisplaysUpdated += (DestinationBase sender) => DestinationDisplaysUpdated?.Invoke(this, sender);
+					TheDestination.DisplaysUpdated += Destination_DisplaysUpdated;
 					ConnectionClient.AddClient(TheProfileDestination.InitializeClient());
 				}
 				NewDestinations.Add(TheDestination);
