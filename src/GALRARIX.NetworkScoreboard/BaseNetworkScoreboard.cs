@@ -427,6 +427,8 @@ namespace GALRARIX.NetworkScoreboard
 			if (m_oForms.TryGetValue(TheProfileScreen, out TheForm))
 			{
 				m_oForms.Remove(TheProfileScreen);
+				// a modal dialog (the profile manager from the options) disables the other forms, and Mono does not close a disabled form
+				TheForm.Enabled = true;
 				TheForm.CloseForm();
 			}
 			else if (TheProfileScreen.ScreenDestination != null)

@@ -220,5 +220,30 @@ namespace ShotClockStandard.Tests
 			TheReceiver.Stop();
 			Assert.True(WinFormsLoop.RunUntil(() => !TheDestination.Receiver.IsConnected && TheItem.btnWarning.Visible));
 		}
+
+		[Fact]
+		public void SwitchingInTheManagerOpenedFromTheOptionsClosesTheScreensOpenBefore()
+		{
+			foreach (ProfileScreen TheScreen in m_oScoreboard.CurrentProfile.Screens)
+				m_oScoreboard.ProfileScreenAddForProfileScreen(TheScreen);
+			Profile TheOther = new Profile();
+			TheOther.Name.Value = "Gym A";
+			TheOther.Screens.Add(NewScreen("shot-clock-2-portrait"));
+			m_oScoreboard.ProfileOptions.Profiles.Add(TheOther);
+			m_oScoreboard.ShowOptions(null, frmOptions.OptionsTabEnum.Screens);
+			frmOptions TheOptions = Find<frmOptions>();
+			int Open = -1;
+			TheOptions.BeginInvoke(new Action(() =>
+			{
+				frmProfileManager TheManager = Find<frmProfileManager>();
+				TheManager.cboCurrentProfile.SelectedItem = TheOther;
+				Open = OpenScreens<frmControlScreen>();
+				TheManager.Close();
+			}));
+
+			((Button)TheOptions.Controls.Find("btnManageProfiles", true)[0]).PerformClick();
+
+			Assert.Equal(0, Open);
+		}
 	}
 }
