@@ -404,7 +404,7 @@ namespace GALRARIX.NetworkScoreboard
 			BaseScoreboardForm TheForm = (BaseScoreboardForm)Activator.CreateInstance(TheType.Type, this);
 			m_oForms[TheProfileScreen] = TheForm;
 
-			if (TheProfileScreen.CurrentBoundsWidth.Value > 0)
+			if (TheProfileScreen.CurrentBoundsWidth.Value > 0 || TheProfileScreen.FormStateMode.Value != FormState.FormStateModeEnum.Interactive)
 			{
 				TheForm.LoadState(TheScreenConfig.FormState);
 			}

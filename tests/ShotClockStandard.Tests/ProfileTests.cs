@@ -245,5 +245,24 @@ namespace ShotClockStandard.Tests
 
 			Assert.Equal(0, Open);
 		}
+
+		[Fact]
+		public void SizePositionOnASpecificDisplayKeepsTheScreenThere()
+		{
+			ProfileScreen TheScreen = NewScreen("shot-clock-2-portrait");
+			m_oScoreboard.AddProfileScreenToCurrentProfile(TheScreen);
+			frmProfileScreenWizard TheWizard = new frmProfileScreenWizard(new[] { frmProfileScreenWizard.StepEnum.PositioningType, frmProfileScreenWizard.StepEnum.SpecificPositioning });
+			TheWizard.Scoreboard = m_oScoreboard;
+			TheWizard.Mode = frmProfileScreenWizard.ModeEnum.Edit;
+			TheWizard.ProfileScreen = TheScreen;
+			TheWizard.Profile = m_oScoreboard.CurrentProfile;
+			TheWizard.ShowAndExecute(null, null);
+			((RadioButton)TheWizard.Controls.Find("rbDisplay", true)[0]).PerformClick();
+			TheWizard.btnNext.PerformClick();
+			TheWizard.btnNext.PerformClick();
+
+			Assert.Equal(FormState.FormStateModeEnum.Display, TheScreen.FormStateMode.Value);
+			Assert.Equal(FormState.FormStateModeEnum.Display, Find<frmShotClockPortrait>().SaveState().FormStateMode);
+		}
 	}
 }
