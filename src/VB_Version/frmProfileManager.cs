@@ -554,10 +554,16 @@ namespace GALRARIX.NetworkScoreboard
 				return;
 			}
 
+			if (m_oProfileOptions.Profiles.Count == 1)
+			{
+				Interaction.MsgBox("The scoreboard must keep at least one profile.", MsgBoxStyle.Exclamation, this.Text);
+				return;
+			}
+
 			int iIndex = m_oProfileOptions.Profiles.IndexOf(oProfile);
 
 			// switch away first, so that the removed profile's screens close
-			cboCurrentProfile.SelectedItem = (m_oProfileOptions.Profiles.Count > 1) ? m_oProfileOptions.Profiles[(iIndex == 0) ? 1 : iIndex - 1] : null;
+			cboCurrentProfile.SelectedItem = m_oProfileOptions.Profiles[(iIndex == 0) ? 1 : iIndex - 1];
 			CurrentProfileSelected();
 			m_oProfileOptions.Profiles.Remove(oProfile);
 			CurrentProfileSelected();

@@ -264,5 +264,26 @@ namespace ShotClockStandard.Tests
 			Assert.Equal(FormState.FormStateModeEnum.Display, TheScreen.FormStateMode.Value);
 			Assert.Equal(FormState.FormStateModeEnum.Display, Find<frmShotClockPortrait>().SaveState().FormStateMode);
 		}
+
+		[Fact]
+		public void RemovingTheLastProfileIsRefusedWithAMessage()
+		{
+			Profile TheProfile = m_oScoreboard.CurrentProfile;
+			frmProfileManager TheManager = new frmProfileManager(m_oScoreboard);
+			TheManager.Show();
+			string Message = null;
+			TheManager.BeginInvoke(new Action(() =>
+			{
+				Form TheMessage = Application.OpenForms.Cast<Form>().Single(f => f.Modal);
+				Message = TheMessage.Text;
+				TheMessage.Close();
+			}));
+
+			TheManager.btnProfileRemove.PerformClick();
+
+			Assert.Equal(TheManager.Text, Message);
+			Assert.Same(TheProfile, m_oScoreboard.CurrentProfile);
+			Assert.Contains(TheProfile, m_oScoreboard.ProfileOptions.Profiles);
+		}
 	}
 }
