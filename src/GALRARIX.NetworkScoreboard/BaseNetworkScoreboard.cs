@@ -35,6 +35,7 @@ namespace GALRARIX.NetworkScoreboard
 		private Dictionary<ProfileScreen, BaseScoreboardForm> m_oForms = new Dictionary<ProfileScreen, BaseScoreboardForm>();
 		private ScoreboardConnectionClient<NetworkMessage> m_oConnectionClient;
 		private ProfileDestinationList m_oDestinationsFollowed;
+		private Dictionary<string, ScreenDestination> m_oRemoteScreenDestinations = new Dictionary<string, ScreenDestination>();
 
 		public delegate void ProfileScreensChangedEventHandler(BaseNetworkScoreboard sender);
 		public delegate void PositionScreensUsingCoordinatesDisabledEventHandler(BaseNetworkScoreboard sender);
@@ -433,6 +434,7 @@ namespace GALRARIX.NetworkScoreboard
 			}
 			else if (TheProfileScreen.ScreenDestination != null)
 			{
+				m_oRemoteScreenDestinations.Remove(TheProfileScreen.ScreenDestination.ScreenConfig.Guid);
 				SendScreenConfig(TheProfileScreen.ScreenDestination, MessageScreenConfig.MessageScreenConfigTypeEnum.RemoveScreen);
 			}
 			TheProfileScreen.ScreenDestination = null;
@@ -617,13 +619,11 @@ namespace GALRARIX.NetworkScoreboard
 						TheDestination.SetDisplays((DisplayList)TheItem.Data);
 						break;
 					case NetworkScoreboardMessage.MessageTypeEnum.Launched:
-						foreach (ProfileScreen TheProfileScreen in CurrentProfile.Screens)
+						ScreenDestination TheScreenDestination;
+						if (m_oRemoteScreenDestinations.TryGetValue((string)TheItem.Data, out TheScreenDestination))
 						{
-							if (TheProfileScreen.ScreenDestination != null && TheProfileScreen.ScreenDestination.ScreenConfig.Guid == (string)TheItem.Data)
-							{
-								TheProfileScreen.ScreenDestination.Launched = true;
-								UpdateProfileScreenForDisplays(TheProfileScreen.ScreenDestination, false);
-							}
+							TheScreenDestination.Launched = true;
+							UpdateProfileScreenForDisplays(TheScreenDestination, false);
 						}
 						break;
 				}
@@ -663,6 +663,7 @@ namespace GALRARIX.NetworkScoreboard
 			ScreenDestination TheScreenDestination = new ScreenDestination(GetDestinationByID(TheProfileScreen.DestinationID.Value), TheScreenConfig);
 			TheProfileScreen.ScreenDestination = TheScreenDestination;
 			TheProfileScreen.UpdateScreenDestinationFromState();
+			m_oRemoteScreenDestinations[TheScreenConfig.Guid] = TheScreenDestination;
 			SendScreenConfig(TheScreenDestination, MessageScreenConfig.MessageScreenConfigTypeEnum.AddScreen);
 		}
 

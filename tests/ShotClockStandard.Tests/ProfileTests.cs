@@ -285,5 +285,31 @@ namespace ShotClockStandard.Tests
 			Assert.Same(TheProfile, m_oScoreboard.CurrentProfile);
 			Assert.Contains(TheProfile, m_oScoreboard.ProfileOptions.Profiles);
 		}
+
+		[Fact]
+		public void WizardsScreenOnAnotherComputerShowsAsLaunchedInItsLastStep()
+		{
+			var TheReceiver = new ScoreboardReceiver.ScoreboardReceiver(1024, 768);
+			ProfileDestination TheProfileDestination = new ProfileDestination();
+			TheProfileDestination.Address.Value = "127.0.0.1";
+			TheProfileDestination.Port.Value = TheReceiver.Start(0);
+			m_oScoreboard.CurrentProfile.Destinations.Add(TheProfileDestination);
+			DestinationRemote TheDestination = (DestinationRemote)m_oScoreboard.GetDestinationByID(TheProfileDestination.ID.Value);
+			Assert.True(WinFormsLoop.RunUntil(() => TheDestination.ScreenBounds.Width == 1024));
+			ProfileScreen TheScreen = NewScreen("shot-clock-2-portrait");
+			TheScreen.DestinationID.Value = TheProfileDestination.ID.Value;
+			frmProfileScreenWizard TheWizard = new frmProfileScreenWizard();
+			TheWizard.Scoreboard = m_oScoreboard;
+			TheWizard.Mode = frmProfileScreenWizard.ModeEnum.Add;
+			TheWizard.ProfileScreen = TheScreen;
+			TheWizard.Profile = m_oScoreboard.CurrentProfile;
+			TheWizard.ShowAndExecute(null, null);
+
+			for (int i = 0; i < 4; i++)
+				TheWizard.btnNext.PerformClick();
+
+			Assert.True(WinFormsLoop.RunUntil(() => TheScreen.ScreenDestination.Launched));
+			TheReceiver.Stop();
+		}
 	}
 }
