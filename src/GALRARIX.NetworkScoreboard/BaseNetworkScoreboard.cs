@@ -36,6 +36,7 @@ namespace GALRARIX.NetworkScoreboard
 		private ScoreboardConnectionClient<NetworkMessage> m_oConnectionClient;
 		private ProfileDestinationList m_oDestinationsFollowed;
 		private Dictionary<string, ScreenDestination> m_oRemoteScreenDestinations = new Dictionary<string, ScreenDestination>();
+		private List<ScoreboardConnectionReceiverClient> m_oStartedReceivers = new List<ScoreboardConnectionReceiverClient>();
 
 		public delegate void ProfileScreensChangedEventHandler(BaseNetworkScoreboard sender);
 		public delegate void PositionScreensUsingCoordinatesDisabledEventHandler(BaseNetworkScoreboard sender);
@@ -549,6 +550,7 @@ namespace GALRARIX.NetworkScoreboard
 					m_oConnectionClient = new ScoreboardConnectionClient<NetworkMessage>();
 					m_oConnectionClient.AddSearchAssembly(GetType().Assembly);
 					m_oConnectionClient.ClientConnected += ConnectionClient_ClientConnected;
+					m_oConnectionClient.ClientDisconnected += (ScoreboardConnectionClient<NetworkMessage> sender, ScoreboardConnectionReceiverClient TheClient) => m_oStartedReceivers.Remove(TheClient);
 					m_oConnectionClient.MessageReceived += ConnectionClient_MessageReceived;
 				}
 				return m_oConnectionClient;
@@ -591,6 +593,7 @@ namespace GALRARIX.NetworkScoreboard
 			TheStart.ReferencedAssemblyFiles = new Dictionary<string, string>();
 			sender.SendMessage(new NetworkMessage { MessageType = NetworkMessage.MessageTypeEnum.Initialize, Data = new MessageInitialize { ProgramName = ProgramName } }, TheClient);
 			sender.SendMessage(new NetworkMessage { MessageType = NetworkMessage.MessageTypeEnum.StartScoreboard, Data = TheStart }, TheClient);
+			m_oStartedReceivers.Add(TheClient);
 
 			foreach (ProfileScreen TheProfileScreen in CurrentProfile.Screens)
 			{
@@ -636,7 +639,7 @@ namespace GALRARIX.NetworkScoreboard
 		private void SendScreenConfig(ScreenDestination TheScreenDestination, MessageScreenConfig.MessageScreenConfigTypeEnum TheMessageType)
 		{
 			DestinationRemote TheDestination = TheScreenDestination.Destination as DestinationRemote;
-			if (TheDestination == null || TheDestination.Receiver == null || !TheDestination.Receiver.IsConnected)
+			if (TheDestination == null || TheDestination.Receiver == null || !TheDestination.Receiver.IsConnected || !m_oStartedReceivers.Contains(TheDestination.Receiver))
 			{
 				return;
 			}

@@ -311,5 +311,25 @@ namespace ShotClockStandard.Tests
 			Assert.True(WinFormsLoop.RunUntil(() => TheScreen.ScreenDestination.Launched));
 			TheReceiver.Stop();
 		}
+
+		[Fact]
+		public void AScreenGoesToItsReceiverOnlyOnceTheScoreboardWasStartedThere()
+		{
+			var TheReceiver = new ScoreboardReceiver.ScoreboardReceiver(1024, 768);
+			ProfileDestination TheProfileDestination = new ProfileDestination();
+			TheProfileDestination.Address.Value = "127.0.0.1";
+			TheProfileDestination.Port.Value = TheReceiver.Start(0);
+			m_oScoreboard.CurrentProfile.Destinations.Add(TheProfileDestination);
+			DestinationRemote TheDestination = (DestinationRemote)m_oScoreboard.GetDestinationByID(TheProfileDestination.ID.Value);
+			Assert.True(System.Threading.SpinWait.SpinUntil(() => TheDestination.Receiver.IsConnected, 5000));
+			ProfileScreen TheScreen = NewScreen("shot-clock-2-portrait");
+			TheScreen.DestinationID.Value = TheProfileDestination.ID.Value;
+
+			m_oScoreboard.AddProfileScreenToCurrentProfile(TheScreen);
+
+			Assert.True(WinFormsLoop.RunUntil(() => TheScreen.ScreenDestination.Launched));
+			Assert.Equal(new[] { "Initialize", "StartScoreboard", "AddScreen" }, TheReceiver.Lines.Select(l => l.Split(' ')[0]).ToArray());
+			TheReceiver.Stop();
+		}
 	}
 }
