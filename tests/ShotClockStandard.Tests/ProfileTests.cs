@@ -262,7 +262,7 @@ namespace ShotClockStandard.Tests
 			TheWizard.btnNext.PerformClick();
 
 			Assert.Equal(FormState.FormStateModeEnum.Display, TheScreen.FormStateMode.Value);
-			Assert.Equal(FormState.FormStateModeEnum.Display, Find<frmShotClockPortrait>().SaveState().FormStateMode);
+			Assert.Equal(FormState.FormStateModeEnum.Display, Application.OpenForms.OfType<frmShotClockPortrait>().Single(f => f.GetType() == typeof(frmShotClockPortrait)).SaveState().FormStateMode);
 		}
 
 		[Fact]
