@@ -35,6 +35,8 @@ namespace GALRARIX.NetworkScoreboard
 		private Dictionary<ProfileScreen, BaseScoreboardForm> m_oForms = new Dictionary<ProfileScreen, BaseScoreboardForm>();
 		private ScoreboardConnectionClient<NetworkMessage> m_oConnectionClient;
 		private ProfileDestinationList m_oDestinationsFollowed;
+		private Dictionary<string, ScreenDestination> m_oRemoteScreenDestinations = new Dictionary<string, ScreenDestination>();
+		private List<ScoreboardConnectionReceiverClient> m_oStartedReceivers = new List<ScoreboardConnectionReceiverClient>();
 
 		public delegate void ProfileScreensChangedEventHandler(BaseNetworkScoreboard sender);
 		public delegate void PositionScreensUsingCoordinatesDisabledEventHandler(BaseNetworkScoreboard sender);
@@ -404,7 +406,7 @@ namespace GALRARIX.NetworkScoreboard
 			BaseScoreboardForm TheForm = (BaseScoreboardForm)Activator.CreateInstance(TheType.Type, this);
 			m_oForms[TheProfileScreen] = TheForm;
 
-			if (TheProfileScreen.CurrentBoundsWidth.Value > 0)
+			if (TheProfileScreen.CurrentBoundsWidth.Value > 0 || TheProfileScreen.FormStateMode.Value != FormState.FormStateModeEnum.Interactive)
 			{
 				TheForm.LoadState(TheScreenConfig.FormState);
 			}
@@ -427,10 +429,13 @@ namespace GALRARIX.NetworkScoreboard
 			if (m_oForms.TryGetValue(TheProfileScreen, out TheForm))
 			{
 				m_oForms.Remove(TheProfileScreen);
+				// a modal dialog (the profile manager from the options) disables the other forms, and Mono does not close a disabled form
+				TheForm.Enabled = true;
 				TheForm.CloseForm();
 			}
 			else if (TheProfileScreen.ScreenDestination != null)
 			{
+				m_oRemoteScreenDestinations.Remove(TheProfileScreen.ScreenDestination.ScreenConfig.Guid);
 				SendScreenConfig(TheProfileScreen.ScreenDestination, MessageScreenConfig.MessageScreenConfigTypeEnum.RemoveScreen);
 			}
 			TheProfileScreen.ScreenDestination = null;
@@ -545,6 +550,7 @@ namespace GALRARIX.NetworkScoreboard
 					m_oConnectionClient = new ScoreboardConnectionClient<NetworkMessage>();
 					m_oConnectionClient.AddSearchAssembly(GetType().Assembly);
 					m_oConnectionClient.ClientConnected += ConnectionClient_ClientConnected;
+					m_oConnectionClient.ClientDisconnected += (ScoreboardConnectionClient<NetworkMessage> sender, ScoreboardConnectionReceiverClient TheClient) => m_oStartedReceivers.Remove(TheClient);
 					m_oConnectionClient.MessageReceived += ConnectionClient_MessageReceived;
 				}
 				return m_oConnectionClient;
@@ -587,6 +593,7 @@ namespace GALRARIX.NetworkScoreboard
 			TheStart.ReferencedAssemblyFiles = new Dictionary<string, string>();
 			sender.SendMessage(new NetworkMessage { MessageType = NetworkMessage.MessageTypeEnum.Initialize, Data = new MessageInitialize { ProgramName = ProgramName } }, TheClient);
 			sender.SendMessage(new NetworkMessage { MessageType = NetworkMessage.MessageTypeEnum.StartScoreboard, Data = TheStart }, TheClient);
+			m_oStartedReceivers.Add(TheClient);
 
 			foreach (ProfileScreen TheProfileScreen in CurrentProfile.Screens)
 			{
@@ -615,13 +622,11 @@ namespace GALRARIX.NetworkScoreboard
 						TheDestination.SetDisplays((DisplayList)TheItem.Data);
 						break;
 					case NetworkScoreboardMessage.MessageTypeEnum.Launched:
-						foreach (ProfileScreen TheProfileScreen in CurrentProfile.Screens)
+						ScreenDestination TheScreenDestination;
+						if (m_oRemoteScreenDestinations.TryGetValue((string)TheItem.Data, out TheScreenDestination))
 						{
-							if (TheProfileScreen.ScreenDestination != null && TheProfileScreen.ScreenDestination.ScreenConfig.Guid == (string)TheItem.Data)
-							{
-								TheProfileScreen.ScreenDestination.Launched = true;
-								UpdateProfileScreenForDisplays(TheProfileScreen.ScreenDestination, false);
-							}
+							TheScreenDestination.Launched = true;
+							UpdateProfileScreenForDisplays(TheScreenDestination, false);
 						}
 						break;
 				}
@@ -634,7 +639,7 @@ namespace GALRARIX.NetworkScoreboard
 		private void SendScreenConfig(ScreenDestination TheScreenDestination, MessageScreenConfig.MessageScreenConfigTypeEnum TheMessageType)
 		{
 			DestinationRemote TheDestination = TheScreenDestination.Destination as DestinationRemote;
-			if (TheDestination == null || TheDestination.Receiver == null || !TheDestination.Receiver.IsConnected)
+			if (TheDestination == null || TheDestination.Receiver == null || !TheDestination.Receiver.IsConnected || !m_oStartedReceivers.Contains(TheDestination.Receiver))
 			{
 				return;
 			}
@@ -661,6 +666,7 @@ namespace GALRARIX.NetworkScoreboard
 			ScreenDestination TheScreenDestination = new ScreenDestination(GetDestinationByID(TheProfileScreen.DestinationID.Value), TheScreenConfig);
 			TheProfileScreen.ScreenDestination = TheScreenDestination;
 			TheProfileScreen.UpdateScreenDestinationFromState();
+			m_oRemoteScreenDestinations[TheScreenConfig.Guid] = TheScreenDestination;
 			SendScreenConfig(TheScreenDestination, MessageScreenConfig.MessageScreenConfigTypeEnum.AddScreen);
 		}
 

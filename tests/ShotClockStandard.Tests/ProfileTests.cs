@@ -217,5 +217,116 @@ namespace ShotClockStandard.Tests
 			TheReceiver.Stop();
 			Assert.True(WinFormsLoop.RunUntil(() => !TheDestination.Receiver.IsConnected && TheItem.btnWarning.Visible));
 		}
+
+		[Fact]
+		public void SwitchingInTheManagerOpenedFromTheOptionsClosesTheScreensOpenBefore()
+		{
+			foreach (ProfileScreen TheScreen in m_oScoreboard.CurrentProfile.Screens)
+				m_oScoreboard.ProfileScreenAddForProfileScreen(TheScreen);
+			Profile TheOther = new Profile();
+			TheOther.Name.Value = "Gym A";
+			TheOther.Screens.Add(NewScreen("shot-clock-2-portrait"));
+			m_oScoreboard.ProfileOptions.Profiles.Add(TheOther);
+			m_oScoreboard.ShowOptions(null, frmOptions.OptionsTabEnum.Screens);
+			frmOptions TheOptions = Find<frmOptions>();
+			int Open = -1;
+			TheOptions.BeginInvoke(new Action(() =>
+			{
+				frmProfileManager TheManager = Find<frmProfileManager>();
+				TheManager.cboCurrentProfile.SelectedItem = TheOther;
+				Open = OpenScreens<frmControlScreen>();
+				TheManager.Close();
+			}));
+
+			((Button)TheOptions.Controls.Find("btnManageProfiles", true)[0]).PerformClick();
+
+			Assert.Equal(0, Open);
+		}
+
+		[Fact]
+		public void SizePositionOnASpecificDisplayKeepsTheScreenThere()
+		{
+			ProfileScreen TheScreen = NewScreen("shot-clock-2-portrait");
+			m_oScoreboard.AddProfileScreenToCurrentProfile(TheScreen);
+			frmProfileScreenWizard TheWizard = new frmProfileScreenWizard(new[] { frmProfileScreenWizard.StepEnum.PositioningType, frmProfileScreenWizard.StepEnum.SpecificPositioning });
+			TheWizard.Scoreboard = m_oScoreboard;
+			TheWizard.Mode = frmProfileScreenWizard.ModeEnum.Edit;
+			TheWizard.ProfileScreen = TheScreen;
+			TheWizard.Profile = m_oScoreboard.CurrentProfile;
+			TheWizard.ShowAndExecute(null, null);
+			((RadioButton)TheWizard.Controls.Find("rbDisplay", true)[0]).PerformClick();
+			TheWizard.btnNext.PerformClick();
+			TheWizard.btnNext.PerformClick();
+
+			Assert.Equal(FormState.FormStateModeEnum.Display, TheScreen.FormStateMode.Value);
+			Assert.Equal(FormState.FormStateModeEnum.Display, Application.OpenForms.OfType<frmShotClockPortrait>().Single(f => f.GetType() == typeof(frmShotClockPortrait)).SaveState().FormStateMode);
+		}
+
+		[Fact]
+		public void RemovingTheLastProfileIsRefusedWithAMessage()
+		{
+			Profile TheProfile = m_oScoreboard.CurrentProfile;
+			frmProfileManager TheManager = new frmProfileManager(m_oScoreboard);
+			TheManager.Show();
+			string Message = null;
+			TheManager.BeginInvoke(new Action(() =>
+			{
+				Form TheMessage = Application.OpenForms.Cast<Form>().Single(f => f.Modal);
+				Message = TheMessage.Text;
+				TheMessage.Close();
+			}));
+
+			TheManager.btnProfileRemove.PerformClick();
+
+			Assert.Equal(TheManager.Text, Message);
+			Assert.Same(TheProfile, m_oScoreboard.CurrentProfile);
+			Assert.Contains(TheProfile, m_oScoreboard.ProfileOptions.Profiles);
+		}
+
+		[Fact]
+		public void WizardsScreenOnAnotherComputerShowsAsLaunchedInItsLastStep()
+		{
+			var TheReceiver = new ScoreboardReceiver.ScoreboardReceiver(1024, 768);
+			ProfileDestination TheProfileDestination = new ProfileDestination();
+			TheProfileDestination.Address.Value = "127.0.0.1";
+			TheProfileDestination.Port.Value = TheReceiver.Start(0);
+			m_oScoreboard.CurrentProfile.Destinations.Add(TheProfileDestination);
+			DestinationRemote TheDestination = (DestinationRemote)m_oScoreboard.GetDestinationByID(TheProfileDestination.ID.Value);
+			Assert.True(WinFormsLoop.RunUntil(() => TheDestination.ScreenBounds.Width == 1024));
+			ProfileScreen TheScreen = NewScreen("shot-clock-2-portrait");
+			TheScreen.DestinationID.Value = TheProfileDestination.ID.Value;
+			frmProfileScreenWizard TheWizard = new frmProfileScreenWizard();
+			TheWizard.Scoreboard = m_oScoreboard;
+			TheWizard.Mode = frmProfileScreenWizard.ModeEnum.Add;
+			TheWizard.ProfileScreen = TheScreen;
+			TheWizard.Profile = m_oScoreboard.CurrentProfile;
+			TheWizard.ShowAndExecute(null, null);
+
+			for (int i = 0; i < 4; i++)
+				TheWizard.btnNext.PerformClick();
+
+			Assert.True(WinFormsLoop.RunUntil(() => TheScreen.ScreenDestination.Launched));
+			TheReceiver.Stop();
+		}
+
+		[Fact]
+		public void AScreenGoesToItsReceiverOnlyOnceTheScoreboardWasStartedThere()
+		{
+			var TheReceiver = new ScoreboardReceiver.ScoreboardReceiver(1024, 768);
+			ProfileDestination TheProfileDestination = new ProfileDestination();
+			TheProfileDestination.Address.Value = "127.0.0.1";
+			TheProfileDestination.Port.Value = TheReceiver.Start(0);
+			m_oScoreboard.CurrentProfile.Destinations.Add(TheProfileDestination);
+			DestinationRemote TheDestination = (DestinationRemote)m_oScoreboard.GetDestinationByID(TheProfileDestination.ID.Value);
+			Assert.True(System.Threading.SpinWait.SpinUntil(() => TheDestination.Receiver.IsConnected, 5000));
+			ProfileScreen TheScreen = NewScreen("shot-clock-2-portrait");
+			TheScreen.DestinationID.Value = TheProfileDestination.ID.Value;
+
+			m_oScoreboard.AddProfileScreenToCurrentProfile(TheScreen);
+
+			Assert.True(WinFormsLoop.RunUntil(() => TheScreen.ScreenDestination.Launched));
+			Assert.Equal(new[] { "Initialize", "StartScoreboard", "AddScreen" }, TheReceiver.Lines.Select(l => l.Split(' ')[0]).ToArray());
+			TheReceiver.Stop();
+		}
 	}
 }
