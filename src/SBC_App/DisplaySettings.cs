@@ -217,16 +217,18 @@ namespace GALRARIX.ScoreBanner {
 
 		private void btnMainUp_Click(object sender, EventArgs e) {
 			long index = lstMain.SelectedIndex;
-			lstMain.Items.Insert(lstMain.SelectedIndex - 1, lstMain.SelectedItem);
-			lstMain.Items.RemoveAt(lstMain.SelectedIndex);
+			object TheItem = lstMain.SelectedItem;
+			lstMain.Items.RemoveAt((int)index);
+			lstMain.Items.Insert((int)(index - 1), TheItem);
 			lstMain.SelectedIndex = (int)(index - 1);
 			SaveMainItems();
 		}
 
 		private void btnTeamUp_Click(object sender, EventArgs e) {
 			long index = lstTeam.SelectedIndex;
-			lstTeam.Items.Insert(lstTeam.SelectedIndex - 1, lstTeam.SelectedItem);
-			lstTeam.Items.RemoveAt(lstTeam.SelectedIndex);
+			object TheItem = lstTeam.SelectedItem;
+			lstTeam.Items.RemoveAt((int)index);
+			lstTeam.Items.Insert((int)(index - 1), TheItem);
 			lstTeam.SelectedIndex = (int)(index - 1);
 			SaveTeamItems();
 		}

@@ -192,6 +192,7 @@ namespace Shot_Clock_Standard
         private void btnApply_Click(object sender, EventArgs e)
         {
             m_oApplyCallback?.Invoke();
+            pssScreens.UseCurrentStateForRestore();
         }
 
         private void btnOK_Click(object sender, EventArgs e)
@@ -219,7 +220,15 @@ namespace Shot_Clock_Standard
         internal static ScoreboardOptions ImportOptions(string TheData, string FileDirectory, ref List<string> CreatedFiles, ref string ErrorMessage)
         {
             OptionWithFileContent<ScoreboardOptions> TheImport = new OptionWithFileContent<ScoreboardOptions>();
-            OptionStorageJSON.Create(TheImport).Load(TheData);
+            try
+            {
+                OptionStorageJSON.Create(TheImport).Load(TheData);
+            }
+            catch (Newtonsoft.Json.JsonException ex)
+            {
+                ErrorMessage = "The file is not an options file. " + ex.Message;
+                return null;
+            }
             return TheImport.LoadFilesAndGetOptions(FileDirectory, ref CreatedFiles, ref ErrorMessage);
         }
 
@@ -252,7 +261,7 @@ namespace Shot_Clock_Standard
             }
 
             string ErrorMessage = null;
-            List<string> CreatedFiles = null;
+            List<string> CreatedFiles = new List<string>();
             ScoreboardOptions NewOptions = ImportOptions(File.ReadAllText(TheDialog.FileName), Scoreboard.ProgramDataFolder, ref CreatedFiles, ref ErrorMessage);
             foreach (string TheFilePath in CreatedFiles)
             {
@@ -278,6 +287,14 @@ namespace Shot_Clock_Standard
 
         private void frmOptions_FormClosed(object sender, FormClosedEventArgs e)
         {
+            if (DialogResult == DialogResult.OK)
+            {
+                pssScreens.UseCurrentStateForRestore();
+            }
+            else
+            {
+                pssScreens.RestoreState();
+            }
             m_oBindings.Dispose();
             m_oClosedCallback?.Invoke();
         }

@@ -185,6 +185,7 @@ namespace GALRARIX.Options
 			} else {
 				KeyPressed(e.KeyCode);
 			}
+			e.SuppressKeyPress = true;
 		}
 
 		private void txtKey_Leave(object sender, EventArgs e)
