@@ -30,6 +30,9 @@ namespace Shot_Clock_Standard
             Screens
         }
 
+        private const string SOUND_FILTER = "WAV files (*.wav)|*.wav|All files (*.*)|*.*";
+        private const string PICTURE_FILTER = "Pictures (*.bmp;*.gif;*.jpg;*.jpeg;*.png)|*.bmp;*.gif;*.jpg;*.jpeg;*.png|All files (*.*)|*.*";
+
         private ScoreboardOptions m_oOptions;
         private GenericBindingList<IDisposable> m_oBindings = new GenericBindingList<IDisposable>();
         private Action m_oApplyCallback;
@@ -87,7 +90,212 @@ namespace Shot_Clock_Standard
                 AddCheckbox(value.RelayControlEnabled, chkRelayControlEnabled);
                 m_oBindings.Add(new StringBinding { TextSelect = txtRelay1Address, Option = value.Relay1.IpAddress });
                 m_oBindings.Add(new NumberSelectIntegerBinding(nsRelay1Port) { Option = value.Relay1.Port });
+
+                m_oBindings.Add(new TimeSelect2TimespanBinding { TimeSelect2 = tsTenthsBelow, Option = value.ShowTenthsOfSecondOnShotClockBelowTime });
+                AddCheckbox(value.ShowIntroScreenAtStartup, chkShowIntro);
+                m_oBindings.Add(new StringBinding { TextSelect = txtSoundExpiration, Option = value.SoundShotClockExpiration });
+                m_oBindings.Add(new StringBinding { TextSelect = txtSoundBuzzer, Option = value.SoundBuzzer });
+                AddCheckbox(value.NoticeLogger.LogNoticesToFile, chkLogNotices);
+                AddRadioButtons(value.NoticeLogger.LogLevel, rbLogLevelErrors, rbLogLevelErrorsWarnings);
+
+                AddCheckbox(value.KeyDebounce.Enabled, chkKeyDebounce);
+                m_oBindings.Add(new TimeSelect2TimespanBinding { TimeSelect2 = tsKeyDebounceDelay, Option = value.KeyDebounce.DuplicateKeyDelay });
+
+                m_oBindings.Add(new StringBinding { TextSelect = txtBackgroundPicture, Option = value.PictureBackgroundPictureShotClockScreen });
+                AddCheckbox(value.SelectedElementDisplayScreenEnabled, chkSelectedElement);
+                m_oBindings.Add(new ColorBinding(value.SelectedElementDisplayScreenColor, csSelectedElement));
+                m_oBindings.Add(new NumberSelectIntegerBinding(nsSelectedElementThickness) { Option = value.SelectedElementDisplayScreenThickness });
+
+                DataOutputOption TheDataOutput = value.DataOutput;
+                AddRadioButtons(TheDataOutput.OutputMethod, rbOutputMethodFile, rbOutputMethodUdp, rbOutputMethodTcp, rbOutputMethodZalvimexNetwork, rbOutputMethodZalvimexSerial, rbOutputMethodZalvimexLocal);
+                m_oBindings.Add(new StringBinding { TextSelect = txtUdpAddress, Option = TheDataOutput.OutputMethodUdpIP });
+                m_oBindings.Add(new NumberSelectIntegerBinding(nsUdpPort) { Option = TheDataOutput.OutputMethodUdpPort });
+                dlsUdpBeginning.Options = TheDataOutput.OutputMethodUdpBeginningDelimiter;
+                dlsUdpTerminating.Options = TheDataOutput.OutputMethodUdpTerminatingDelimiter;
+                m_oBindings.Add(new StringBinding { TextSelect = txtTcpAddress, Option = TheDataOutput.OutputMethodTcpIP });
+                m_oBindings.Add(new NumberSelectIntegerBinding(nsTcpPort) { Option = TheDataOutput.OutputMethodTcpPort });
+                dlsTcpBeginning.Options = TheDataOutput.OutputMethodTcpBeginningDelimiter;
+                dlsTcpTerminating.Options = TheDataOutput.OutputMethodTcpTerminatingDelimiter;
+                m_oBindings.Add(new StringBinding { TextSelect = txtZalvimexUsername, Option = TheDataOutput.OutputMethodZalvimexNetworkUsername });
+                m_oBindings.Add(new StringBinding { TextSelect = txtZalvimexPassword, Option = TheDataOutput.OutputMethodZalvimexNetworkPassword });
+                LoadZalvimexBots();
+                m_oBindings.Add(new StringBinding { TextSelect = txtZalvimexComPort, Option = TheDataOutput.OutputMethodZalvimexSerialComPort });
+                m_oBindings.Add(new StringBinding { TextSelect = txtZalvimexLocalAddress, Option = TheDataOutput.OutputMethodZalvimexLocalIP });
+                m_oBindings.Add(new NumberSelectIntegerBinding(nsZalvimexLocalPort) { Option = TheDataOutput.OutputMethodZalvimexLocalPort });
+                AddRadioButtons(TheDataOutput.OutputFormat, rbOutputFormatCsv, rbOutputFormatJson, rbOutputFormatXml, rbOutputFormatZalvimex);
+                AddCheckbox(TheDataOutput.OutputFormatCsvIncludeColumnHeaderRow, chkCsvHeaderRow);
+                dlsCsvField.Options = TheDataOutput.OutputFormatCsvFieldDelimiter;
+                dlsCsvLine.Options = TheDataOutput.OutputFormatCsvLineDelimiter;
+                AddCheckbox(TheDataOutput.OutputFormatJsonFormatted, chkJsonFormatted);
+                dlsJsonIndentation.Options = TheDataOutput.OutputFormatJsonFormattingIndentationCharacter;
+                AddCheckbox(TheDataOutput.OutputFormatXmlFormatted, chkXmlFormatted);
+                dlsXmlIndentation.Options = TheDataOutput.OutputFormatXmlFormattingIndentationCharacter;
+                DataOutputOptionZalvimexSport TheSport = TheDataOutput.ZalvimexSport;
+                cboZalvimexSport.DataSource = TheDataOutput.ZalvimexSportOptions;
+                cboZalvimexSport.DisplayMember = "Name";
+                cboZalvimexSport.SelectedItem = TheSport;
+                AddRadioButtons(TheDataOutput.OutputFrequency, rbOutputFrequencyDataChange, rbOutputFrequencyPeriodic);
+                m_oBindings.Add(new TimeSelect2TimespanBinding { TimeSelect2 = tsOutputFrequencyPeriod, Option = TheDataOutput.OutputFrequencyPeriodicDuration });
+                UpdateDataOutputPanels();
+
+                m_oBindings.Add(new StringBinding { TextSelect = txtScoreBannerLogo, Option = value.PictureScoreboardLogo });
+
+                m_oBindings.Add(new StringBinding { TextSelect = txtRelay1Username, Option = value.Relay1.Username });
+                m_oBindings.Add(new StringBinding { TextSelect = txtRelay1Password, Option = value.Relay1.Password });
+                m_oBindings.Add(new StringBinding { TextSelect = txtRelay2Address, Option = value.Relay2.IpAddress });
+                m_oBindings.Add(new NumberSelectIntegerBinding(nsRelay2Port) { Option = value.Relay2.Port });
+                m_oBindings.Add(new StringBinding { TextSelect = txtRelay2Username, Option = value.Relay2.Username });
+                m_oBindings.Add(new StringBinding { TextSelect = txtRelay2Password, Option = value.Relay2.Password });
             }
+        }
+
+        private void AddRadioButtons<EnumType>(EnumOption<EnumType> TheOption, params RadioButton[] TheRadioButtons) where EnumType : struct
+        {
+            EnumRadioButtonBinding<EnumType> TheBinding = new EnumRadioButtonBinding<EnumType>();
+            List<EnumRadioButtonBinding<EnumType>.ValueRadioButtonPair> ThePairs = new List<EnumRadioButtonBinding<EnumType>.ValueRadioButtonPair>();
+            for (int i = 0; i < TheRadioButtons.Length; i++)
+            {
+                ThePairs.Add(EnumRadioButtonBinding<EnumType>.CreateValueRadioButtonPair((EnumType)Enum.ToObject(typeof(EnumType), i), TheRadioButtons[i]));
+            }
+            TheBinding.ValueRadioButtonPairs = ThePairs.ToArray();
+            TheBinding.Option = TheOption;
+            m_oBindings.Add(TheBinding);
+        }
+
+        private class EnumRadioButtonBinding<EnumType> : RadioButtonBinding<EnumType, EnumOption<EnumType>> where EnumType : struct
+        {
+            protected override EnumType DefaultComponentValue
+            {
+                get { return default(EnumType); }
+            }
+        }
+
+        private void DataOutputRadioButton_CheckedChanged(object sender, EventArgs e)
+        {
+            UpdateDataOutputPanels();
+        }
+
+        private void UpdateDataOutputPanels()
+        {
+            bool IsZalvimexMethod = rbOutputMethodZalvimexNetwork.Checked || rbOutputMethodZalvimexSerial.Checked || rbOutputMethodZalvimexLocal.Checked;
+            flpOutputFile.Visible = rbOutputMethodFile.Checked;
+            flpOutputUdp.Visible = rbOutputMethodUdp.Checked;
+            flpOutputTcp.Visible = rbOutputMethodTcp.Checked;
+            flpOutputZalvimexNetwork.Visible = rbOutputMethodZalvimexNetwork.Checked;
+            flpOutputZalvimexSerial.Visible = rbOutputMethodZalvimexSerial.Checked;
+            flpOutputZalvimexLocal.Visible = rbOutputMethodZalvimexLocal.Checked;
+            flpOutputFormatAll.Visible = !IsZalvimexMethod;
+            flpFormatCsv.Visible = rbOutputFormatCsv.Checked;
+            flpFormatJson.Visible = rbOutputFormatJson.Checked;
+            flpFormatXml.Visible = rbOutputFormatXml.Checked;
+            flpOutputFrequency.Visible = !rbOutputFormatZalvimex.Checked;
+            tsOutputFrequencyPeriod.Visible = rbOutputFrequencyPeriodic.Checked;
+            flpZalvimexSport.Visible = IsZalvimexMethod || rbOutputFormatZalvimex.Checked;
+        }
+
+        private void LoadZalvimexBots()
+        {
+            StringOption TheSelectedBot = m_oOptions.DataOutput.OutputMethodZalvimexNetworkSelectedBotNumber;
+            string TheBotNumber = TheSelectedBot.Value;
+            cboZalvimexBot.Items.Clear();
+            foreach (DataOutputOptionAuthorizedBot TheBot in m_oOptions.DataOutput.OutputMethodZalvimexNetworkAuthorizedBots)
+            {
+                cboZalvimexBot.Items.Add(TheBot.BotNumber.Value);
+            }
+            cboZalvimexBot.SelectedItem = TheBotNumber;
+            if (cboZalvimexBot.SelectedIndex < 0 && cboZalvimexBot.Items.Count > 0)
+            {
+                cboZalvimexBot.SelectedIndex = 0;
+            }
+        }
+
+        private void cboZalvimexBot_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (cboZalvimexBot.SelectedItem != null)
+            {
+                m_oOptions.DataOutput.OutputMethodZalvimexNetworkSelectedBotNumber.Value = (string)cboZalvimexBot.SelectedItem;
+            }
+        }
+
+        private void btnZalvimexGetBots_Click(object sender, EventArgs e)
+        {
+            GALRARIX.Zalvimex.ZalvimexNetwork TheZalvimexNetwork = new GALRARIX.Zalvimex.ZalvimexNetwork();
+            TheZalvimexNetwork.LoginComplete += m_oZalvimexNetwork_LoginComplete;
+            btnZalvimexGetBots.Enabled = false;
+            TheZalvimexNetwork.Login(m_oOptions.DataOutput.OutputMethodZalvimexNetworkUsername.Value, m_oOptions.DataOutput.OutputMethodZalvimexNetworkPassword.Value);
+        }
+
+        private void m_oZalvimexNetwork_LoginComplete(GALRARIX.Zalvimex.ZalvimexNetwork sender, GALRARIX.Zalvimex.ZalvimexNetwork.LoginResult Result)
+        {
+            sender.LoginComplete -= m_oZalvimexNetwork_LoginComplete;
+            sender.LoginAbort();
+            btnZalvimexGetBots.Enabled = true;
+            if (!Result.LoggedIn)
+            {
+                MessageBox.Show(this, Result.ErrorMessage, "Get Bots");
+                return;
+            }
+
+            m_oOptions.DataOutput.OutputMethodZalvimexNetworkAuthorizedBots.Clear();
+            foreach (string TheBotNumber in Result.AuthorizedBotNumbers)
+            {
+                DataOutputOptionAuthorizedBot TheBot = new DataOutputOptionAuthorizedBot();
+                TheBot.BotNumber.Value = TheBotNumber;
+                m_oOptions.DataOutput.OutputMethodZalvimexNetworkAuthorizedBots.Add(TheBot);
+            }
+            LoadZalvimexBots();
+        }
+
+        private void cboZalvimexSport_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (cboZalvimexSport.SelectedItem != null)
+            {
+                m_oOptions.DataOutput.OutputFormatZalvimexSportId.Value = ((DataOutputOptionZalvimexSport)cboZalvimexSport.SelectedItem).Id;
+            }
+        }
+
+        private void btnCsvListRepresentation_Click(object sender, EventArgs e)
+        {
+            frmListRepresentationEdit TheForm = new frmListRepresentationEdit();
+            TheForm.Options = m_oOptions.DataOutput.OutputFormatCsvListRepresentation;
+            TheForm.ShowDialog(this);
+            TheForm.Dispose();
+        }
+
+        private void BrowseForFile(FileDialog TheDialog, GALRARIX.Options.TextSelect TheTextSelect, string TheFilter)
+        {
+            TheDialog.Filter = TheFilter;
+            TheDialog.FileName = TheTextSelect.Text;
+            if (TheDialog.ShowDialog(this) == DialogResult.OK)
+            {
+                TheTextSelect.Text = TheDialog.FileName;
+            }
+            TheDialog.Dispose();
+        }
+
+        private void btnDataOutputFileBrowse_Click(object sender, EventArgs e)
+        {
+            BrowseForFile(new SaveFileDialog(), txtDataOutputFile, "All files (*.*)|*.*");
+        }
+
+        private void btnSoundExpirationBrowse_Click(object sender, EventArgs e)
+        {
+            BrowseForFile(new OpenFileDialog(), txtSoundExpiration, SOUND_FILTER);
+        }
+
+        private void btnSoundBuzzerBrowse_Click(object sender, EventArgs e)
+        {
+            BrowseForFile(new OpenFileDialog(), txtSoundBuzzer, SOUND_FILTER);
+        }
+
+        private void btnBackgroundPictureBrowse_Click(object sender, EventArgs e)
+        {
+            BrowseForFile(new OpenFileDialog(), txtBackgroundPicture, PICTURE_FILTER);
+        }
+
+        private void btnScoreBannerLogoBrowse_Click(object sender, EventArgs e)
+        {
+            BrowseForFile(new OpenFileDialog(), txtScoreBannerLogo, PICTURE_FILTER);
         }
 
         private void AddCheckbox(BooleanOption TheOption, CheckBox TheCheckbox)
