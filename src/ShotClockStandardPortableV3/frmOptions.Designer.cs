@@ -911,6 +911,7 @@ namespace Shot_Clock_Standard
             this.flpRelays.Controls.Add(this.chkRelayControlEnabled);
             this.txtRelay1Address.Name = "txtRelay1Address";
             this.txtRelay1Address.TextLabel = "Relay 1 address:";
+            this.txtRelay1Address.LabelWidth = 130;
             this.flpRelays.Controls.Add(this.txtRelay1Address);
             this.lblRelay1Port.Name = "lblRelay1Port";
             this.lblRelay1Port.Text = "Relay 1 port:";
