@@ -18,7 +18,7 @@ namespace ShotClockStandard.Tests
 	// (answered Continue Trial by a timer on the dialog's loop), the intro turned off. Its registry tree is the
 	// program's own (HKCU\Software\VB and VBA Program Settings\Shot Clock Standard v3): deleted before and after.
 	[Collection("WinForms")]
-	public class ShotClockStandardTests : IDisposable
+	public partial class ShotClockStandardTests : IDisposable
 	{
 		private const string KEY = @"Software\VB and VBA Program Settings\Shot Clock Standard v3";
 		private Scoreboard m_oScoreboard;
