@@ -746,6 +746,7 @@ namespace Shot_Clock_Standard
             this.flpOutputFormat.Controls.Add(this.rbOutputFormatXml);
             this.rbOutputFormatZalvimex.Name = "rbOutputFormatZalvimex";
             this.rbOutputFormatZalvimex.Text = "Zalvimex";
+            this.rbOutputFormatZalvimex.Visible = false;
             this.rbOutputFormatZalvimex.AutoSize = true;
             this.rbOutputFormatZalvimex.CheckedChanged += new System.EventHandler(this.DataOutputRadioButton_CheckedChanged);
             this.flpOutputFormat.Controls.Add(this.rbOutputFormatZalvimex);

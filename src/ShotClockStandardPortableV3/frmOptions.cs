@@ -178,6 +178,11 @@ namespace Shot_Clock_Standard
         private void UpdateDataOutputPanels()
         {
             bool IsZalvimexMethod = rbOutputMethodZalvimexNetwork.Checked || rbOutputMethodZalvimexSerial.Checked || rbOutputMethodZalvimexLocal.Checked;
+            // The Zalvimex methods send Zalvimex records, the others CSV, JSON or XML (DataOutput formats no Zalvimex record for them)
+            if (IsZalvimexMethod != rbOutputFormatZalvimex.Checked)
+            {
+                (IsZalvimexMethod ? rbOutputFormatZalvimex : rbOutputFormatCsv).Checked = true;
+            }
             flpOutputFile.Visible = rbOutputMethodFile.Checked;
             flpOutputUdp.Visible = rbOutputMethodUdp.Checked;
             flpOutputTcp.Visible = rbOutputMethodTcp.Checked;
@@ -188,9 +193,8 @@ namespace Shot_Clock_Standard
             flpFormatCsv.Visible = rbOutputFormatCsv.Checked;
             flpFormatJson.Visible = rbOutputFormatJson.Checked;
             flpFormatXml.Visible = rbOutputFormatXml.Checked;
-            flpOutputFrequency.Visible = !rbOutputFormatZalvimex.Checked;
             tsOutputFrequencyPeriod.Visible = rbOutputFrequencyPeriodic.Checked;
-            flpZalvimexSport.Visible = IsZalvimexMethod || rbOutputFormatZalvimex.Checked;
+            flpZalvimexSport.Visible = IsZalvimexMethod;
         }
 
         private void LoadZalvimexBots()
