@@ -938,6 +938,12 @@ namespace Shot_Clock_Standard
                 return;
             }
 
+            if (m_oOptionsForm != null && m_oOptionsForm.Owner == null)
+            {
+                // Mono takes the owner from a form whose owner closed and leaves it unseen, where Windows closes it
+                m_oOptionsForm.Close();
+            }
+
             if (m_oOptionsForm != null)
             {
                 frmOptions TheOptionsForm = m_oOptionsForm;

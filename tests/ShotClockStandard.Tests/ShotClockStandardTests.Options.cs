@@ -181,6 +181,17 @@ namespace ShotClockStandard.Tests
 		}
 
 		[Fact]
+		public void OptionsOpenAgainAfterTheScreenThatOpenedThemCloses()
+		{
+			var oScoreboard = Start();
+			oScoreboard.ShowOptions(new FormWrapper(Find<frmControlScreen>()));
+			frmOptions oFirst = Find<frmOptions>();
+			oScoreboard.RemoveProfileScreenFromCurrentProfile(oScoreboard.CurrentProfile.Screens.Cast<GALRARIX.NetworkScoreboard.ProfileScreen>().First(s => s.ScreenTypeID.Value == "control2"));
+			oScoreboard.ShowOptions(new FormWrapper(Find<frmShotClockPortraitVideo>()));
+			Assert.NotSame(oFirst, Find<frmOptions>());
+		}
+
+		[Fact]
 		public void OptionsImportOfAFileThatIsNotOptionsGivesAMessage()
 		{
 			string sError = null;
