@@ -37,6 +37,8 @@ namespace GALRARIX.NetworkScoreboard
 		private Dictionary<ProfileScreen, BaseScoreboardForm> m_oForms = new Dictionary<ProfileScreen, BaseScoreboardForm>();
 		private ScoreboardConnectionClient<NetworkMessage> m_oConnectionClient;
 		private ProfileDestinationList m_oDestinationsFollowed;
+		private Dictionary<string, ScreenDestination> m_oRemoteScreenDestinations = new Dictionary<string, ScreenDestination>();
+		private List<ScoreboardConnectionReceiverClient> m_oStartedReceivers = new List<ScoreboardConnectionReceiverClient>();
 		private INetworkScoreboard.SendNetworkScoreboardMessageListDelegate m_oSendNetworkScoreboardMessageListCallback;
 		private Dictionary<string, BaseScoreboardForm> m_oReceiverForms = new Dictionary<string, BaseScoreboardForm>();
 
@@ -539,7 +541,7 @@ namespace GALRARIX.NetworkScoreboard
 			BaseScoreboardForm TheForm = (BaseScoreboardForm)Activator.CreateInstance(TheType.Type, this);
 			m_oForms[TheProfileScreen] = TheForm;
 
-			if (TheProfileScreen.CurrentBoundsWidth.Value > 0)
+			if (TheProfileScreen.CurrentBoundsWidth.Value > 0 || TheProfileScreen.FormStateMode.Value != FormState.FormStateModeEnum.Interactive)
 			{
 				TheForm.LoadState(TheScreenConfig.FormState);
 			}
@@ -574,10 +576,13 @@ namespace GALRARIX.NetworkScoreboard
 			if (m_oForms.TryGetValue(TheProfileScreen, out TheForm))
 			{
 				m_oForms.Remove(TheProfileScreen);
+				// a modal dialog (the profile manager from the options) disables the other forms, and Mono does not close a disabled form
+				TheForm.Enabled = true;
 				TheForm.CloseForm();
 			}
 			else if (TheProfileScreen.ScreenDestination != null)
 			{
+				m_oRemoteScreenDestinations.Remove(TheProfileScreen.ScreenDestination.ScreenConfig.Guid);
 				SendScreenConfig(TheProfileScreen.ScreenDestination, MessageScreenConfig.MessageScreenConfigTypeEnum.RemoveScreen);
 			}
 			TheProfileScreen.ScreenDestination = null;
@@ -692,6 +697,7 @@ namespace GALRARIX.NetworkScoreboard
 					m_oConnectionClient = new ScoreboardConnectionClient<NetworkMessage>();
 					m_oConnectionClient.AddSearchAssembly(GetType().Assembly);
 					m_oConnectionClient.ClientConnected += ConnectionClient_ClientConnected;
+					m_oConnectionClient.ClientDisconnected += ConnectionClient_ClientDisconnected;
 					m_oConnectionClient.MessageReceived += ConnectionClient_MessageReceived;
 				}
 				return m_oConnectionClient;
@@ -734,6 +740,7 @@ namespace GALRARIX.NetworkScoreboard
 			TheStart.ReferencedAssemblyFiles = new Dictionary<string, string>();
 			sender.SendMessage(new NetworkMessage { MessageType = NetworkMessage.MessageTypeEnum.Initialize, Data = new MessageInitialize { ProgramName = ProgramName } }, TheClient);
 			sender.SendMessage(new NetworkMessage { MessageType = NetworkMessage.MessageTypeEnum.StartScoreboard, Data = TheStart }, TheClient);
+			m_oStartedReceivers.Add(TheClient);
 
 			foreach (ProfileScreen TheProfileScreen in CurrentProfile.Screens)
 			{
@@ -742,6 +749,11 @@ namespace GALRARIX.NetworkScoreboard
 					SendScreenConfig(TheProfileScreen.ScreenDestination, MessageScreenConfig.MessageScreenConfigTypeEnum.AddScreen);
 				}
 			}
+		}
+
+		private void ConnectionClient_ClientDisconnected(ScoreboardConnectionClient<NetworkMessage> sender, ScoreboardConnectionReceiverClient TheClient)
+		{
+			m_oStartedReceivers.Remove(TheClient);
 		}
 
 		private void ConnectionClient_MessageReceived(NetworkMessage TheMessage, ScoreboardConnectionReceiverBase TheReceiver)
@@ -763,13 +775,11 @@ namespace GALRARIX.NetworkScoreboard
 						ReceiverStarted(TheReceiver);
 						break;
 					case NetworkScoreboardMessage.MessageTypeEnum.Launched:
-						foreach (ProfileScreen TheProfileScreen in CurrentProfile.Screens)
+						ScreenDestination TheScreenDestination;
+						if (m_oRemoteScreenDestinations.TryGetValue((string)TheItem.Data, out TheScreenDestination))
 						{
-							if (TheProfileScreen.ScreenDestination != null && TheProfileScreen.ScreenDestination.ScreenConfig.Guid == (string)TheItem.Data)
-							{
-								TheProfileScreen.ScreenDestination.Launched = true;
-								UpdateProfileScreenForDisplays(TheProfileScreen.ScreenDestination, false);
-							}
+							TheScreenDestination.Launched = true;
+							UpdateProfileScreenForDisplays(TheScreenDestination, false);
 						}
 						break;
 					case NetworkScoreboardMessage.MessageTypeEnum.ScoreboardData:
@@ -798,7 +808,7 @@ namespace GALRARIX.NetworkScoreboard
 		private void SendScreenConfig(ScreenDestination TheScreenDestination, MessageScreenConfig.MessageScreenConfigTypeEnum TheMessageType)
 		{
 			DestinationRemote TheDestination = TheScreenDestination.Destination as DestinationRemote;
-			if (TheDestination == null || TheDestination.Receiver == null || !TheDestination.Receiver.IsConnected)
+			if (TheDestination == null || TheDestination.Receiver == null || !TheDestination.Receiver.IsConnected || !m_oStartedReceivers.Contains(TheDestination.Receiver))
 			{
 				return;
 			}
@@ -825,6 +835,7 @@ namespace GALRARIX.NetworkScoreboard
 			ScreenDestination TheScreenDestination = new ScreenDestination(GetDestinationByID(TheProfileScreen.DestinationID.Value), TheScreenConfig);
 			TheProfileScreen.ScreenDestination = TheScreenDestination;
 			TheProfileScreen.UpdateScreenDestinationFromState();
+			m_oRemoteScreenDestinations[TheScreenConfig.Guid] = TheScreenDestination;
 			SendScreenConfig(TheScreenDestination, MessageScreenConfig.MessageScreenConfigTypeEnum.AddScreen);
 		}
 
@@ -847,7 +858,7 @@ namespace GALRARIX.NetworkScoreboard
 
 		/// <summary>
 		/// Sends a list: from a receiver to the operator, from the operator to the given receiver or, with none given, to each
-		/// receiver whose scoreboard has started.
+		/// started receiver.
 		/// </summary>
 		private void SendNetworkScoreboardMessageList(NetworkScoreboardMessageList TheList, object TheReceiver)
 		{
@@ -859,16 +870,15 @@ namespace GALRARIX.NetworkScoreboard
 				return;
 			}
 
-			foreach (DestinationBase TheDestination in m_oDestinations)
+			foreach (ScoreboardConnectionReceiverClient TheClient in m_oStartedReceivers)
 			{
-				DestinationRemote TheRemote = TheDestination as DestinationRemote;
-				if (TheRemote != null && TheRemote.Launched && TheRemote.Receiver != null && TheRemote.Receiver.IsConnected && (TheReceiver == null || TheReceiver == TheRemote.Receiver))
+				if (TheReceiver == null || TheReceiver == TheClient)
 				{
 					if (sList == null)
 					{
 						sList = new MessageEncoder<NetworkScoreboardMessageList>().MessageToString(TheList, ConnectionClient.GetSearchAssemblies());
 					}
-					ConnectionClient.SendMessage(new NetworkMessage { MessageType = NetworkMessage.MessageTypeEnum.NetworkScoreboard, Data = sList }, TheRemote.Receiver);
+					ConnectionClient.SendMessage(new NetworkMessage { MessageType = NetworkMessage.MessageTypeEnum.NetworkScoreboard, Data = sList }, TheClient);
 				}
 			}
 		}
@@ -940,7 +950,7 @@ namespace GALRARIX.NetworkScoreboard
 		}
 
 		/// <summary>
-		/// Sends the options, and their files' modification times, to each receiver whose scoreboard has started.
+		/// Sends the options, and their files' modification times, to each started receiver.
 		/// </summary>
 		public void ScoreboardOptionsSend()
 		{

@@ -56,7 +56,7 @@ namespace ScoreboardReceiver
 			}
 		}
 
-		/// <summary>The lines recorded so far ("Initialize ...", "StartScoreboard ...", "Shutdown").</summary>
+		/// <summary>The lines recorded so far ("Initialize ...", "StartScoreboard ...", "NetworkScoreboard dropped ...", "Shutdown").</summary>
 		public string[] Lines
 		{
 			get { lock (m_oLines) return m_oLines.ToArray(); }
@@ -163,6 +163,8 @@ namespace ScoreboardReceiver
 						string sList = (string)oMessage["Data"];
 						if (oScoreboard != null)
 							Post(() => Invoke(oScoreboard, "NetworkScoreboardMessageListReceived", BindingFlags.InvokeMethod, sList, this));
+						else
+							m_oHost.Record("NetworkScoreboard dropped: no scoreboard started");
 						break;
 				}
 			}
