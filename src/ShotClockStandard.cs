@@ -940,7 +940,9 @@ namespace Shot_Clock_Standard
 
             if (m_oOptionsForm != null && m_oOptionsForm.Owner == null)
             {
-                // Mono takes the owner from a form whose owner closed and leaves it unseen, where Windows closes it
+                // Mono takes the owner from a form whose owner closed and leaves it unseen, where Windows closes it;
+                // the screens it would restore went with the profile that owner belonged to
+                m_oOptionsForm.DialogResult = DialogResult.Abort;
                 m_oOptionsForm.Close();
             }
 

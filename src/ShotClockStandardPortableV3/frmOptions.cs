@@ -503,7 +503,7 @@ namespace Shot_Clock_Standard
             {
                 pssScreens.UseCurrentStateForRestore();
             }
-            else
+            else if (DialogResult != DialogResult.Abort)
             {
                 pssScreens.RestoreState();
             }

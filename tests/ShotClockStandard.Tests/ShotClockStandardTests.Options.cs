@@ -181,14 +181,37 @@ namespace ShotClockStandard.Tests
 		}
 
 		[Fact]
-		public void OptionsOpenAgainAfterTheScreenThatOpenedThemCloses()
+		public void OptionsOpenAgainAfterAProfileSwitchInTheManagerTheyOpened()
 		{
 			var oScoreboard = Start();
-			oScoreboard.ShowOptions(new FormWrapper(Find<frmControlScreen>()));
+			var oDefault = oScoreboard.CurrentProfile;
+			oScoreboard.ShowOptions(new FormWrapper(Find<frmControlScreen>()), frmOptions.OptionsTabEnum.Screens);
 			frmOptions oFirst = Find<frmOptions>();
-			oScoreboard.RemoveProfileScreenFromCurrentProfile(oScoreboard.CurrentProfile.Screens.Cast<GALRARIX.NetworkScoreboard.ProfileScreen>().First(s => s.ScreenTypeID.Value == "control2"));
-			oScoreboard.ShowOptions(new FormWrapper(Find<frmShotClockPortraitVideo>()));
-			Assert.NotSame(oFirst, Find<frmOptions>());
+			Timer oName = Answer<GALRARIX.NetworkScoreboard.frmProfileEdit>(f =>
+			{
+				Get<TextBox>(f, "txtName").Text = "Gym A";
+				Get<Button>(f, "btnOK").PerformClick();
+			});
+			oFirst.BeginInvoke(new Action(() => Get<Button>(Find<GALRARIX.NetworkScoreboard.frmProfileManager>(), "btnProfileAdd").PerformClick()));
+			// The new profile's screen wizard hides the manager, which ends its dialog
+			Get<Button>(oFirst, "btnManageProfiles").PerformClick();
+			oName.Dispose();
+			var oWizard = Find<GALRARIX.NetworkScoreboard.frmProfileScreenWizard>();
+			oWizard.Controls.Find("tlpScreenTypeGroups", true)[0].Controls.OfType<RadioButton>().First(r => r.Text == "Control Screen").Checked = true;
+			oWizard.ProfileScreen.ScreenTypeID.Value = Scoreboard.SCREEN_TYPE_ID_CONTROL;
+			for (int i = 0; i < 5; i++)
+			{
+				oWizard.btnNext.PerformClick();
+			}
+			var oManager = Find<GALRARIX.NetworkScoreboard.frmProfileManager>();
+			oManager.cboCurrentProfile.SelectedItem = oDefault;
+			oManager.Close();
+
+			oScoreboard.ShowOptions(new FormWrapper(Find<frmControlScreen>()));
+			frmOptions oSecond = Find<frmOptions>();
+			Assert.NotSame(oFirst, oSecond);
+			Get<Control>(oSecond, "pssScreens").Controls.Find("chkEnable", true).Cast<CheckBox>().First(c => c.Text == "Shot Clock Screen 2").Checked = true;
+			Assert.Equal(2, Application.OpenForms.OfType<frmShotClockPortrait>().Count(f => f.Visible));
 		}
 
 		[Fact]
