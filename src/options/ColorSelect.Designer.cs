@@ -66,6 +66,8 @@ namespace GALRARIX.Options
             // 
             AutoScaleDimensions = new System.Drawing.SizeF(6.0F, 13.0F);
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            AutoSize = true;
+            AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             Controls.Add(cmdChange);
             Controls.Add(picColor);
             Controls.Add(lblName);

@@ -212,5 +212,17 @@ namespace ShotClockStandard.Tests
 			Assert.Equal(new[] { oBefore[1], oBefore[0] }.Concat(oBefore.Skip(2)), oFields.Items.Cast<object>());
 			Assert.Equal(0, oFields.SelectedIndex);
 		}
+
+		[Fact]
+		public void OptionsDialogShowsTheDelimitersAndWholeColourLabels()
+		{
+			frmOptions oForm = OpenOptions(Start());
+			oForm.SwitchToTab(frmOptions.OptionsTabEnum.DataOutput);
+			Label oDelimiter = Get<Label>(Get<Control>(oForm, "dlsCsvField"), "lblDelimiter");
+			Assert.Equal("Comma (,)", oDelimiter.Text);
+			Assert.True(oDelimiter.Height >= oDelimiter.Font.Height + 8, oDelimiter.Height.ToString());
+			Control oColor = Get<Control>(oForm, "csNumberBackground");
+			Assert.True(oColor.Width >= Get<Label>(oColor, "lblName").Right && oColor.Width >= Get<Button>(oColor, "cmdChange").Right, oColor.Width.ToString());
+		}
 	}
 }

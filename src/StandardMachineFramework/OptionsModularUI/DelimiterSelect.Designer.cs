@@ -91,6 +91,7 @@ namespace GALRARIX.OptionsModularUI
 			this.lblDelimiter.TabIndex = 0;
 			this.lblDelimiter.Text = "Delimiter";
 			this.lblDelimiter.UseMnemonic = false;
+			this.lblDelimiter.UseCompatibleTextRendering = true;
 			//
 			//btnEdit
 			//
