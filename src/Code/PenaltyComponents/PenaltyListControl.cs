@@ -487,6 +487,7 @@ namespace GALRARIX.PenaltyComponents
 				tlpPenaltyList.Controls.Remove(PenaltyInfo.ItemControl);
 
 				DestroyItemControl(PenaltyInfo.ItemControl, i);
+				PenaltyInfo.ItemControl.Dispose();
 
 				m_oPenaltyIndexInfos.RemoveAt(i);
 
