@@ -342,9 +342,11 @@ namespace GALRARIX.Common
                     if (oZoomSize.Height < 1) oZoomSize.Height = 1;
                     oImageRectangle.Size = CommonFunctions.ZoomSizeInSize(oImageRectangle.Size, oZoomSize);
                     oImage = new Bitmap(oImageRectangle.Width, oImageRectangle.Height);
-                    Graphics oGraphics = Graphics.FromImage(oImage);
-                    oGraphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
-                    oGraphics.DrawImage(Image, new Rectangle(Point.Empty, oImageRectangle.Size));
+                    using (Graphics oGraphics = Graphics.FromImage(oImage))
+                    {
+                        oGraphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
+                        oGraphics.DrawImage(Image, new Rectangle(Point.Empty, oImageRectangle.Size));
+                    }
                 }
                 oImageRectangle = CommonFunctions.CenterBoundsInBounds(oImageRectangle, oRectangle);
                 if ((paintParts & DataGridViewPaintParts.Background) != 0) graphics.FillRectangle(new SolidBrush(cellStyle.BackColor), cellBounds);
@@ -357,6 +359,7 @@ namespace GALRARIX.Common
                 {
                     graphics.DrawImage(oImage, oImageRectangle);
                 }
+                if (oImage != Image) oImage.Dispose();
                 if (m_Focused)
                 {
                     Rectangle newRect = new Rectangle(oRectangle.X + 3, oRectangle.Y + 3, oRectangle.Width - 6, oRectangle.Height - 6);
