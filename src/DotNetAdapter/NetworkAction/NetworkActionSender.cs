@@ -264,8 +264,14 @@ namespace GALRARIX.NetworkScoreboardComponents
             }
 
             m_NextCallPassthrough = true;
-            Info.Invoke(ThePayload.ActionName, ThePayload.GetArgumentObjects());
-            m_NextCallPassthrough = false;
+            try
+            {
+                Info.Invoke(ThePayload.ActionName, ThePayload.GetArgumentObjects());
+            }
+            finally
+            {
+                m_NextCallPassthrough = false;
+            }
 
             return true;
         }
