@@ -883,11 +883,27 @@ namespace GALRARIX.NetworkScoreboard
 			}
 		}
 
+		private bool IsOptionsFile(string TheFilePath)
+		{
+			foreach (FileOption TheFile in FileOption.GetFilesFromOptionsStructure(ScoreboardOptions))
+			{
+				if (!string.IsNullOrEmpty(TheFile.Value) && TheFile.Value == TheFilePath)
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
 		/// <summary>
 		/// Sends a requested file whole, or a large one piece by piece, each after the receiver confirmed the one before.
 		/// </summary>
 		private void SendFileContent(string TheFilePath, long ThePieceNumber, ScoreboardConnectionReceiverBase TheReceiver)
 		{
+			if (!IsOptionsFile(TheFilePath))
+			{
+				return;
+			}
 			NetworkScoreboardMessageList TheList = new NetworkScoreboardMessageList();
 			FileInfo TheFile = new FileInfo(TheFilePath);
 
