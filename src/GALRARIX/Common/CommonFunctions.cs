@@ -499,7 +499,7 @@ namespace GALRARIX.Common
             // Print the document
             docToPrint.Print();
 
-            return false;
+            return true;
         }
 
         /// <summary>
