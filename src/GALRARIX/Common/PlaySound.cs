@@ -10,6 +10,7 @@ namespace GALRARIX.Common
     {
         private SoundPlayer m_oPlayer = new SoundPlayer();
         private volatile bool m_IsLooping;
+        private volatile int m_LoopGeneration;
 
         public string SoundLocation
         {
@@ -46,7 +47,8 @@ namespace GALRARIX.Common
             // Mono's SoundPlayer.PlayLooping misses a Stop that comes before its loop starts and then plays forever,
             // so the loop is kept here and ends with the flag
             m_oPlayer.Load();
-            new Thread(() => { while (m_IsLooping) m_oPlayer.PlaySync(); }) { IsBackground = true }.Start();
+            int iLoopGeneration = ++m_LoopGeneration;
+            new Thread(() => { while (m_IsLooping && iLoopGeneration == m_LoopGeneration) m_oPlayer.PlaySync(); }) { IsBackground = true }.Start();
         }
 
         public void StopPlaying()
