@@ -55,7 +55,10 @@ namespace GALRARIX.NetworkCommon
 
 		public bool RemoveItem(MultipleItem TheItem)
 		{
-			return m_oItems.Remove(TheItem);
+			lock (m_oItems)
+			{
+				return m_oItems.Remove(TheItem);
+			}
 		}
 
 		public string[] AddDataForItem(MultipleItem TheItem, string NewData)
