@@ -94,7 +94,7 @@ namespace GALRARIX.NetworkCommon
 								throw new System.Exception("Could not parse the length of a message from the string \"" + sChunk + "\".");
 							}
 
-							i = iIndex + 1;
+							i = iIndex + m_sMessageDelimiter.Length;
 						}
 						else
 						{
