@@ -208,7 +208,7 @@ namespace GALRARIX.Options
 			DigitTypeOption[] loopTo1 = m_oAllDigitTypeOptions;
 			for (int IndexA = 0; IndexA < loopTo1.Length; IndexA++) {
 				DigitTypeOption ThisDigitType = loopTo1[IndexA];
-				if (!Allowed.ContainsKey(ThisDigitType.DigitType))
+				if (m_lAllowedDigitTypes != null && !Allowed.ContainsKey(ThisDigitType.DigitType))
 					continue;
 				Options.Add(ThisDigitType);
 			}
