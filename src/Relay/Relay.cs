@@ -33,7 +33,7 @@ namespace GALRARIX.RelayControl
 		}
 		public static void SendRelayCommand(RelayOption RelayOptions, RelayCommandArgumentInfo RelayCommandArguments, SendRelayCommandCompleteDelegate CompleteCallback, object Context, NoticeLog.NoticeLogger TheNoticeLogger, string NoticeName)
 		{
-			RelayRequestThread oThreadProcData = new RelayRequestThread(SynchronizationContext.Current, RelayOptions, RelayCommandArguments, CompleteCallback, Context, TheNoticeLogger, NoticeName);
+			RelayRequestThread oThreadProcData = new RelayRequestThread(SynchronizationContext.Current ?? new SynchronizationContext(), RelayOptions, RelayCommandArguments, CompleteCallback, Context, TheNoticeLogger, NoticeName);
 			Thread oThread = new Thread(oThreadProcData.ThreadProc);
 			oThread.Start();
 		}
