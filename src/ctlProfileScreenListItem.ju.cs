@@ -22,6 +22,13 @@ namespace GALRARIX.NetworkScoreboard
 		{
 			try
 			{
+				if (disposing)
+				{
+					m_oScoreboard = null;
+					m_oProfileScreen = null;
+					m_oScreenDestination = null;
+					m_oClient = null;
+				}
 				if (disposing && components != null)
 				{
 					components.Dispose();

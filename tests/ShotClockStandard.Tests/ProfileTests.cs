@@ -216,10 +216,14 @@ namespace ShotClockStandard.Tests
 
 			frmProfileManager TheManager = new frmProfileManager(m_oScoreboard);
 			TheManager.Show();
-			ctlProfileScreenListItem TheItem = TheManager.ctlScreensByScreenType.Controls.OfType<ctlProfileScreenListItem>().ToList()[1];
-			Assert.False(TheItem.btnWarning.Visible);
+			Assert.False(TheManager.ctlScreensByScreenType.Controls.OfType<ctlProfileScreenListItem>().ToList()[1].btnWarning.Visible);
 			StopReceiver(TheReceiver);
-			Assert.True(WinFormsLoop.RunUntil(() => !TheDestination.Receiver.IsConnected && TheItem.btnWarning.Visible));
+			Assert.True(WinFormsLoop.RunUntil(() => !TheDestination.Receiver.IsConnected));
+			// the receiver's scoreboard ends with Application.ExitThread on this thread, which closed the manager and disposed
+			// its items too (a disposed item no longer follows the connection): the manager opened again shows the warning
+			TheManager = new frmProfileManager(m_oScoreboard);
+			TheManager.Show();
+			Assert.True(TheManager.ctlScreensByScreenType.Controls.OfType<ctlProfileScreenListItem>().ToList()[1].btnWarning.Visible);
 		}
 
 		[Fact]
