@@ -65,11 +65,14 @@ namespace ShotClockStandard.Tests
 			oAnswer.Dispose();
 		}
 
-		// Closes the way its screens close it (no confirmation: the option is off)
+		// Closes the way its screens close it (no confirmation: the option is off). A dialog ended by Hide (StartUp's
+		// Continue Trial of a receiver's scoreboard, the trial notice) leaves the forms its ShowDialog disabled disabled
+		// on Mono, which drops a disabled form's WM_CLOSE: its scoreboard would stay open and keep saving its state.
 		internal static void Close(Scoreboard TheScoreboard)
 		{
 			foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
 			{
+				f.Enabled = true;
 				f.Close();
 			}
 			Drain();
@@ -271,6 +274,10 @@ namespace ShotClockStandard.Tests
 			// the operator gone, the receiver's scoreboard shuts down
 			oScoreboard.CurrentProfile.Destinations.Remove(oDestination);
 			Assert.True(WinFormsLoop.RunUntil(() => Screen() == null));
+			// Its exit (Application.ExitThread on this thread) closed the operator's screens too, as an application exit,
+			// which a scoreboard leaves alone: the operator closes as its screen would, or it keeps saving its state
+			bool bCancel = false;
+			oScoreboard.FormClosing(ref bCancel, false);
 			Drain();
 			oReceiver.Stop();
 			File.Delete(sVideo);
