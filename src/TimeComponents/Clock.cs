@@ -1231,14 +1231,13 @@ namespace GALRARIX.TimeComponents
             {
                 var Payload = new ClockPayload();
 
-                var with_1 = Payload;
-                with_1.CountDownToTime = CountDownToTime;
-                with_1.CountUpToTime = CountUpToTime;
-                with_1.CountDirection = CountDirection;
-                with_1.CurrentTime = CurrentTime;
-                with_1.LastTickTime = LastTickTime;
-                with_1.Running = Running;
-                with_1.IsEmpty = IsEmpty;
+                Payload.CountDownToTime = CountDownToTime;
+                Payload.CountUpToTime = CountUpToTime;
+                Payload.CountDirection = CountDirection;
+                Payload.CurrentTime = CurrentTime;
+                Payload.LastTickTime = LastTickTime;
+                Payload.Running = Running;
+                Payload.IsEmpty = IsEmpty;
 
                 return Payload;
             }

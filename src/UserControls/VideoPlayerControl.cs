@@ -555,12 +555,11 @@ namespace GALRARIX.Common
             // Update Scroll Percentage (when resizing, we only want to update this if the timer is not enabled - meaning this procedure has not run recently)
             if (!tmrRestoreScrollPercentage.Enabled)
             {
-                var tmpValue = vsbVideoQueuesScroll;
-                if (!m_ScrollBarVisible || tmpValue.Maximum + 1 - tmpValue.LargeChange == 0)
+                if (!m_ScrollBarVisible || vsbVideoQueuesScroll.Maximum + 1 - vsbVideoQueuesScroll.LargeChange == 0)
                     m_dScrollPercentage = 0.0d;
                 else
                     // Some values may end up just out of range
-                    m_dScrollPercentage = Math.Min(Math.Max(0.0d, tmpValue.Value / (double)(tmpValue.Maximum + 1 - tmpValue.LargeChange)), 1.0d);
+                    m_dScrollPercentage = Math.Min(Math.Max(0.0d, vsbVideoQueuesScroll.Value / (double)(vsbVideoQueuesScroll.Maximum + 1 - vsbVideoQueuesScroll.LargeChange)), 1.0d);
             }
 
             tlpVideoQueues.SuspendLayout();
@@ -580,10 +579,9 @@ namespace GALRARIX.Common
         private void tmrRestoreScrollPercentage_Tick(object sender, EventArgs e)
         {
             tmrRestoreScrollPercentage.Enabled = false;
-            var tmpValue = vsbVideoQueuesScroll;
             // Some values may end up just out of range
-            tmpValue.Value = ForceScrollBarValueInBounds((int)Math.Round(m_dScrollPercentage * (tmpValue.Maximum + 1 - tmpValue.LargeChange)));
-            UpdateForScrollBarValue(tmpValue.Value);
+            vsbVideoQueuesScroll.Value = ForceScrollBarValueInBounds((int)Math.Round(m_dScrollPercentage * (vsbVideoQueuesScroll.Maximum + 1 - vsbVideoQueuesScroll.LargeChange)));
+            UpdateForScrollBarValue(vsbVideoQueuesScroll.Value);
         }
 
         private void UpdateVideoQueuesScroll()
@@ -596,12 +594,11 @@ namespace GALRARIX.Common
             if (LastVideoQueuesScrollWidth > 0)
             {
                 // There is extra data that won't fit in the scroll viewer
-                var tmpValue = vsbVideoQueuesScroll;
-                tmpValue.LargeChange = LastVideoQueuesScrollHeight;
-                tmpValue.SmallChange = m_iStretchedQueueHeight + GetVideoQueueControlMargin(m_iStretchedQueueHeight).Vertical;
-                tmpValue.Maximum = LastVideoQueuesScrollWidth + LastVideoQueuesScrollHeight; // Maximum + 1 - LargeChange = The max value
-                tmpValue.Value = ForceScrollBarValueInBounds(-tlpVideoQueues.Top);
-                UpdateForScrollBarValue(tmpValue.Value);
+                vsbVideoQueuesScroll.LargeChange = LastVideoQueuesScrollHeight;
+                vsbVideoQueuesScroll.SmallChange = m_iStretchedQueueHeight + GetVideoQueueControlMargin(m_iStretchedQueueHeight).Vertical;
+                vsbVideoQueuesScroll.Maximum = LastVideoQueuesScrollWidth + LastVideoQueuesScrollHeight; // Maximum + 1 - LargeChange = The max value
+                vsbVideoQueuesScroll.Value = ForceScrollBarValueInBounds(-tlpVideoQueues.Top);
+                UpdateForScrollBarValue(vsbVideoQueuesScroll.Value);
                 m_ScrollBarVisible = true;
             }
             else
@@ -750,8 +747,7 @@ namespace GALRARIX.Common
 
         private int ForceScrollBarValueInBounds(int TheValue)
         {
-            var tmpValue = vsbVideoQueuesScroll;
-            return Math.Min(Math.Max(tmpValue.Minimum, TheValue), tmpValue.Maximum + 1 - tmpValue.LargeChange);
+            return Math.Min(Math.Max(vsbVideoQueuesScroll.Minimum, TheValue), vsbVideoQueuesScroll.Maximum + 1 - vsbVideoQueuesScroll.LargeChange);
         }
 
         private void pnlVideoQueuesScroll_SizeChanged(object sender, EventArgs e)

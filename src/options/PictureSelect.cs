@@ -213,9 +213,8 @@ namespace GALRARIX.Options
             PictureChangedEventHandler tmpEvent = PictureChangedEvent;
             if (tmpEvent != null)
             {
-                PictureChangedEventHandler argsender2 = tmpEvent;
                 PictureSelect withBlock = this;
-                argsender2(ref withBlock, NewPicture);
+                tmpEvent(ref withBlock, NewPicture);
             }
         }
 

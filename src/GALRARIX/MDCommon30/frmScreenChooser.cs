@@ -97,14 +97,12 @@ namespace GALRARIX.Common
 
             var btn = new Button();
             tlpOptions.Controls.Add(btn, 0, RowIndex);
-            var argbtn = btn;
-            argbtn.Text = ScreenOption.Name;
-            argbtn.Padding = new Padding(8, 5, 5, 6);
-            argbtn.Margin = new Padding(0, 10, 0, 10);
-            argbtn.Anchor = AnchorStyles.None;
-            argbtn.AutoSize = true;
-            argbtn.Font = btnClose.Font;
-            argbtn = null;
+            btn.Text = ScreenOption.Name;
+            btn.Padding = new Padding(8, 5, 5, 6);
+            btn.Margin = new Padding(0, 10, 0, 10);
+            btn.Anchor = AnchorStyles.None;
+            btn.AutoSize = true;
+            btn.Font = btnClose.Font;
             ButtonList.Add(btn);
             ButtonCallback callback = new ButtonCallback(ScreenOption, this);
             btn.Click += callback.ButtonClick;
@@ -115,13 +113,11 @@ namespace GALRARIX.Common
             {
                 var lbl = new Label();
                 tlpOptions.Controls.Add(lbl, 1, RowIndex);
-                var arglbl = lbl;
-                arglbl.Text = ScreenOption.Description;
-                arglbl.AutoSize = true;
-                arglbl.Anchor = AnchorStyles.Left;
-                arglbl.Margin = new Padding(10, 10, 0, 10);
-                arglbl.Font = btnClose.Font;
-                arglbl = null;
+                lbl.Text = ScreenOption.Description;
+                lbl.AutoSize = true;
+                lbl.Anchor = AnchorStyles.Left;
+                lbl.Margin = new Padding(10, 10, 0, 10);
+                lbl.Font = btnClose.Font;
             }
 
         }
@@ -143,9 +139,8 @@ namespace GALRARIX.Common
 
             foreach (var btn in ButtonList)
             {
-                var argbtn = btn;
-                argbtn.AutoSize = false;
-                argbtn.Size = MaxSize;
+                btn.AutoSize = false;
+                btn.Size = MaxSize;
             }
         }
 

@@ -198,16 +198,14 @@ namespace GALRARIX.Options
 
 			Dictionary<GALRARIX.LED.LEDTypeEnum, bool> Allowed = new Dictionary<GALRARIX.LED.LEDTypeEnum, bool>();
 			if (m_lAllowedDigitTypes != null) {
-				LEDTypeEnum[] loopTo = m_lAllowedDigitTypes;
-				for (int i = 0; i < loopTo.Length; i++) {
-					GALRARIX.LED.LEDTypeEnum T = loopTo[i];
+				for (int i = 0; i < m_lAllowedDigitTypes.Length; i++) {
+					GALRARIX.LED.LEDTypeEnum T = m_lAllowedDigitTypes[i];
 					Allowed[T] = true;
 				}
 			}
 
-			DigitTypeOption[] loopTo1 = m_oAllDigitTypeOptions;
-			for (int IndexA = 0; IndexA < loopTo1.Length; IndexA++) {
-				DigitTypeOption ThisDigitType = loopTo1[IndexA];
+			for (int IndexA = 0; IndexA < m_oAllDigitTypeOptions.Length; IndexA++) {
+				DigitTypeOption ThisDigitType = m_oAllDigitTypeOptions[IndexA];
 				if (m_lAllowedDigitTypes != null && !Allowed.ContainsKey(ThisDigitType.DigitType))
 					continue;
 				Options.Add(ThisDigitType);
