@@ -713,7 +713,7 @@ namespace GALRARIX.NetworkScoreboard
 
 		private void m_oScoreboard_DestinationDisplaysUpdated(GALRARIX.NetworkScoreboard.BaseNetworkScoreboard sender, DestinationBase TheDestination)
 		{
-			if (m_oProfileScreen.ScreenDestination != null && (object)m_oProfileScreen.ScreenDestination.Destination == (object)TheDestination)
+			if (m_oProfileScreen.ScreenDestination != null && m_oProfileScreen.ScreenDestination.Destination == TheDestination)
 			{
 				UpdateDisplay();
 			}

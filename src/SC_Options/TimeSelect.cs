@@ -481,14 +481,14 @@ namespace GALRARIX.Options
             long lTemp;
             if (m_lMaxHours > 0)
             {
-                lTemp = (long)lTimeNumTicks / (3600L * 10000000);
-                lTimeNumTicks = (long)(lTimeNumTicks - lTemp * 3600L * 10000000);
+                lTemp = lTimeNumTicks / (3600L * 10000000);
+                lTimeNumTicks = lTimeNumTicks - lTemp * 3600L * 10000000;
                 nudHours.Value = Math.Max(Math.Min(lTemp, m_lMaxHours), m_lMinHours);
             }
             if (m_lMaxMinutes > 0)
             {
-                lTemp = (long)lTimeNumTicks / (60L * 10000000);
-                lTimeNumTicks = (long)(lTimeNumTicks - lTemp * 60L * 10000000);
+                lTemp = lTimeNumTicks / (60L * 10000000);
+                lTimeNumTicks = lTimeNumTicks - lTemp * 60L * 10000000;
                 nudMinutes.Value = Math.Max(Math.Min(lTemp, m_lMaxMinutes), m_lMinMinutes);
             }
             if (m_dMaxSeconds > 0)

@@ -228,7 +228,7 @@ namespace GALRARIX.ScoreBanner
             {
                 var oIndex = m_oOptions.GetMainItemIndexOption(oItem.MainItem);
                 if (oIndex != null)
-                    oItem.SortOrder = (int)oIndex.Value;
+                    oItem.SortOrder = oIndex.Value;
             }
         }
 
@@ -248,7 +248,7 @@ namespace GALRARIX.ScoreBanner
             var oSortedList = new System.Collections.Generic.SortedDictionary<string, SBDisplayItem>();
             foreach (ScoreBannerOption.MainItemsEnum oItemNo in Items.Keys)
             {
-                SBDisplayItem oItem = Items[(ScoreBannerOption.MainItemsEnum)oItemNo];
+                SBDisplayItem oItem = Items[oItemNo];
                 if (oItem.SortOrder != 0 | ShowNotVisible)
                     oSortedList.Add(System.Convert.ToString(oItem.SortOrder) + oItem.DisplayText, oItem);
             }

@@ -115,7 +115,7 @@ namespace GALRARIX.ScoreboardComponentsGeneric
 
                 try
                 {
-                    TheState = (StateSaveState)ScoreboardStateSaver.GetStateAsSpecificType<StateSaveState>(this.Name, value);
+                    TheState = ScoreboardStateSaver.GetStateAsSpecificType<StateSaveState>(this.Name, value);
                 }
                 catch (Exception ex)
                 {
@@ -123,7 +123,7 @@ namespace GALRARIX.ScoreboardComponentsGeneric
                     return;
                 }
 
-                this.Value = (ValueType)TheState.Value.Value;
+                this.Value = TheState.Value.Value;
             }
         }
 

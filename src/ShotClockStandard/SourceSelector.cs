@@ -218,7 +218,7 @@ namespace GALRARIX.ScoreboardComponentsGeneric
 
                 try
                 {
-                    StateToSave = (ScoreboardState)ScoreboardStateSaver.GetStateAsSpecificType<ScoreboardState>(this.Name, value);
+                    StateToSave = ScoreboardStateSaver.GetStateAsSpecificType<ScoreboardState>(this.Name, value);
                 }
                 catch (Exception ex)
                 {

@@ -77,7 +77,7 @@ namespace Shot_Clock_Standard
         {
             get 
             {
-                return (ConstantRunningStateEnum)m_lConstantRunningState;
+                return m_lConstantRunningState;
             }
         }
     }

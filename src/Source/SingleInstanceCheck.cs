@@ -34,7 +34,7 @@ namespace GALRARIX.Common
                 SingleInstanceCheck.StartUpNextInstanceEventHandler comparand;
                 do {
                     comparand = instanceEventHandler;
-                    instanceEventHandler = Interlocked.CompareExchange<SingleInstanceCheck.StartUpNextInstanceEventHandler>(ref StartUpNextInstanceEvent, (SingleInstanceCheck.StartUpNextInstanceEventHandler) Delegate.Combine((Delegate) comparand, (Delegate) value), comparand);
+                    instanceEventHandler = Interlocked.CompareExchange<SingleInstanceCheck.StartUpNextInstanceEventHandler>(ref StartUpNextInstanceEvent, (SingleInstanceCheck.StartUpNextInstanceEventHandler) Delegate.Combine(comparand, value), comparand);
                 }
                 while (instanceEventHandler != comparand);
             }
@@ -44,7 +44,7 @@ namespace GALRARIX.Common
                 SingleInstanceCheck.StartUpNextInstanceEventHandler comparand;
                 do {
                     comparand = instanceEventHandler;
-                    instanceEventHandler = Interlocked.CompareExchange<SingleInstanceCheck.StartUpNextInstanceEventHandler>(ref StartUpNextInstanceEvent, (SingleInstanceCheck.StartUpNextInstanceEventHandler) Delegate.Remove((Delegate) comparand, (Delegate) value), comparand);
+                    instanceEventHandler = Interlocked.CompareExchange<SingleInstanceCheck.StartUpNextInstanceEventHandler>(ref StartUpNextInstanceEvent, (SingleInstanceCheck.StartUpNextInstanceEventHandler) Delegate.Remove(comparand, value), comparand);
                 }
                 while (instanceEventHandler != comparand);
             }
@@ -69,7 +69,7 @@ namespace GALRARIX.Common
                 return;
             try
             {
-                m_sync = AsyncOperationManager.CreateOperation((object) null);
+                m_sync = AsyncOperationManager.CreateOperation(null);
                 CreateServer();
                 if (IsFirstInstance)
                     return;
@@ -95,7 +95,7 @@ namespace GALRARIX.Common
             if (this.m_ServerPipe == null && this.InitServer())
             {
                 SingleInstanceCheck.ListenerDelegate listenerDelegate = new SingleInstanceCheck.ListenerDelegate(this.Listen);
-                listenerDelegate.BeginInvoke((AsyncCallback) null, (object) null);
+                listenerDelegate.BeginInvoke(null, null);
             }
             this.m_IsFirstInstance = this.m_ServerPipe != null;
         }
@@ -110,7 +110,7 @@ namespace GALRARIX.Common
                 SecurityIdentifier securityIdentifier;
                 using (WindowsIdentity currentIdentity = WindowsIdentity.GetCurrent())
                     securityIdentifier = currentIdentity.User;
-                PipeAccessRule rule = new PipeAccessRule((IdentityReference) securityIdentifier, PipeAccessRights.ReadWrite, AccessControlType.Allow);
+                PipeAccessRule rule = new PipeAccessRule(securityIdentifier, PipeAccessRights.ReadWrite, AccessControlType.Allow);
                 pipeSecurity.AddAccessRule(rule);
                 this.m_ServerPipe = new NamedPipeServerStream(this.m_Name, PipeDirection.InOut, 1, PipeTransmissionMode.Byte, PipeOptions.None, 0, 0, pipeSecurity);
                 return true;
@@ -118,7 +118,7 @@ namespace GALRARIX.Common
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                this.m_ServerPipe = (NamedPipeServerStream) null;
+                this.m_ServerPipe = null;
                 ProjectData.ClearProjectError();
             }
             return false;
@@ -131,7 +131,7 @@ namespace GALRARIX.Common
                 do
                 {
                     this.m_ServerPipe.WaitForConnection();
-                    StreamReader streamReader1 = new StreamReader((Stream) this.m_ServerPipe);
+                    StreamReader streamReader1 = new StreamReader(this.m_ServerPipe);
                     try
                     {
                         StringBuilder stringBuilder = new StringBuilder();
@@ -143,7 +143,7 @@ namespace GALRARIX.Common
                             else
                                 break;
                         }
-                        this.m_sync.Post(new SendOrPostCallback(this.OnStartUpNextInstanceCallback), (object) this.GetArgsFromXML(stringBuilder.ToString()));
+                        this.m_sync.Post(new SendOrPostCallback(this.OnStartUpNextInstanceCallback), this.GetArgsFromXML(stringBuilder.ToString()));
                     }
                     finally
                     {
@@ -176,7 +176,7 @@ namespace GALRARIX.Common
                 }
                 try
                 {
-                    using (StreamWriter streamWriter1 = new StreamWriter((Stream) pipeClientStream1))
+                    using (StreamWriter streamWriter1 = new StreamWriter(pipeClientStream1))
                     {
                         streamWriter1.AutoFlush = true;
                         streamWriter1.WriteLine(message);
@@ -196,7 +196,7 @@ namespace GALRARIX.Common
             SingleInstanceCheck.StartUpNextInstanceEventHandler instanceEvent = this.StartUpNextInstanceEvent;
             if (instanceEvent == null)
                 return;
-            instanceEvent((object) this, startupEventArgs);
+            instanceEvent(this, startupEventArgs);
         }
 
         private ReadOnlyCollection<string> GetArgsFromXML(string xmlString)
@@ -204,8 +204,8 @@ namespace GALRARIX.Common
             XNamespace @namespace = XNamespace.Get("");
             XName name = @namespace.GetName("item");
             XElement xelement = XElement.Parse(xmlString);
-            IEnumerable<string> strings = xelement.Elements(name).Select<XElement, string>((Func<XElement, string>) (item => item.Value)).ToArray<string>();
-            return new ReadOnlyCollection<string>((IList<string>) strings.ToArray<string>());
+            IEnumerable<string> strings = xelement.Elements(name).Select<XElement, string>(item => item.Value).ToArray<string>();
+            return new ReadOnlyCollection<string>(strings.ToArray<string>());
         }
 
         private string GetArgsAsXML()
@@ -213,10 +213,10 @@ namespace GALRARIX.Common
             XNamespace @namespace = XNamespace.Get("");
             XName itemName = @namespace.GetName("item");
             XName name = @namespace.GetName("items");
-            IEnumerable<XElement> xelements = ((IEnumerable<string>) Environment.GetCommandLineArgs()).Select<string, XElement>((Func<string, XElement>) (item => new XElement(itemName, item)));
+            IEnumerable<XElement> xelements = Environment.GetCommandLineArgs().Select<string, XElement>(item => new XElement(itemName, item));
             XElement xelement = new XElement(name);
-            xelement.Add((object) xelements.Skip<XElement>(1));
-            return ((XContainer) xelement).ToString();
+            xelement.Add(xelements.Skip<XElement>(1));
+            return xelement.ToString();
         }
 
         private static string GetAppIDName(Assembly assemb)

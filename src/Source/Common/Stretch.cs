@@ -521,7 +521,7 @@ namespace GALRARIX.Stretch
                 {
                     MyControlCast1 = null;
                 }
-                bool blnParentIsMain = NewLateBinding.LateGet(MyControl, null, "parent", new object[0], null, null, null) == (object)m_oContainer;
+                bool blnParentIsMain = NewLateBinding.LateGet(MyControl, null, "parent", new object[0], null, null, null) == m_oContainer;
                 if (!blnParentIsMain)
                 {
                     Control MyGroup = (Control)NewLateBinding.LateGet(MyControl, null, "parent", new object[0], null, null, null);
