@@ -481,19 +481,19 @@ namespace GALRARIX.Options
             long lTemp;
             if (m_lMaxHours > 0)
             {
-                lTemp = lTimeNumTicks / (3600L * 10000000);
-                lTimeNumTicks = lTimeNumTicks - lTemp * 3600L * 10000000;
+                lTemp = lTimeNumTicks / TimeSpan.TicksPerHour;
+                lTimeNumTicks = lTimeNumTicks - lTemp * TimeSpan.TicksPerHour;
                 nudHours.Value = Math.Max(Math.Min(lTemp, m_lMaxHours), m_lMinHours);
             }
             if (m_lMaxMinutes > 0)
             {
-                lTemp = lTimeNumTicks / (60L * 10000000);
-                lTimeNumTicks = lTimeNumTicks - lTemp * 60L * 10000000;
+                lTemp = lTimeNumTicks / TimeSpan.TicksPerMinute;
+                lTimeNumTicks = lTimeNumTicks - lTemp * TimeSpan.TicksPerMinute;
                 nudMinutes.Value = Math.Max(Math.Min(lTemp, m_lMaxMinutes), m_lMinMinutes);
             }
             if (m_dMaxSeconds > 0)
             {
-                decimal dTemp = (decimal)lTimeNumTicks / 10000000;
+                decimal dTemp = (decimal)lTimeNumTicks / TimeSpan.TicksPerSecond;
                 nudSeconds.Value = Math.Max(Math.Min(dTemp, m_dMaxSeconds), m_dMinSeconds);
             }
         }
@@ -508,15 +508,15 @@ namespace GALRARIX.Options
             long lTimeNumTicks = 0;
             if (m_lMaxHours > 0)
             {
-                lTimeNumTicks += (long)nudHours.Value * 3600L * 10000000;
+                lTimeNumTicks += (long)nudHours.Value * TimeSpan.TicksPerHour;
             }
             if (m_lMaxMinutes > 0)
             {
-                lTimeNumTicks += (long)nudMinutes.Value * 60L * 10000000;
+                lTimeNumTicks += (long)nudMinutes.Value * TimeSpan.TicksPerMinute;
             }
             if (m_dMaxSeconds > 0)
             {
-                lTimeNumTicks += (long)(nudSeconds.Value * 10000000);
+                lTimeNumTicks += (long)(nudSeconds.Value * TimeSpan.TicksPerSecond);
             }
             m_oTime = new TimeSpan(lTimeNumTicks);
         }

@@ -212,7 +212,7 @@ namespace GALRARIX.NetworkScoreboard
 			frmDestinationEdit Form = new frmDestinationEdit();
 			
 			ProfileDestination Destination = new ProfileDestination();
-			Destination.Port.Value = 8080;
+			Destination.Port.Value = GALRARIX.NetworkScoreboardCommon.General.PORT_DEFAULT;
 			
 			Form.Destination = Destination;
 			Form.Mode = frmDestinationEdit.ModeEnum.Add;

@@ -648,17 +648,17 @@ namespace GALRARIX.Options
 
 			if ( m_lMaxHours > 0L )
 			{
-				MinimumTicks = checked( MinimumTicks + m_lMinHours * 36000000000L );
+				MinimumTicks = checked( MinimumTicks + m_lMinHours * TimeSpan.TicksPerHour );
 			}
 
 			if ( m_lMaxMinutes > 0L )
 			{
-				MinimumTicks = checked( MinimumTicks + m_lMinMinutes * 600000000L );
+				MinimumTicks = checked( MinimumTicks + m_lMinMinutes * TimeSpan.TicksPerMinute );
 			}
 
 			if ( decimal.Compare( m_dMaxSeconds, 0m ) > 0 )
 			{
-				MinimumTicks = Convert.ToInt64( decimal.Add( new decimal( MinimumTicks ), decimal.Multiply( RoundSecondsToDecimals( m_dMinSeconds ), new decimal( 10000000L ) ) ) );
+				MinimumTicks = Convert.ToInt64( decimal.Add( new decimal( MinimumTicks ), decimal.Multiply( RoundSecondsToDecimals( m_dMinSeconds ), new decimal( TimeSpan.TicksPerSecond ) ) ) );
 			}
 
 			System.TimeSpan MinTime = new System.TimeSpan( MinimumTicks );
@@ -720,8 +720,8 @@ namespace GALRARIX.Options
 
 				if ( m_lMaxHours > 0L )
 				{
-					LongUnits = TicksLeft / 36000000000L;
-					TicksLeft = checked( TicksLeft - LongUnits * 36000000000L );
+					LongUnits = TicksLeft / TimeSpan.TicksPerHour;
+					TicksLeft = checked( TicksLeft - LongUnits * TimeSpan.TicksPerHour );
 					nsHours.Value = new decimal( Math.Max( Math.Min( LongUnits, m_lMaxHours ), m_lMinHours ) );
 				}
 				else
@@ -731,8 +731,8 @@ namespace GALRARIX.Options
 
 				if ( m_lMaxMinutes > 0L )
 				{
-					LongUnits = TicksLeft / 600000000L;
-					TicksLeft = checked( TicksLeft - LongUnits * 600000000L );
+					LongUnits = TicksLeft / TimeSpan.TicksPerMinute;
+					TicksLeft = checked( TicksLeft - LongUnits * TimeSpan.TicksPerMinute );
 					nsMinutes.Value = new decimal( Math.Max( Math.Min( LongUnits, m_lMaxMinutes ), m_lMinMinutes ) );
 				}
 				else
@@ -742,7 +742,7 @@ namespace GALRARIX.Options
 
 				if ( decimal.Compare( m_dMaxSeconds, 0m ) > 0 )
 				{
-					decimal DecimalUnits = decimal.Divide( new decimal( TicksLeft ), new decimal( 10000000L ) );
+					decimal DecimalUnits = decimal.Divide( new decimal( TicksLeft ), new decimal( TimeSpan.TicksPerSecond ) );
 					DecimalUnits = RoundSecondsToDecimals( DecimalUnits );
 					// Decimal calcs can cause this, use max value to compensate
 					nsSeconds.Value = Math.Max( Math.Min( DecimalUnits, RoundSecondsToDecimals( m_dMaxSeconds ) ), RoundSecondsToDecimals( m_dMinSeconds ) );
@@ -777,12 +777,12 @@ namespace GALRARIX.Options
 				if ( nsSeconds.IsEmpty )
 				{
 					// Seconds on and empty, add in min secs
-					NewTicks = Convert.ToInt64( decimal.Add( new decimal( NewTicks ), decimal.Multiply( RoundSecondsToDecimals( m_dMinSeconds ), new decimal( 10000000L ) ) ) );
+					NewTicks = Convert.ToInt64( decimal.Add( new decimal( NewTicks ), decimal.Multiply( RoundSecondsToDecimals( m_dMinSeconds ), new decimal( TimeSpan.TicksPerSecond ) ) ) );
 				}
 				else
 				{
 					// Seconds on and not empty, add in value
-					NewTicks = Convert.ToInt64( decimal.Add( new decimal( NewTicks ), decimal.Multiply( nsSeconds.Value, new decimal( 10000000L ) ) ) );
+					NewTicks = Convert.ToInt64( decimal.Add( new decimal( NewTicks ), decimal.Multiply( nsSeconds.Value, new decimal( TimeSpan.TicksPerSecond ) ) ) );
 					NewIsEmpty = false;
 				}
 			}
@@ -793,12 +793,12 @@ namespace GALRARIX.Options
 				if ( nsMinutes.IsEmpty )
 				{
 					// Minutes on and empty, add in min minutes
-					NewTicks = checked( NewTicks + m_lMinMinutes * 600000000L );
+					NewTicks = checked( NewTicks + m_lMinMinutes * TimeSpan.TicksPerMinute );
 				}
 				else
 				{
 					// Minutes on and not empty, add in value
-					NewTicks = Convert.ToInt64( decimal.Add( new decimal( NewTicks ), decimal.Multiply( nsMinutes.Value, new decimal( 600000000L ) ) ) );
+					NewTicks = Convert.ToInt64( decimal.Add( new decimal( NewTicks ), decimal.Multiply( nsMinutes.Value, new decimal( TimeSpan.TicksPerMinute ) ) ) );
 					NewIsEmpty = false;
 				}
 			}
@@ -809,7 +809,7 @@ namespace GALRARIX.Options
 				if ( nsHours.IsEmpty )
 				{
 					// Hours on and empty, add in min hours
-					NewTicks = checked( NewTicks + m_lMinHours * 36000000000L );
+					NewTicks = checked( NewTicks + m_lMinHours * TimeSpan.TicksPerHour );
 				}
 				else
 				{

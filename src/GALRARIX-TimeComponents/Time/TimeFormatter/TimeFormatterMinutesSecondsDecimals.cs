@@ -52,24 +52,24 @@ namespace GALRARIX.TimeComponents
           {
             lTicks = yRoundedTime.Ticks;
             // seconds
-            sTime = sTime + Conversions.ToString(lTicks / 10000000);
+            sTime = sTime + Conversions.ToString(lTicks / TimeSpan.TicksPerSecond);
             // separator
             sTime = sTime + ".";
 
             // decimal part
-            sTime = sTime + (Conversions.ToString(lTicks % 10000000 / yDecimalsTimeSpan.Ticks)).PadLeft((int)m_lDecimalsUnderMinute, '0').PadRight((int)m_lDigitsRight, ' ');
+            sTime = sTime + (Conversions.ToString(lTicks % TimeSpan.TicksPerSecond / yDecimalsTimeSpan.Ticks)).PadLeft((int)m_lDecimalsUnderMinute, '0').PadRight((int)m_lDigitsRight, ' ');
           }
           else
           {
             yTimeSpan = TimeRounder.RoundTime(TheTime, TimeGeneral.GetTimeSpanSecond(), TheClockDirection);
             lTicks = yTimeSpan.Ticks;
             // minutes
-            sTime = sTime + Conversions.ToString(lTicks / 600000000);
+            sTime = sTime + Conversions.ToString(lTicks / TimeSpan.TicksPerMinute);
             // separator
             sTime = sTime + ":";
 
             // seconds
-            sTime = sTime + (Conversions.ToString(lTicks % 600000000 / 10000000)).PadLeft(2, '0').PadRight((int)m_lDigitsRight, ' ');
+            sTime = sTime + (Conversions.ToString(lTicks % TimeSpan.TicksPerMinute / TimeSpan.TicksPerSecond)).PadLeft(2, '0').PadRight((int)m_lDigitsRight, ' ');
           }
         } 
 

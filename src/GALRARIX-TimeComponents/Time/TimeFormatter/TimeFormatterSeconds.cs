@@ -70,12 +70,12 @@ namespace GALRARIX.TimeComponents
         TimeSpan yDecimalsTimeSpan = TimeGeneral.GetTimeSpanSecondDecimals((int)m_lDecimalsToShowBelowTime);
         TimeSpan yRoundedTime = TimeRounder.RoundTime(TheTime, yDecimalsTimeSpan, TheClockDirection);
         lTicks = yRoundedTime.Ticks;
-        sTime = sTime + (lTicks / 10000000);
+        sTime = sTime + (lTicks / TimeSpan.TicksPerSecond);
         // separator
         sTime = sTime + ".";
 
         // decimal part
-        string sWithoutPadding = ((lTicks % 10000000) / (yDecimalsTimeSpan.Ticks)).ToString();
+        string sWithoutPadding = ((lTicks % TimeSpan.TicksPerSecond) / (yDecimalsTimeSpan.Ticks)).ToString();
         sTime = sTime + sWithoutPadding.PadLeft((int)m_lDecimalsToShowBelowTime, '0').
                           PadRight((int)m_lDigitsRight, ' ');
 
@@ -85,7 +85,7 @@ namespace GALRARIX.TimeComponents
         TimeSpan yTimeSpan = TimeRounder.RoundTime(TheTime, TimeGeneral.GetTimeSpanSecond(), TheClockDirection);
         lTicks = yTimeSpan.Ticks;
         // Regular seconds
-        string sLeftNumber = (lTicks / 10000000).ToString();
+        string sLeftNumber = (lTicks / TimeSpan.TicksPerSecond).ToString();
         if ((m_lDigitsRight > 0) && (sLeftNumber.Length > m_lDigitsRight))
         {
           sTime += Strings.Left(sLeftNumber, (int)(sLeftNumber.Length - m_lDigitsRight)) + " " +

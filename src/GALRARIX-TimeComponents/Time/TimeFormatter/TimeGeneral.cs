@@ -35,7 +35,7 @@ namespace GALRARIX.TimeComponents
       {
         Decimals = 7;
       }
-      long lTicks = 10000000 / (long)(Math.Round(Math.Pow(10d, Decimals)));
+      long lTicks = TimeSpan.TicksPerSecond / (long)(Math.Round(Math.Pow(10d, Decimals)));
       TimeSpan yTimeSpan = new TimeSpan(lTicks);
       return yTimeSpan;
     }
