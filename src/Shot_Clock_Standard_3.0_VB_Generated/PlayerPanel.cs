@@ -368,36 +368,32 @@ namespace GALRARIX.StatisticsPanel
 			tlpFields.SuspendLayout();
 
 			// Player name
-			var argWinControl = lblPlayerName;
-			argWinControl.BackColor = m_oItemBackgroundColor;
-			argWinControl.ForeColor = m_oPlayerNameColor;
-			argWinControl.Font = m_oPlayerNameFont;
-			argWinControl.Visible = m_PlayerNameVisible;
+			lblPlayerName.BackColor = m_oItemBackgroundColor;
+			lblPlayerName.ForeColor = m_oPlayerNameColor;
+			lblPlayerName.Font = m_oPlayerNameFont;
+			lblPlayerName.Visible = m_PlayerNameVisible;
 
 			// Player number
-			LEDNumber arglednPlayerNumber = lednPlayerNumber;
-			arglednPlayerNumber.BackColor = m_oItemBackgroundColor;
-			arglednPlayerNumber.DigitType = m_lDigitType;
-			arglednPlayerNumber.MaxValue = m_lPlayerNumberMaxValue;
-			arglednPlayerNumber.ForeColor = m_oPlayerNumberColor;
-			arglednPlayerNumber.Visible = m_PlayerNumberVisible;
+			lednPlayerNumber.BackColor = m_oItemBackgroundColor;
+			lednPlayerNumber.DigitType = m_lDigitType;
+			lednPlayerNumber.MaxValue = m_lPlayerNumberMaxValue;
+			lednPlayerNumber.ForeColor = m_oPlayerNumberColor;
+			lednPlayerNumber.Visible = m_PlayerNumberVisible;
 
 			// Fouls
-			LEDNumber arglednFouls = lednFouls;
-			arglednFouls.BackColor = m_oItemBackgroundColor;
-			arglednFouls.DigitType = m_lDigitType;
-			arglednFouls.MaxValue = m_lFoulsMaxValue;
-			arglednFouls.Visible = m_FoulsVisible;
+			lednFouls.BackColor = m_oItemBackgroundColor;
+			lednFouls.DigitType = m_lDigitType;
+			lednFouls.MaxValue = m_lFoulsMaxValue;
+			lednFouls.Visible = m_FoulsVisible;
 			// NOTE: Set the color after any settings that update it
 			UpdateFoulsColor();
 
 			// Points
-			LEDNumber arglednPoints = lednPoints;
-			arglednPoints.BackColor = m_oItemBackgroundColor;
-			arglednPoints.DigitType = m_lDigitType;
-			arglednPoints.MaxValue = m_lPointsMaxValue;
-			arglednPoints.ForeColor = m_oPointsColor;
-			arglednPoints.Visible = m_PointsVisible;
+			lednPoints.BackColor = m_oItemBackgroundColor;
+			lednPoints.DigitType = m_lDigitType;
+			lednPoints.MaxValue = m_lPointsMaxValue;
+			lednPoints.ForeColor = m_oPointsColor;
+			lednPoints.Visible = m_PointsVisible;
 
 			// Overall
 			SizeToHeight(100);
@@ -431,12 +427,11 @@ namespace GALRARIX.StatisticsPanel
 
 		private void SizeLedNumberToHeight(int TheHeight, LEDNumber TheLedNumber)
 		{
-			var argLEDNumber = TheLedNumber;
-			argLEDNumber.FontSize = (int)Math.Round(Math.Max(Math.Floor(0.8181818181818182d * TheHeight), 1d));
-			argLEDNumber.PaddingHoriz = (int)Math.Round(Math.Floor(0.1111111111111111d * argLEDNumber.FontSize));
-			argLEDNumber.PaddingVertical = (int)Math.Round(Math.Floor(0.1111111111111111d * argLEDNumber.FontSize));
-			argLEDNumber.Spacing = (int)Math.Round(Math.Floor(0.16666666666666666d * argLEDNumber.FontSize));
-			argLEDNumber.Margin = GetMarginForHeight(TheHeight);
+			TheLedNumber.FontSize = (int)Math.Round(Math.Max(Math.Floor(0.8181818181818182d * TheHeight), 1d));
+			TheLedNumber.PaddingHoriz = (int)Math.Round(Math.Floor(0.1111111111111111d * TheLedNumber.FontSize));
+			TheLedNumber.PaddingVertical = (int)Math.Round(Math.Floor(0.1111111111111111d * TheLedNumber.FontSize));
+			TheLedNumber.Spacing = (int)Math.Round(Math.Floor(0.16666666666666666d * TheLedNumber.FontSize));
+			TheLedNumber.Margin = GetMarginForHeight(TheHeight);
 		}
 
 		private Padding GetMarginForHeight(int TheHeight)
