@@ -213,8 +213,8 @@ namespace GALRARIX.Options
             PictureChangedEventHandler tmpEvent = PictureChangedEvent;
             if (tmpEvent != null)
             {
-                PictureSelect withBlock = this;
-                tmpEvent(ref withBlock, NewPicture);
+                PictureSelect Sender = this;
+                tmpEvent(ref Sender, NewPicture);
             }
         }
 
