@@ -166,9 +166,9 @@ namespace GALRARIX.OptionsModular
             get { return m_sName; }
         }
 
-        public int Codes
+        public int[] Codes
         {
-            get { return (int)m_iCodes.Clone(); }
+            get { return (int[])m_iCodes.Clone(); }
         }
 
         public String CodesAsString
